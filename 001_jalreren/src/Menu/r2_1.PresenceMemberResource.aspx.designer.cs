@@ -1,0 +1,18 @@
+namespace jalreren.Menu
+{
+    public partial class r2_1_PresenceMemberResource
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.Image Image1;
+        protected global::System.Web.UI.WebControls.Label LabelMainTitle;
+        protected global::System.Web.UI.WebControls.RadioButton RadioButtonAllUser;
+        protected global::System.Web.UI.WebControls.RadioButton RadioButtonSelectUser;
+        protected global::System.Web.UI.WebControls.TextBox TextBoxUser;
+        protected global::System.Web.UI.WebControls.Button ButtonSearch;
+        protected global::System.Web.UI.WebControls.Button ButtonQuery;
+        protected global::System.Web.UI.WebControls.DataGrid DataGrid1;
+        protected global::TaeyoNetLib.PagingHelper PagingHelper1;
+        protected global::System.Web.UI.WebControls.Label LabelInfo;
+    }
+}

@@ -1,0 +1,19 @@
+namespace jalreren.Menu
+{
+    public partial class s9_PBXStatus
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::System.Web.UI.WebControls.Image Image1;
+
+        protected global::System.Web.UI.WebControls.Label LabelMainTitle;
+
+        protected global::System.Web.UI.WebControls.Button ButtonRefresh;
+
+        protected global::System.Web.UI.WebControls.DataGrid DataGrid1;
+
+        protected global::TaeyoNetLib.PagingHelper PagingHelper1;
+
+        protected global::System.Web.UI.WebControls.Label LabelInfo;
+    }
+}

@@ -1,0 +1,11 @@
+using System.ComponentModel.Design;
+using System.Windows.Forms;
+using Resco.Controls.SmartGrid;
+
+
+namespace WelroRio
+{
+    public partial class FormGroupCallDestination
+    {
+    }
+}
