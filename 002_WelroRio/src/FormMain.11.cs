@@ -27,14 +27,6 @@ namespace WelroRio
 {
     //////////////////////////////////////////////////////////////////////////////
     // Form delegates
-    public delegate void OnLoadLogsFromDB(LOGS_DISPLAY_TYPE logDisplayType);
-    /// <summary>
-    /// This signature must match RcvCallInfo exactly, because the arguments are passed to Invoke as
-    /// an object array in the same order.
-    /// </summary>
-    public delegate void OnRcvCallInfo(int iIndex, uint uiCallID, uint uiCallType, 
-            uint uiCallStatus, uint uiCallDetailStatus, string strCounterParty,
-            string strCoLine);
 
     //////////////////////////////////////////////////////////////////////////////
     // Form class

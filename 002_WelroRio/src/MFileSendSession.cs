@@ -20,12 +20,6 @@ namespace WelroRio
 	// : File send session mode
 	//============================================================//
 	//============================================================//
-	enum MFSSESSION_MODE
-	{
-		INVALID_MODE = 0,
-		RECEIVER_MODE,
-		SENDER_MODE,
-	};
 
 	class MFileSendSession : MSession
 	{

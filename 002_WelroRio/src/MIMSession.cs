@@ -16,13 +16,6 @@ namespace WelroRio
 	// : Instant message session mode
 	//============================================================//
 	//============================================================//
-	public enum MIMSESSION_MODE
-	{
-		INVALID_MODE = 0,
-		INVITEE_MODE,
-		INVITOR_MODE,
-		ADHOC_CLIENT_MODE,
-	};
 
 	public class MIMSession : MSession
 	{

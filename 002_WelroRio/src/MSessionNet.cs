@@ -9,7 +9,6 @@ using System.Threading;
 using System.Collections.Generic;
 
 namespace WelroRio {
-    public delegate void RcvMessageHandler(MSESSION_EVENT event_name, String strMsg, byte[] bBuffer, int nSize);
 
     public class MSession : System.IDisposable {
         private MSESSION_MODE m_msm;
