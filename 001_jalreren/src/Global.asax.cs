@@ -42,7 +42,10 @@ namespace jalreren
 		
         protected void Application_Start(Object sender, EventArgs e)
         {
-          
+            // Built as dbClass.LoadDBServerIPAddressFromTextFile builds it: the DB host is the first line of the DBFilePath file.
+            System.IO.StreamReader objReader = System.IO.File.OpenText(System.Configuration.ConfigurationManager.AppSettings["DBFilePath"]);
+            global_DBServerIPAddress = System.Configuration.ConfigurationManager.AppSettings["PostgreDNS1"] + objReader.ReadLine() + System.Configuration.ConfigurationManager.AppSettings["PostgreDNS2"];
+            objReader.Close();
         }
  
         protected void Application_End(Object sender, EventArgs e)

@@ -1,0 +1,29 @@
+-- Rows a first start needs. Loaded once after schema.sql by 001_jalreren/site.sh.
+
+-- Required admin level per menu/form number (m13 lists admin_number > 101; 1 = top administrator).
+INSERT INTO adminlevel (admin_number, allowed_admin_level) VALUES
+  (102, 1), (103, 1), (104, 1), (105, 1), (106, 1), (107, 1), (108, 1), (109, 1), (110, 1),
+  (112, 1), (113, 1), (114, 1), (115, 1), (116, 1), (117, 1), (118, 1), (119, 1), (120, 1),
+  (121, 1), (122, 1), (123, 1), (124, 1), (923, 1),
+  (201, 1), (202, 1), (203, 1), (204, 1), (205, 1), (207, 1), (208, 1), (209, 1),
+  (301, 1), (302, 1), (303, 1), (304, 1), (305, 1), (306, 1), (307, 1), (308, 1), (309, 1),
+  (310, 1), (311, 1), (312, 1), (313, 1), (314, 1), (315, 1), (316, 1), (317, 1), (318, 1),
+  (319, 1), (320, 1), (321, 1), (322, 1);
+
+-- 107 appointments, 108 ICR scenarios, 109 file send MB, 111 presence entries (restriction caps);
+-- 115 internal, 132 external, 117 UCS users (licensed counts); 131 statistics on; 143 force password change.
+INSERT INTO limitrestriction (property, limitation) VALUES
+  ('107', 100), ('108', 10), ('109', 100), ('111', 100),
+  ('115', 1000), ('117', 1000), ('131', 1), ('132', 1000), ('143', 1);
+
+-- The administrator: login id administrator, password admin, stored as
+-- cryptographicClass.EncryptPassword("admin", 12345) (web.config PasswordEncryption=1, PasswordEncryptionKey=12345).
+INSERT INTO userinf (user_key, user_id, first_name) VALUES (1, 'administrator', 'Administrator');
+SELECT setval('userinf_user_key_seq', 1);
+INSERT INTO clientprofile (client_key, category, user_password, admin_level) VALUES (1, '2', '516B65AD73', 1);
+
+-- Single rows the settings pages update.
+INSERT INTO serverinf (serverinf_serialkey, version) VALUES (1, '1.0');
+INSERT INTO serveroamoption (option_key) VALUES (1);
+INSERT INTO organization (department_key, parent_key, office_department) VALUES (1, -1, 'Organization');
+SELECT setval('organization_department_key_seq', 1);

@@ -1,0 +1,105 @@
+#!/bin/bash
+# Starts and stops the web site (001_jalreren) on this machine.
+#   bash 001_jalreren/site.sh start     PostgreSQL + build + fastcgi-mono-server4 behind nginx:
+#                                       http://127.0.0.1:8432/ucs/login.aspx (administrator / admin)
+#   bash 001_jalreren/site.sh db-start  PostgreSQL only (127.0.0.1:55432, database jalreren)
+#   bash 001_jalreren/site.sh stop      stops what start / db-start started
+# Everything runs under run/ at the repo root (ignored by git); the schema and seed are loaded on first start.
+set -e
+ROOT=$(cd "$(dirname "$0")/.." && pwd)
+SRC=$ROOT/001_jalreren/src
+RUN=$ROOT/run
+PG=/usr/lib/postgresql/15/bin
+PGPORT=55432
+WEBPORT=8432
+FCGIPORT=9432
+DB=jalreren
+
+as_pg() { if [ "$(id -u)" = 0 ]; then runuser -u postgres -- "$@"; else "$@"; fi; }
+psql_pg() { psql -h 127.0.0.1 -p $PGPORT -U postgres -v ON_ERROR_STOP=1 -q "$@"; }
+
+db_start() {
+    mkdir -p "$RUN/pg"
+    [ "$(id -u)" = 0 ] && chown postgres:postgres "$RUN/pg"
+    if [ ! -f "$RUN/pg/data/PG_VERSION" ]; then
+        as_pg $PG/initdb -D "$RUN/pg/data" -A trust -U postgres -E UTF8 --locale=C.UTF-8 >"$RUN/pg/initdb.log"
+    fi
+    if ! as_pg $PG/pg_ctl -D "$RUN/pg/data" status >/dev/null 2>&1; then
+        as_pg $PG/pg_ctl -D "$RUN/pg/data" -l "$RUN/pg/server.log" -w \
+            -o "-p $PGPORT -c listen_addresses=127.0.0.1 -k $RUN/pg" start >/dev/null
+    fi
+    if [ -z "$(psql_pg -d postgres -tAc "SELECT 1 FROM pg_database WHERE datname='$DB'")" ]; then
+        psql_pg -d postgres -c "CREATE DATABASE $DB"
+        if ! psql_pg -d $DB -1 -f "$ROOT/001_jalreren/db/schema.sql" -f "$ROOT/001_jalreren/db/seed.sql" >/dev/null; then
+            psql_pg -d postgres -c "DROP DATABASE $DB"; exit 1
+        fi
+    fi
+    echo "PostgreSQL on 127.0.0.1:$PGPORT, database $DB"
+}
+
+web_start() {
+    (cd "$ROOT" && dotnet build UC.slnx -c Release -nologo -v q)
+    mkdir -p "$RUN/web/logs"
+    if ! [ -f "$RUN/web/fcgi.pid" ] || ! kill -0 "$(cat "$RUN/web/fcgi.pid")" 2>/dev/null; then
+        # DBFilePath in web.config is relative to the server's working folder, the site folder.
+        (cd "$SRC" && exec fastcgi-mono-server4 /applications=/ucs:"$SRC" /socket=tcp:127.0.0.1:$FCGIPORT \
+            /loglevels=Standard >"$RUN/web/logs/fcgi.log" 2>&1) &
+        echo $! >"$RUN/web/fcgi.pid"
+    fi
+    cat >"$RUN/web/nginx.conf" <<EOF
+worker_processes 1;
+pid $RUN/web/nginx.pid;
+error_log $RUN/web/logs/error.log;
+events { worker_connections 64; }
+http {
+  access_log $RUN/web/logs/access.log;
+  client_body_temp_path $RUN/web/tmp_body;
+  fastcgi_temp_path $RUN/web/tmp_fcgi;
+  proxy_temp_path $RUN/web/tmp_proxy;
+  include /etc/nginx/mime.types;
+  server {
+    listen 127.0.0.1:$WEBPORT;
+    location = / { return 302 /ucs/login.aspx; }
+    location = /ucs/ { return 302 /ucs/login.aspx; }
+    location /ucs/ {
+      rewrite ^/ucs/menu/(.*)\$ /ucs/Menu/\$1 break;
+      root $ROOT/run/web/docroot;
+      fastcgi_pass 127.0.0.1:$FCGIPORT;
+      include /etc/nginx/fastcgi_params;
+      fastcgi_param SCRIPT_FILENAME $SRC\$fastcgi_script_name;
+      fastcgi_param PATH_INFO "";
+    }
+  }
+}
+EOF
+    if ! [ -f "$RUN/web/nginx.pid" ] || ! kill -0 "$(cat "$RUN/web/nginx.pid")" 2>/dev/null; then
+        nginx -c "$RUN/web/nginx.conf"
+    fi
+    for i in $(seq 60); do
+        if curl -sf -o /dev/null "http://127.0.0.1:$WEBPORT/ucs/login.aspx"; then
+            echo "Web site on http://127.0.0.1:$WEBPORT/ucs/login.aspx"; return 0
+        fi
+        sleep 1
+    done
+    echo "Web site did not answer; see $RUN/web/logs" >&2; exit 1
+}
+
+stop_all() {
+    for p in nginx fcgi; do
+        if [ -f "$RUN/web/$p.pid" ]; then
+            kill "$(cat "$RUN/web/$p.pid")" 2>/dev/null || true
+            rm -f "$RUN/web/$p.pid"
+        fi
+    done
+    if [ -f "$RUN/pg/data/postmaster.pid" ]; then
+        as_pg $PG/pg_ctl -D "$RUN/pg/data" -m fast -w stop >/dev/null || true
+    fi
+    echo "stopped"
+}
+
+case "$1" in
+    start) db_start; web_start ;;
+    db-start) db_start ;;
+    stop) stop_all ;;
+    *) echo "usage: $0 start|db-start|stop" >&2; exit 2 ;;
+esac

@@ -1,0 +1,1 @@
+<%@ Application Inherits="jalreren.Global" Language="C#" %>
