@@ -9,7 +9,7 @@ namespace WelroRio
     /// Windows CE, CharSet.Auto marshals strings as UTF-16. The class is unsafe so callers can hand
     /// fixed addresses to the IntPtr out parameters.
     /// </summary>
-    public unsafe class CallFuncWrapper
+    public unsafe partial class CallFuncWrapper
     {
         ///////////////////////// common /////////////////////////
 

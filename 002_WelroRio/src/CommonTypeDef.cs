@@ -292,7 +292,11 @@ namespace WelroRio
         LOG_RMONITOR_RCV,
         LOG_RMONITOR_SEND,
         LOG_MEMO,
-        LOG_ALL
+        LOG_ALL,
+        // Names FormMain.11 uses for the same entries.
+        LOG_NOTE_RECEIVE = LOG_NOTE_RCV,
+        LOG_FILE_SEND_RESULT = LOG_FSEND,
+        LOG_FILE_RECEIVED_RESULT = LOG_FRECEIVE
     }
 
     /// <summary>

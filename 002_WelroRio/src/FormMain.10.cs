@@ -679,7 +679,7 @@ namespace WelroRio
         }
         #endregion
 
-        private void rescoAdvLstIMList_ButtonClick(object sender, CellEventArgs e)
+        private void rescoAdvLstIMList_ButtonClick(object sender, Resco.Controls.AdvancedList.CellEventArgs e)
         {
             switch (e.Cell.Name)
             {

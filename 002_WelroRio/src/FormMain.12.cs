@@ -101,7 +101,23 @@ namespace WelroRio
             /// 
             /// 終了
             /// </summary>
-            CALLMODE_END
+            CALLMODE_END,
+
+            // Names FormMain.9 (screen layouts) and FormMain.11 (call events) use. CONSULTCALL and
+            // CONFERENCECALL have no value in the code: they follow CALLMODE_END, and
+            // CONFERENCECALL is the highest mode ChangeCallMode lays out.
+            OUTGOING = CALLMODE_RINGBACK,
+            INCOMING = CALLMODE_OFFERING,
+            CONNECTED = CALLMODE_TALKING,
+            GROUPCALL = CALLMODE_GROUPCALL,
+            PTTCALL = CALLMODE_PTT,
+            CONSULTCALL = CALLMODE_END + 1,
+            CONFERENCECALL = CALLMODE_END + 2,
+            CALLMODE_DIAL = OUTGOING,
+            CALLMODE_REPLY = INCOMING,
+            CALLMODE_CONNECT = CONNECTED,
+            CALLMODE_FORWARD = CONSULTCALL,
+            CALLMODE_CONFERENCE = CONFERENCECALL
         }
 
         #endregion

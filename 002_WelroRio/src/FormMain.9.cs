@@ -399,7 +399,7 @@ namespace WelroRio
         /// Handles the add and delete buttons inside rows of the group call list, chosen by the
         /// name of the clicked cell.
         /// </summary>
-        private void rescoAdvLstGroupCallList_ButtonClick(object sender, CellEventArgs e)
+        private void rescoAdvLstGroupCallList_ButtonClick(object sender, Resco.Controls.AdvancedList.CellEventArgs e)
         {
             switch (e.Cell.Name)
             {

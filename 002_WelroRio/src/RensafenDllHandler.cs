@@ -11,7 +11,7 @@ namespace WelroRio
     /// UCTIMsgHandler calls, and the form is updated from there. DLL errors go to DebugTrace, and
     /// exceptions are shown in a message box rather than rethrown.
     /// </summary>
-    public class RensafenDllHandler
+    public partial class RensafenDllHandler
     {
         FormMain frmMainWnd;
 

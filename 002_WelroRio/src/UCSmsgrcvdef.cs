@@ -738,7 +738,9 @@ namespace WelroRio
 		/// </summary>
 		UNKNOWN_MODE            = 0,
 		SERVER_MODE             = 1,
-		CLIENT_MODE             = 2
+		CLIENT_MODE             = 2,
+		// A session never opened (MSession.Close has nothing to stop).
+		INIT_MODE               = UNKNOWN_MODE
 	}
 
 	/// <summary>
