@@ -42,8 +42,9 @@ namespace jalreren
 		
         protected void Application_Start(Object sender, EventArgs e)
         {
-            // Built as dbClass.LoadDBServerIPAddressFromTextFile builds it: the DB host is the first line of the DBFilePath file.
-            System.IO.StreamReader objReader = System.IO.File.OpenText(System.Configuration.ConfigurationManager.AppSettings["DBFilePath"]);
+            // Built as dbClass.LoadDBServerIPAddressFromTextFile builds it: the DB host is the first line of the
+            // DBFilePath file (a relative path is taken from the site folder).
+            System.IO.StreamReader objReader = System.IO.File.OpenText(System.IO.Path.Combine(HttpRuntime.AppDomainAppPath, System.Configuration.ConfigurationManager.AppSettings["DBFilePath"]));
             global_DBServerIPAddress = System.Configuration.ConfigurationManager.AppSettings["PostgreDNS1"] + objReader.ReadLine() + System.Configuration.ConfigurationManager.AppSettings["PostgreDNS2"];
             objReader.Close();
         }
