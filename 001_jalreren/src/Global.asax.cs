@@ -8,7 +8,7 @@ namespace jalreren
     /// <summary>
     /// Summary description for Global.
     /// </summary>
-    public class Global : System.Web.HttpApplication
+    public partial class Global : System.Web.HttpApplication
     {
         /// <summary>
         /// Values run from 0 to 10 in order, so NO_FIELD_TYPE is 11.

@@ -7,7 +7,7 @@ using System.IO;
 
 namespace jalreren
 {
-    public class dbClass
+    public partial class dbClass
     {
         private cryptographicClass cclass = new cryptographicClass();
 
