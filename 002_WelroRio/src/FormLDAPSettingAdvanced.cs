@@ -14,7 +14,7 @@ namespace WelroRio
         /// The caller's object itself, not a copy: OK writes the edited values straight into it,
         /// and Cancel writes nothing.
         /// </summary>
-        private LDAPInfo stLDAPInfo = null;
+        private LDAPInfo stLDAPInfo;
 
 		/// <summary>
 		/// Required designer variable.

@@ -186,7 +186,7 @@ namespace WelroRio
             // contents.
             if (iRowIndex >= 0)
             {
-                Row rowLogsData = rescoGridLogs.Rows[iRowIndex];
+                Resco.Controls.SmartGrid.Row rowLogsData = rescoGridLogs.Rows[iRowIndex];
                 frmLogsDetailInfo.Title = multiLang.GetStringByID("frmlog_detail_title");
 
                 switch ((LOG_TYPE)rowLogsData["service_type"])

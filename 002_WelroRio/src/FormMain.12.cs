@@ -311,7 +311,7 @@ namespace WelroRio
 
                 // Type of icon
                 // Type of icon
-                frmPopupBig.IconType = FormPopupBig.ICON_TYPE.ICONTYPE_ALERT;
+                frmPopupBig.IconType = ICON_TYPE.ICONTYPE_ALERT;
 
 
                 // Title string
@@ -360,7 +360,7 @@ namespace WelroRio
 
             // Type of icon
             // Icon type
-            frmPopupSmall.IconType = FormPopupSmall.ICON_TYPE.ICONTYPE_ALERT;
+            frmPopupSmall.IconType = ICON_TYPE.ICONTYPE_ALERT;
 
 
             // Title string

@@ -535,7 +535,7 @@ namespace WelroRio
                         // user. Others are ignored.
                         if (welroRioHandler.UserKey == stPresInfo.strPeerKey)
                         {
-                            MyLoginInfo stMyInfo = welroRioHandler.MyLoginInfo;
+                            LogInInfo stMyInfo = welroRioHandler.MyLoginInfo;
                             OnReceiveMyInfo();
                         }
 

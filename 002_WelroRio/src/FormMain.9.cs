@@ -241,7 +241,7 @@ namespace WelroRio
                     rescoImgBtnHangup.Location = new System.Drawing.Point(318, 7);
                     rescoImgBtnMon.Visible = false;
                     rescoImgBtnMon.Enabled = false;
-                    DigitSendMode = (int)DIGITSENDMODE.DIGITSEND_OVERLAP;
+                    DigitSendMode = DIGITSENDMODE.DIGITSEND_OVERLAP;
                     break;
 
                 case (int)CALLMODE.GROUPCALL:
@@ -290,7 +290,7 @@ namespace WelroRio
                     rescoImgBtnHangup.Location = new System.Drawing.Point(318, 7);
                     rescoImgBtnMon.Visible = false;
                     rescoImgBtnMon.Enabled = false;
-                    DigitSendMode = (int)DIGITSENDMODE.DIGITSEND_OVERLAP;
+                    DigitSendMode = DIGITSENDMODE.DIGITSEND_OVERLAP;
                     break;
 
                 case (int)CALLMODE.PTTCALL:
@@ -337,7 +337,7 @@ namespace WelroRio
                     rescoImgBtnHangup.Location = new System.Drawing.Point(318, 7);
                     rescoImgBtnMon.Visible = false;
                     rescoImgBtnMon.Enabled = false;
-                    DigitSendMode = (int)DIGITSENDMODE.DIGITSEND_OVERLAP;
+                    DigitSendMode = DIGITSENDMODE.DIGITSEND_OVERLAP;
                     break;
 
                 case (int)CALLMODE.CONFERENCECALL:
@@ -387,7 +387,7 @@ namespace WelroRio
                     rescoImgBtnMon.Visible = true;
                     rescoImgBtnMon.Enabled = true;
                     rescoImgBtnMon.Location = new System.Drawing.Point(318, 7);
-                    DigitSendMode = (int)DIGITSENDMODE.DIGITSEND_OVERLAP;
+                    DigitSendMode = DIGITSENDMODE.DIGITSEND_OVERLAP;
                     break;
             }
             // DigitsText may have changed above, so the display is repainted once after the layout
@@ -446,11 +446,11 @@ namespace WelroRio
                             // form keeps its own title.
                             if (CallMode == (int)CALLMODE.GROUPCALL)
                             {
-                                this.frmGrpCallDest.Title = this.multiLang.GetStringByID("frmgrpcall_grp_call_dst");
+                                this.frmGrpCallDest.Title = multiLang.GetStringByID("frmgrpcall_grp_call_dst");
                             }
                             else if (CallMode == (int)CALLMODE.PTTCALL)
                             {
-                                this.frmGrpCallDest.Title = this.multiLang.GetStringByID("frmgrpcall_ptt_call_dst");
+                                this.frmGrpCallDest.Title = multiLang.GetStringByID("frmgrpcall_ptt_call_dst");
                             }
 
                             // The row changes only on OK. Cancel leaves the slot free and the
