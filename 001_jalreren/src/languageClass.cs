@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
-using System.Web.Hosting;
 using System.Xml;
 
 namespace jalreren
@@ -49,11 +48,11 @@ namespace jalreren
             {
                 if (strings == null)
                 {
-                    string path = ConfigurationManager.AppSettings["LanguageXml"];
-                    if (HostingEnvironment.IsHosted)
-                        path = HostingEnvironment.MapPath(path);
-                    else
-                        path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path.TrimStart('~', '/'));
+                    // The application's folder is the base directory of its domain, hosted or not
+                    // (System.Web.Hosting is left alone: under Mono, touching it outside a site
+                    // hides the appSettings of the program's own config file).
+                    string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                        ConfigurationManager.AppSettings["LanguageXml"].TrimStart('~', '/'));
 
                     XmlDocument doc = new XmlDocument();
                     doc.Load(path);
