@@ -381,7 +381,7 @@ namespace jalreren.Menu
 
             //시작일과 종료일이 30일을 초과하였다면...
 
-            if (gclass.returnValidofDifferenceTwoDate(TextBoxInputDate.Text, TextBoxEndDate.Text))
+            if (!gclass.returnValidofDifferenceTwoDate(TextBoxInputDate.Text, TextBoxEndDate.Text))
             {
                 displayLabelInfo(lclass.displayLanguageXML("error.DATE_OUTOFRANGE_30DAYS", language_value));
                 DataGrid1.Visible = false;
