@@ -217,7 +217,7 @@ namespace WelroRio
         /// The application exe file path that will be stored
         /// exe file application path is stored by
         /// </summary>
-        static public string strAppPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+        static public string strAppPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 
         /// <summary>
         /// Text string of status ( keep neighborhood exactly autonomous small letter large letter : assert )

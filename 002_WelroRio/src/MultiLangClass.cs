@@ -24,7 +24,7 @@ namespace WelroRio
             }
         }
 
-        private string strAppPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+        private string strAppPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
         private string strXmlFile = "";
         DataSet dsLang = null;
         public MultiLangClass(int iLangType)
