@@ -95,11 +95,6 @@ namespace System.Data.SqlServerCe
             }
         }
 
-        public new SqlCeDataReader ExecuteReader()
-        {
-            return (SqlCeDataReader)ExecuteDbDataReader(CommandBehavior.Default);
-        }
-
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
         {
             SqliteCommand cmd = ToSqlite();

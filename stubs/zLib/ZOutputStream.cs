@@ -7,10 +7,9 @@ using Ionic.Zlib;
 
 namespace WelroRio.zLib
 {
-    // zlib's flush values; FlushMode takes them as int.
+    // zlib's flush value that ends the stream; FlushMode takes it as int.
     public enum FlushStrategy
     {
-        Z_NO_FLUSH = 0,
         Z_FINISH = 4
     }
 
