@@ -151,7 +151,7 @@ namespace WelroRio
                 lf.PitchAndFamily = LogFontPitchAndFamily.Fixed;
                 lf.Width = 12;
                 lf.Height = 30;
-                System.Drawing.Font printFont = System.Drawing.Font.FromLogFont(lf);
+                System.Drawing.Font printFont = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, lf.Height, System.Drawing.GraphicsUnit.Pixel);
                 System.Drawing.SolidBrush bruTextColor = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
                 float x = 10;
                 float y = 10;
