@@ -17,16 +17,22 @@ DB=jalreren
 
 as_pg() { if [ "$(id -u)" = 0 ]; then runuser -u postgres -- "$@"; else "$@"; fi; }
 psql_pg() { psql -h 127.0.0.1 -p $PGPORT -U postgres -v ON_ERROR_STOP=1 -q "$@"; }
+# The cluster lives in run/pg, or in /tmp when the postgres user cannot reach the repo (e.g. under /root).
+mkdir -p "$RUN"
+PGDIR=$RUN/pg
+if [ "$(id -u)" = 0 ] && ! runuser -u postgres -- test -x "$RUN"; then
+    PGDIR=/tmp/jalreren-pg-$(echo "$ROOT" | md5sum | cut -c1-8)
+fi
 
 db_start() {
-    mkdir -p "$RUN/pg"
-    [ "$(id -u)" = 0 ] && chown postgres:postgres "$RUN/pg"
-    if [ ! -f "$RUN/pg/data/PG_VERSION" ]; then
-        as_pg $PG/initdb -D "$RUN/pg/data" -A trust -U postgres -E UTF8 --locale=C.UTF-8 >"$RUN/pg/initdb.log"
+    mkdir -p "$PGDIR"
+    [ "$(id -u)" = 0 ] && chown postgres:postgres "$PGDIR"
+    if [ ! -f "$PGDIR/data/PG_VERSION" ]; then
+        as_pg $PG/initdb -D "$PGDIR/data" -A trust -U postgres -E UTF8 --locale=C.UTF-8 >"$PGDIR/initdb.log"
     fi
-    if ! as_pg $PG/pg_ctl -D "$RUN/pg/data" status >/dev/null 2>&1; then
-        as_pg $PG/pg_ctl -D "$RUN/pg/data" -l "$RUN/pg/server.log" -w \
-            -o "-p $PGPORT -c listen_addresses=127.0.0.1 -k $RUN/pg" start >/dev/null
+    if ! as_pg $PG/pg_ctl -D "$PGDIR/data" status >/dev/null 2>&1; then
+        as_pg $PG/pg_ctl -D "$PGDIR/data" -l "$PGDIR/server.log" -w \
+            -o "-p $PGPORT -c listen_addresses=127.0.0.1 -k $PGDIR" start >/dev/null
     fi
     if [ -z "$(psql_pg -d postgres -tAc "SELECT 1 FROM pg_database WHERE datname='$DB'")" ]; then
         psql_pg -d postgres -c "CREATE DATABASE $DB"
@@ -38,13 +44,18 @@ db_start() {
 }
 
 web_start() {
-    (cd "$ROOT" && dotnet build UC.slnx -c Release -nologo -v q)
-    mkdir -p "$RUN/web/logs"
+    if ! (cd "$ROOT" && dotnet build UC.slnx -c Release -nologo -v q >"$RUN/build.log" 2>&1); then
+        tail -30 "$RUN/build.log" >&2; exit 1
+    fi
+    mkdir -p "$RUN/web/logs" "$RUN/web/docroot"
+    ln -sfn "$SRC" "$RUN/web/docroot/ucs"
     if ! [ -f "$RUN/web/fcgi.pid" ] || ! kill -0 "$(cat "$RUN/web/fcgi.pid")" 2>/dev/null; then
-        # DBFilePath in web.config is relative to the server's working folder, the site folder.
-        (cd "$SRC" && exec fastcgi-mono-server4 /applications=/ucs:"$SRC" /socket=tcp:127.0.0.1:$FCGIPORT \
-            /loglevels=Standard >"$RUN/web/logs/fcgi.log" 2>&1) &
+        # Pages read web.config's relative DBFilePath from the working folder: start in the site folder.
+        cd "$SRC"
+        fastcgi-mono-server4 /applications=/ucs:"$SRC" /socket=tcp:127.0.0.1:$FCGIPORT /loglevels=Standard \
+            >"$RUN/web/logs/fcgi.log" 2>&1 </dev/null &
         echo $! >"$RUN/web/fcgi.pid"
+        cd "$ROOT"
     fi
     cat >"$RUN/web/nginx.conf" <<EOF
 worker_processes 1;
@@ -63,10 +74,10 @@ http {
     location = /ucs/ { return 302 /ucs/login.aspx; }
     location /ucs/ {
       rewrite ^/ucs/menu/(.*)\$ /ucs/Menu/\$1 break;
-      root $ROOT/run/web/docroot;
+      root $RUN/web/docroot;
       fastcgi_pass 127.0.0.1:$FCGIPORT;
       include /etc/nginx/fastcgi_params;
-      fastcgi_param SCRIPT_FILENAME $SRC\$fastcgi_script_name;
+      fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
       fastcgi_param PATH_INFO "";
     }
   }
@@ -87,12 +98,14 @@ EOF
 stop_all() {
     for p in nginx fcgi; do
         if [ -f "$RUN/web/$p.pid" ]; then
-            kill "$(cat "$RUN/web/$p.pid")" 2>/dev/null || true
+            pid=$(cat "$RUN/web/$p.pid")
+            kill "$pid" 2>/dev/null || true
+            for i in $(seq 20); do kill -0 "$pid" 2>/dev/null || break; sleep 0.5; done
             rm -f "$RUN/web/$p.pid"
         fi
     done
-    if [ -f "$RUN/pg/data/postmaster.pid" ]; then
-        as_pg $PG/pg_ctl -D "$RUN/pg/data" -m fast -w stop >/dev/null || true
+    if [ -f "$PGDIR/data/postmaster.pid" ]; then
+        as_pg $PG/pg_ctl -D "$PGDIR/data" -m fast -w stop >/dev/null || true
     fi
     echo "stopped"
 }
