@@ -160,7 +160,7 @@ namespace jalreren.Menu
                     while (dr.Read())
                     {
                         string tvalue = dr.GetString(2);
-                        if (p == tvalue)
+                        if ((ConfigurationManager.AppSettings["PasswordEncryption"] == "1" ? cclass.EncryptPassword(p, int.Parse(ConfigurationManager.AppSettings["PasswordEncryptionKey"])) : p) == tvalue)
                         {
                             dr.Close();
                             conn.Close();
