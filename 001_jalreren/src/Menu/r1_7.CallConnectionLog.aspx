@@ -1,0 +1,61 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="jalreren.Menu.r1_7_CallConnectionLog" %>
+<%@ Register Assembly="jalreren" Namespace="TaeyoNetLib" TagPrefix="tn" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server"><title>Call Connection Log</title></head>
+<body>
+<form id="form1" runat="server">
+  <h3><asp:Label ID="LabelMainTitle" runat="server" /></h3>
+  <table>
+    <tr>
+      <td>
+        <asp:RadioButton ID="RadioButtonAllUser" runat="server" GroupName="Search" Checked="true" AutoPostBack="true" OnCheckedChanged="RadioButtonAllUser_CheckedChanged" />
+        <asp:RadioButton ID="RadioButtonSelectUser" runat="server" GroupName="Search" AutoPostBack="true" OnCheckedChanged="RadioButtonSelectUser_CheckedChanged" />
+        <asp:TextBox ID="TextBoxUser" runat="server" Enabled="false" />
+        <asp:Button ID="ButtonSearch" runat="server" Enabled="false" OnClick="ButtonSearch_Click" />
+      </td>
+      <td>
+        <asp:Button ID="ButtonQuery" runat="server" OnClick="ButtonQuery_Click" />
+        <asp:Button ID="ButtonRefresh" runat="server" OnClick="ButtonRefresh_Click1" />
+      </td>
+    </tr>
+  </table>
+  <asp:DataGrid ID="DataGrid1" runat="server" AutoGenerateColumns="false" AllowPaging="true" OnPageIndexChanged="DataGrid1_PageIndexChanged">
+    <PagerStyle Visible="false" />
+    <Columns>
+      <asp:TemplateColumn HeaderText="No."><ItemTemplate><%# Container.DataSetIndex + 1 %></ItemTemplate></asp:TemplateColumn>
+      <asp:BoundColumn DataField="user_id" HeaderText="Login ID" />
+      <asp:BoundColumn DataField="first_name" HeaderText="Name" />
+      <asp:BoundColumn DataField="result_code" HeaderText="Result code" />
+      <asp:BoundColumn DataField="pbx_ip" HeaderText="PBX IP address" />
+      <asp:TemplateColumn HeaderText="Firewall">
+        <ItemTemplate>
+          <asp:DropDownList ID="DropDownListFirewall" runat="server" SelectedValue='<%# Eval("use_firewall") %>'>
+            <asp:ListItem Value="0" Text="0" />
+            <asp:ListItem Value="1" Text="1" />
+          </asp:DropDownList>
+        </ItemTemplate>
+      </asp:TemplateColumn>
+      <asp:TemplateColumn HeaderText="Firewall">
+        <ItemTemplate><asp:Label ID="LabelListFirewall" runat="server" /></ItemTemplate>
+      </asp:TemplateColumn>
+      <asp:TemplateColumn HeaderText="Remote">
+        <ItemTemplate>
+          <asp:DropDownList ID="DropDownListRemote" runat="server" SelectedValue='<%# Eval("remote") %>'>
+            <asp:ListItem Value="0" Text="0" />
+            <asp:ListItem Value="1" Text="1" />
+          </asp:DropDownList>
+        </ItemTemplate>
+      </asp:TemplateColumn>
+      <asp:TemplateColumn HeaderText="Remote">
+        <ItemTemplate><asp:Label ID="LabelListRemote" runat="server" /></ItemTemplate>
+      </asp:TemplateColumn>
+      <asp:BoundColumn DataField="phone_number" HeaderText="Phone number" />
+      <asp:BoundColumn DataField="connected_number" HeaderText="Connected number" />
+    </Columns>
+  </asp:DataGrid>
+  <tn:PagingHelper ID="PagingHelper1" runat="server" OnOnPageIndexChanged="PagingHelper1_OnPageIndexChanged" />
+  <asp:Label ID="LabelInfo" runat="server" />
+</form>
+</body>
+</html>
