@@ -4,6 +4,7 @@
 <head><title>Gateway Log</title></head>
 <body>
 <form id="form1" runat="server">
+  <asp:ScriptManager ID="ScriptManager1" runat="server" />
   <h3><asp:Label ID="LabelMainTitle" runat="server" Text="Gateway Log" /></h3>
   <p>
     <asp:Button ID="ButtonRestore" runat="server" Text="Restore" OnClick="ButtonRestore_Click" />

@@ -5,6 +5,7 @@
 <head id="Head1" runat="server"><title>Presence Member Resource</title></head>
 <body>
 <form id="form1" runat="server">
+  <asp:ScriptManager ID="ScriptManager1" runat="server" />
   <h3><asp:Label ID="LabelMainTitle" runat="server" /></h3>
   <table>
     <tr>
