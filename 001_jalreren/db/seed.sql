@@ -27,3 +27,9 @@ INSERT INTO serverinf (serverinf_serialkey, version) VALUES (1, '1.0');
 INSERT INTO serveroamoption (option_key) VALUES (1);
 INSERT INTO organization (department_key, parent_key, office_department) VALUES (1, -1, 'Organization');
 SELECT setval('organization_department_key_seq', 1);
+
+-- Rows the server status page (s8) reads; the servers' own monitor keeps ip_address and status
+-- (3 and above shows red).
+INSERT INTO serverstatus (name, ip_address, status) VALUES
+  ('Application Server', '127.0.0.1', 0), ('Database Server', '127.0.0.1', 0), ('Gateway Server', '127.0.0.1', 0);
+INSERT INTO processstatus (name, status) VALUES ('Chatting', 0), ('Diagnosis', 0), ('Directory', 0), ('ICR Presence', 0);
