@@ -81,6 +81,13 @@
           <asp:ListItem Value="1">1</asp:ListItem>
           <asp:ListItem Value="2">2</asp:ListItem>
           <asp:ListItem Value="3">3</asp:ListItem>
+          <asp:ListItem Value="4">4</asp:ListItem>
+          <asp:ListItem Value="5">5</asp:ListItem>
+          <asp:ListItem Value="6">6</asp:ListItem>
+          <asp:ListItem Value="7">7</asp:ListItem>
+          <asp:ListItem Value="8">8</asp:ListItem>
+          <asp:ListItem Value="9">9</asp:ListItem>
+          <asp:ListItem Value="10">10</asp:ListItem>
         </asp:DropDownList>
       </ItemTemplate></asp:TemplateColumn>
     </Columns>
