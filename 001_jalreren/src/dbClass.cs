@@ -789,7 +789,7 @@ namespace jalreren
             {
                 if (ConfigurationManager.AppSettings["PasswordEncryption"] == "1")
                 {
-                    password = cclass.EncryptPassword(uid, int.Parse(ConfigurationManager.AppSettings["PasswordEncryptionKey"]));
+                    password = uid;
                 }
                 else
                 {

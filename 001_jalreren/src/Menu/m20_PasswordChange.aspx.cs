@@ -221,7 +221,7 @@ namespace jalreren.Menu
                     return;
                 }
 
-                if (dclass.UpdatePassword(Label2.Text, kvalue))
+                if (dclass.UpdatePassword(ConfigurationManager.AppSettings["PasswordEncryption"] == "1" ? cclass.EncryptPassword(Label2.Text, int.Parse(ConfigurationManager.AppSettings["PasswordEncryptionKey"])) : Label2.Text, kvalue))
                 {
                     gclass.Alert(this, lclass.displayLanguageXML("common.SUCCEEDTOUPDATE", language_value));
                     return;
