@@ -34,8 +34,11 @@ namespace jalreren
         {
             string text = (msg ?? "").Replace("'", "\\'").Replace("\"", "\\\"")
                 .Replace("\r", "").Replace("\n", "\\n").Replace("</", "<\\/");
-            ScriptManager.RegisterStartupScript(page, typeof(globalClass), "Alert" + text,
-                "alert('" + text + "');", true);
+            // Mono's ScriptManager writes nothing on a page without a ScriptManager control.
+            if (ScriptManager.GetCurrent(page) != null)
+                ScriptManager.RegisterStartupScript(page, typeof(globalClass), "Alert" + text, "alert('" + text + "');", true);
+            else
+                page.ClientScript.RegisterStartupScript(typeof(globalClass), "Alert" + text, "alert('" + text + "');", true);
         }
 
         /// <summary>
