@@ -33,3 +33,6 @@ SELECT setval('organization_department_key_seq', 1);
 INSERT INTO serverstatus (name, ip_address, status) VALUES
   ('Application Server', '127.0.0.1', 0), ('Database Server', '127.0.0.1', 0), ('Gateway Server', '127.0.0.1', 0);
 INSERT INTO processstatus (name, status) VALUES ('Chatting', 0), ('Diagnosis', 0), ('Directory', 0), ('ICR Presence', 0);
+
+-- The one ICR working-time row the ICR time page (m19) reads and updates.
+INSERT INTO icr_oam (work_time_start, work_time_stop, off_time_start, off_time_stop, work_day) VALUES ('09:00', '18:00', '', '', 'MoTuWeThFr');
