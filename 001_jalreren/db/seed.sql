@@ -24,7 +24,7 @@ INSERT INTO clientprofile (client_key, category, user_password, admin_level) VAL
 
 -- Single rows the settings pages update.
 INSERT INTO serverinf (serverinf_serialkey, version) VALUES (1, '1.0');
-INSERT INTO serveroamoption (option_key) VALUES (1);
+INSERT INTO serveroamoption (option_key, client_check_interval, process_check_interval) VALUES (1, 60, 60);
 INSERT INTO organization (department_key, parent_key, office_department) VALUES (1, -1, 'Organization');
 SELECT setval('organization_department_key_seq', 1);
 
