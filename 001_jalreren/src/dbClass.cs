@@ -1395,7 +1395,7 @@ namespace jalreren
                             {
                                 string filename = "";
 
-                                while (reader.Read())
+                                if (reader.Read())
                                 {
                                     filename = reader.GetInt32(0).ToString();
 
@@ -1455,7 +1455,7 @@ namespace jalreren
                         {
                             string filename = "";
 
-                            while (reader.Read())
+                            if (reader.Read())
                             {
                                 filename = reader.GetInt32(0).ToString();
 
