@@ -251,6 +251,7 @@ namespace jalreren.Menu
 
                     return false;
                 }
+                dr.Close();
 
                 cmdStr = "UPDATE weblink_parameter SET param_name = @param_name, param_value= @param_value WHERE sequence_no = @sequence_no;";
                 cmd = new NpgsqlCommand(cmdStr, conn);

@@ -243,6 +243,7 @@ namespace jalreren.Menu
                     displayLabelInfo(lclass.displayLanguageXML("common.FAILDUPPARAMNAME", language_value));
                     return false;
                 }
+                dr.Close();
 
                 theselectcmd = "UPDATE multiweblink_parameter SET param_name = @param_name, param_value= " + param_type.ToString() + " WHERE param_key = " + sequence_no.ToString() + ";";
 

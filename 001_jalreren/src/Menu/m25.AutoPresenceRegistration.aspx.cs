@@ -594,7 +594,6 @@ namespace jalreren.Menu
                 // the gateway is contacted.
                 if (dr.HasRows)
                 {
-                    PgSQLconn.Close();
                     while (dr.Read())
                     {
                         int temp_count = dr.GetInt32(0);
@@ -602,6 +601,7 @@ namespace jalreren.Menu
                         PgSQLconn.Close();
 
                         displayLabelInfo(lclass.displayLanguageXML("common.SUCCEEDPRESENCEREGISTRATION", language_value));
+                        break;
                     }                    
                 }
                 else
