@@ -29,6 +29,8 @@ namespace Tests
                 string dir = AppDomain.CurrentDomain.BaseDirectory;
                 while (!Directory.Exists(Path.Combine(dir, "001_jalreren"))) dir = Path.GetDirectoryName(dir);
                 string src = Path.Combine(dir, "001_jalreren", "src") + "/";
+                // site.sh starts the server in the site folder; some pages read App_Data/ relative to it.
+                Directory.SetCurrentDirectory(src);
 
                 // What System.Web.Hosting.ApplicationHost.CreateApplicationHost sets up, except that this
                 // assembly is loaded from its own path instead of the site's bin folder.
@@ -127,6 +129,22 @@ namespace Tests
         public void Menu_page_admits_the_level_the_adminlevel_row_allows(string userclass, int expected)
         {
             Assert.Equal(expected, host.CheckUserClass("jalreren.m13_AdminLevel", userclass));
+        }
+
+        [Fact]
+        public void Every_menu_page_opens_for_the_administrator()
+        {
+            SiteHost.Reply reply = Login("administrator", "admin");
+            string sid = Regex.Match(reply.Cookies, "ASP.NET_SessionId=[^;]+").Value;
+            MatchCollection links = Regex.Matches(host.Request("GET", "left.aspx", "", sid, null).Body, "href='(Menu/[^']+)'");
+            Assert.True(links.Count > 40);
+            var failed = new List<string>();
+            foreach (Match link in links)
+            {
+                SiteHost.Reply page = host.Request("GET", link.Groups[1].Value, "", sid, null);
+                if (page.Status != 200) failed.Add(link.Groups[1].Value + " " + page.Status);
+            }
+            Assert.Empty(failed);
         }
     }
 
