@@ -396,6 +396,7 @@ namespace jalreren
 
             string strCount = sqlCmd.ExecuteScalar().ToString();
 
+            connection.Close();
             return strCount;
         }
 
@@ -410,6 +411,7 @@ namespace jalreren
 
             string strCount = sqlCmd.ExecuteScalar().ToString();
 
+            connection.Close();
             return strCount;
         }
 
@@ -425,6 +427,7 @@ namespace jalreren
 
             string strCount = sqlCmd.ExecuteScalar().ToString();
 
+            connection.Close();
             return strCount;
         }
 
@@ -1266,6 +1269,7 @@ namespace jalreren
 
             string strCount = sqlCmd.ExecuteScalar().ToString();
 
+            connection.Close();
             return strCount;
         }
 
