@@ -127,15 +127,27 @@ CREATE TABLE loghistory (                    -- SELECT * into grids; display col
   dateinf             text,                  -- 'yyyy-MM-dd' (compared to text params and cast ::date)
   timeinf             text,
   user_key            integer,
-  code                text
-  -- + process / cause / description columns (captions LabelProcess/LabelCause/LabelDescription): names unknown
+  code                text,
+  cause               text,                  -- shown by r1_1/r1_2 (LabelCause, LabelProcess, LabelDescription)
+  process             text,
+  description         text
 );
 
-CREATE TABLE recent_call_history (user_name text, service_type text, dateinf text, timeinf text /* + display cols */);
-CREATE TABLE recent_feature_history (user_name text, service_type text, dateinf text, timeinf text /* + display cols */);
-CREATE TABLE recent_filesend_history (user_name text, peer_name text, dateinf text, timeinf text /* + result, file size */);
-CREATE TABLE client_logininf (user_id text, first_name text /* + NAT/relay flags, addresses */);
-CREATE TABLE callconnection (first_name text /* + firewall/remote columns */);
+-- service_type holds the client's log type (002 LOG_TYPE): 1 incoming, 2 outgoing, 3 conference,
+-- 15 missed call, 17 ICR routed, 18 ICR failed (calls); 4 IM, 5 sharing, 6 file send, 7 web push,
+-- 8 video, 19 whiteboard, 20 desktop sharing, 21 presentation, 22 remote monitoring (features).
+-- user_name is the user's first_name (the log pages search it as the name).
+CREATE TABLE recent_call_history (user_name text, service_type text, dateinf text, timeinf text,
+  peer_name text, peer_number text, co text);   -- r1_3 shows peer, number, CO line
+CREATE TABLE recent_feature_history (user_name text, service_type text, dateinf text, timeinf text, peer_name text);
+CREATE TABLE recent_filesend_history (user_name text, peer_name text, dateinf text, timeinf text,
+  file_name text, file_size integer DEFAULT 0, file_send_result integer DEFAULT 0);   -- r1_5: int.Parse(size); result 0 success, 1 failed
+-- One row per logged-in client (m25/m26/m28 treat any row as "logged in"); r1_6 lists them.
+CREATE TABLE client_logininf (user_id text, first_name text, os text, public_ip text, private_ip text,
+  nat boolean DEFAULT false, relay boolean DEFAULT false, dateinf text, timeinf text);
+CREATE TABLE callconnection (first_name text, user_id text, result_code integer, pbx_ip text,
+  use_firewall integer DEFAULT 0, remote integer DEFAULT 0,   -- r1_7 drop-down values 0/1
+  phone_number text, connected_number text);
 
 CREATE TABLE versionmatch (
   version_key         bigserial PRIMARY KEY,
@@ -160,7 +172,9 @@ CREATE TABLE schedule_folderlist (
   public_flag         boolean
 );
 CREATE TABLE schedule_manager (folder_key integer, manager_key integer);
-CREATE TABLE schedule_datalist (subject text, schedule_location text, contents text, creator_key integer, created_dateinf text);
+CREATE TABLE schedule_datalist (subject text, schedule_location text, contents text, creator_key integer,
+  created_dateinf text,                       -- the entry's day 'yyyy-MM-dd' (u3 calendar reads it so)
+  start_timeinf text, end_timeinf text);      -- 'HH:mm:ss' (s2_2 lists today's entries by start)
 
 CREATE TABLE organization (
   department_key      serial PRIMARY KEY,    -- root row: key 1, parent -1
@@ -233,7 +247,8 @@ CREATE TABLE mobile_audio_by_model (         -- ordinals 0..22
 );
 
 CREATE TABLE ucuser_profile (client_key integer, client_device integer, im_status integer, phone_status integer, user_definedstring text);
-CREATE TABLE private_memberlist (owner_key integer, member_key integer);
+CREATE TABLE private_memberlist (owner_key integer, member_key integer,   -- a user's presence member list
+  blocked integer DEFAULT 0);                 -- 1 = the owner blocked this member (client presence list "blocked")
 CREATE TABLE sync_workingdb (work_type text, client_key text, process_name text, desktop_phone1 text, pbx_system_key text);
 CREATE TABLE admin_message (message_key serial PRIMARY KEY, dateinf text, timeinf text, subject text, contents text, destination integer);
 CREATE TABLE admin_message_link (message_key integer /* + recipient key */);
@@ -249,28 +264,115 @@ CREATE TABLE ldap_server (                   -- SELECT * ordinals: 0 name,1 ip,2
 CREATE TABLE serverstatus (name text, ip_address text, status integer);
 CREATE TABLE processstatus (name text, status integer);
 
--- Views and functions the code calls (bodies unknown; signatures inferred)
+-- Views and functions the pages call.
+
+-- s2_2: a user's schedule entries on the days start..end ('yyyy-MM-dd'), with the times it lists.
+CREATE FUNCTION get_schedule_open(text, text, integer) RETURNS TABLE(start_timeinf text, end_timeinf text, subject text) AS $$
+  SELECT d.start_timeinf, d.end_timeinf, d.subject FROM schedule_datalist d
+   WHERE d.creator_key = $3 AND d.created_dateinf >= $1 AND d.created_dateinf <= $2
+$$ LANGUAGE sql;
+
+-- s1 (client list) and s2_2 (one user's status). UCS accounts only (user_id set), not the web
+-- administrator; status 0 = offline when the user has no ucuser_profile row. No table keeps a
+-- client's video state or version (the server only passes them on live), so video_status is 0
+-- and client_version empty. schedule_status is 1 while one of today's schedule entries is running.
 CREATE VIEW clientstatus AS SELECT s.voice_networking_code, u.desktop_phone1, u.user_id, u.first_name, u.nickname, u.office_department,
-   p.im_status, p.phone_status, 0::integer AS video_status, ''::text AS client_version
-   FROM userinf u LEFT JOIN systeminf s ON s.system_key = u.pbx_system_key LEFT JOIN ucuser_profile p ON p.client_key = u.user_key;
-CREATE VIEW allclientstatus AS SELECT p.im_status, p.phone_status, 0::integer AS video_status, 0::integer AS schedule_status,
+   COALESCE(p.im_status, 0) AS im_status, COALESCE(p.phone_status, 0) AS phone_status, 0 AS video_status, ''::text AS client_version
+   FROM userinf u LEFT JOIN systeminf s ON s.system_key = u.pbx_system_key LEFT JOIN ucuser_profile p ON p.client_key = u.user_key
+   WHERE u.user_id <> '' AND u.user_id <> 'administrator';
+CREATE VIEW allclientstatus AS SELECT COALESCE(p.im_status, 0) AS im_status, COALESCE(p.phone_status, 0) AS phone_status, 0 AS video_status,
+   CASE WHEN EXISTS (SELECT 1 FROM get_schedule_open(to_char(now(), 'YYYY-MM-DD'), to_char(now(), 'YYYY-MM-DD'), u.user_key) o
+                      WHERE o.start_timeinf <= to_char(now(), 'HH24:MI:SS') AND o.end_timeinf > to_char(now(), 'HH24:MI:SS'))
+        THEN 1 ELSE 0 END AS schedule_status,
    u.first_name, u.user_id, u.nickname, u.desktop_phone1, u.desktop_phone2, u.desktop_phone3, u.office_telephone, u.cellular_phone,
    u.office_name, u.office_department, u.office_fax, u.office_address, u.home_telephone, u.home_address, u.email_address1,
    u.picture_index, u.user_key FROM userinf u LEFT JOIN ucuser_profile p ON p.client_key = u.user_key;
-CREATE VIEW count_presence_member AS SELECT u.user_key, u.user_id, u.first_name, 0::bigint AS presence_count FROM userinf u;
-CREATE VIEW count_presence_member_add AS SELECT u.user_key, u.user_id, u.first_name, 0::bigint AS presence_entry_no, 0::bigint AS private_member_no, false AS allow_visible FROM userinf u;
-CREATE FUNCTION get_login_count(text) RETURNS TABLE(user_name text, count bigint) AS $$ SELECT ''::text, 0::bigint WHERE false $$ LANGUAGE sql;
-CREATE FUNCTION get_daily_call_statistics(text) RETURNS TABLE(hour_no integer, call_type integer, cnt integer) AS $$ SELECT 0,0,0 WHERE false $$ LANGUAGE sql;
-CREATE FUNCTION get_daily_call_statistics(text, integer) RETURNS TABLE(hour_no integer, call_type integer, cnt integer) AS $$ SELECT 0,0,0 WHERE false $$ LANGUAGE sql;
-CREATE FUNCTION get_monthly_call_statistics(text) RETURNS TABLE(day_no integer, call_type integer, cnt integer) AS $$ SELECT 0,0,0 WHERE false $$ LANGUAGE sql;
-CREATE FUNCTION get_monthly_call_statistics(text, integer) RETURNS TABLE(day_no integer, call_type integer, cnt integer) AS $$ SELECT 0,0,0 WHERE false $$ LANGUAGE sql;
-CREATE FUNCTION get_daily_feature_statistics(text) RETURNS TABLE(a integer, b integer, c integer) AS $$ SELECT 0,0,0 WHERE false $$ LANGUAGE sql;
-CREATE FUNCTION get_daily_feature_statistics(text, integer) RETURNS TABLE(a integer, b integer, c integer) AS $$ SELECT 0,0,0 WHERE false $$ LANGUAGE sql;
-CREATE FUNCTION get_monthly_feature_statistics(text) RETURNS TABLE(a integer, b integer, c integer) AS $$ SELECT 0,0,0 WHERE false $$ LANGUAGE sql;
-CREATE FUNCTION get_monthly_feature_statistics(text, integer) RETURNS TABLE(a integer, b integer, c integer) AS $$ SELECT 0,0,0 WHERE false $$ LANGUAGE sql;
-CREATE FUNCTION get_daily_icr_statistics(text) RETURNS TABLE(a integer, b integer, c integer) AS $$ SELECT 0,0,0 WHERE false $$ LANGUAGE sql;
-CREATE FUNCTION get_daily_icr_statistics(text, integer) RETURNS TABLE(a integer, b integer, c integer) AS $$ SELECT 0,0,0 WHERE false $$ LANGUAGE sql;
-CREATE FUNCTION get_monthly_icr_statistics(text) RETURNS TABLE(a integer, b integer, c integer) AS $$ SELECT 0,0,0 WHERE false $$ LANGUAGE sql;
-CREATE FUNCTION get_monthly_icr_statistics(text, integer) RETURNS TABLE(a integer, b integer, c integer) AS $$ SELECT 0,0,0 WHERE false $$ LANGUAGE sql;
-CREATE FUNCTION get_schedule_open(text, text, integer) RETURNS TABLE(start_timeinf text, end_timeinf text, subject text) AS $$ SELECT ''::text,''::text,''::text WHERE false $$ LANGUAGE sql;
-CREATE FUNCTION register_presence_member(integer) RETURNS integer AS $$ SELECT 0 $$ LANGUAGE sql;
+
+-- r2_1: size of each UCS user's presence member list (private_memberlist) and how many of them
+-- the user blocked.
+CREATE VIEW count_presence_member AS SELECT u.user_key, u.user_id, u.first_name,
+   (SELECT count(*) FROM private_memberlist m WHERE m.owner_key = u.user_key) AS presence_count,
+   (SELECT count(*) FROM private_memberlist m WHERE m.owner_key = u.user_key AND m.blocked = 1) AS blocked_count
+   FROM userinf u WHERE u.user_id <> '';
+-- m25: each UCS user's presence entry limit (client_restriction, else the system cap
+-- limitrestriction 111) beside the members already in the list.
+CREATE VIEW count_presence_member_add AS SELECT u.user_key, u.user_id, u.first_name,
+   COALESCE(r.presence_entry_count, (SELECT l.limitation FROM limitrestriction l WHERE l.property = '111')) AS presence_entry_count,
+   (SELECT count(*) FROM private_memberlist m WHERE m.owner_key = u.user_key) AS presence_count
+   FROM userinf u LEFT JOIN client_restriction r ON r.client_key = u.user_key WHERE u.user_id <> '';
+
+-- m25 "allow visible": puts every shared user (the ones dbClass.ReturnTotalSharedUserCount counts)
+-- that is not yet there into the user's presence member list; returns how many were added.
+CREATE FUNCTION register_presence_member(integer) RETURNS integer AS $$
+  WITH added AS (
+    INSERT INTO private_memberlist (owner_key, member_key)
+    SELECT $1, u.user_key FROM userinf u
+     WHERE u.shared_flag AND u.subscriber_flag AND u.user_id <> 'administrator' AND u.user_key <> $1
+       AND NOT EXISTS (SELECT 1 FROM private_memberlist m WHERE m.owner_key = $1 AND m.member_key = u.user_key)
+    RETURNING 1)
+  SELECT count(*)::integer FROM added
+$$ LANGUAGE sql;
+
+-- r3_5: logins per user on a day ('yyyy-MM-dd') or in a month ('yyyy-MM-__', a LIKE pattern).
+CREATE FUNCTION get_login_count(text) RETURNS TABLE(user_id text, user_name text, count bigint) AS $$
+  SELECT l.user_id, l.first_name, count(*) FROM client_logininf l WHERE l.dateinf LIKE $1 GROUP BY l.user_id, l.first_name
+$$ LANGUAGE sql;
+
+-- r3_2/r3_3/r3_4 statistics: rows (slot, type, count). Slot is the hour 0-23 (daily, date
+-- 'yyyy-MM-dd') or the day 1-31 (monthly, 'yyyy-MM-__'); the date is matched with LIKE. The
+-- one-argument form counts every user, the two-argument form the user with that user_key (the
+-- history rows name the user by first_name).
+-- Call type 1 incoming, 2 outgoing, 3 conference, 4 missed (r3_2 columns 0-3).
+CREATE FUNCTION get_daily_call_statistics(text, integer) RETURNS TABLE(hour_no integer, call_type integer, cnt integer) AS $$
+  SELECT extract(hour FROM h.timeinf::time)::integer, t.type_no, count(*)::integer
+    FROM recent_call_history h JOIN (VALUES ('1', 1), ('2', 2), ('3', 3), ('15', 4)) t(service_type, type_no) ON t.service_type = h.service_type
+   WHERE h.dateinf LIKE $1 AND ($2 IS NULL OR h.user_name IN (SELECT first_name FROM userinf WHERE user_key = $2))
+   GROUP BY 1, 2
+$$ LANGUAGE sql;
+CREATE FUNCTION get_monthly_call_statistics(text, integer) RETURNS TABLE(day_no integer, call_type integer, cnt integer) AS $$
+  SELECT extract(day FROM h.dateinf::date)::integer, t.type_no, count(*)::integer
+    FROM recent_call_history h JOIN (VALUES ('1', 1), ('2', 2), ('3', 3), ('15', 4)) t(service_type, type_no) ON t.service_type = h.service_type
+   WHERE h.dateinf LIKE $1 AND ($2 IS NULL OR h.user_name IN (SELECT first_name FROM userinf WHERE user_key = $2))
+   GROUP BY 1, 2
+$$ LANGUAGE sql;
+-- Feature index 0-8 in r3_3's column order: IM, sharing, desktop sharing, whiteboard, file send,
+-- web push, video, presentation, remote monitoring.
+CREATE FUNCTION get_daily_feature_statistics(text, integer) RETURNS TABLE(hour_no integer, feature_no integer, cnt integer) AS $$
+  SELECT extract(hour FROM h.timeinf::time)::integer, t.type_no, count(*)::integer
+    FROM recent_feature_history h JOIN (VALUES ('4', 0), ('5', 1), ('20', 2), ('19', 3), ('6', 4), ('7', 5), ('8', 6), ('21', 7), ('22', 8))
+         t(service_type, type_no) ON t.service_type = h.service_type
+   WHERE h.dateinf LIKE $1 AND ($2 IS NULL OR h.user_name IN (SELECT first_name FROM userinf WHERE user_key = $2))
+   GROUP BY 1, 2
+$$ LANGUAGE sql;
+CREATE FUNCTION get_monthly_feature_statistics(text, integer) RETURNS TABLE(day_no integer, feature_no integer, cnt integer) AS $$
+  SELECT extract(day FROM h.dateinf::date)::integer, t.type_no, count(*)::integer
+    FROM recent_feature_history h JOIN (VALUES ('4', 0), ('5', 1), ('20', 2), ('19', 3), ('6', 4), ('7', 5), ('8', 6), ('21', 7), ('22', 8))
+         t(service_type, type_no) ON t.service_type = h.service_type
+   WHERE h.dateinf LIKE $1 AND ($2 IS NULL OR h.user_name IN (SELECT first_name FROM userinf WHERE user_key = $2))
+   GROUP BY 1, 2
+$$ LANGUAGE sql;
+-- ICR results are calls: type 1 incoming calls, 2 ICR routed (success), 3 ICR failed.
+CREATE FUNCTION get_daily_icr_statistics(text, integer) RETURNS TABLE(hour_no integer, icr_type integer, cnt integer) AS $$
+  SELECT extract(hour FROM h.timeinf::time)::integer, t.type_no, count(*)::integer
+    FROM recent_call_history h JOIN (VALUES ('1', 1), ('17', 2), ('18', 3)) t(service_type, type_no) ON t.service_type = h.service_type
+   WHERE h.dateinf LIKE $1 AND ($2 IS NULL OR h.user_name IN (SELECT first_name FROM userinf WHERE user_key = $2))
+   GROUP BY 1, 2
+$$ LANGUAGE sql;
+CREATE FUNCTION get_monthly_icr_statistics(text, integer) RETURNS TABLE(day_no integer, icr_type integer, cnt integer) AS $$
+  SELECT extract(day FROM h.dateinf::date)::integer, t.type_no, count(*)::integer
+    FROM recent_call_history h JOIN (VALUES ('1', 1), ('17', 2), ('18', 3)) t(service_type, type_no) ON t.service_type = h.service_type
+   WHERE h.dateinf LIKE $1 AND ($2 IS NULL OR h.user_name IN (SELECT first_name FROM userinf WHERE user_key = $2))
+   GROUP BY 1, 2
+$$ LANGUAGE sql;
+CREATE FUNCTION get_daily_call_statistics(text) RETURNS TABLE(hour_no integer, call_type integer, cnt integer) AS $$
+  SELECT * FROM get_daily_call_statistics($1, NULL) $$ LANGUAGE sql;
+CREATE FUNCTION get_monthly_call_statistics(text) RETURNS TABLE(day_no integer, call_type integer, cnt integer) AS $$
+  SELECT * FROM get_monthly_call_statistics($1, NULL) $$ LANGUAGE sql;
+CREATE FUNCTION get_daily_feature_statistics(text) RETURNS TABLE(hour_no integer, feature_no integer, cnt integer) AS $$
+  SELECT * FROM get_daily_feature_statistics($1, NULL) $$ LANGUAGE sql;
+CREATE FUNCTION get_monthly_feature_statistics(text) RETURNS TABLE(day_no integer, feature_no integer, cnt integer) AS $$
+  SELECT * FROM get_monthly_feature_statistics($1, NULL) $$ LANGUAGE sql;
+CREATE FUNCTION get_daily_icr_statistics(text) RETURNS TABLE(hour_no integer, icr_type integer, cnt integer) AS $$
+  SELECT * FROM get_daily_icr_statistics($1, NULL) $$ LANGUAGE sql;
+CREATE FUNCTION get_monthly_icr_statistics(text) RETURNS TABLE(day_no integer, icr_type integer, cnt integer) AS $$
+  SELECT * FROM get_monthly_icr_statistics($1, NULL) $$ LANGUAGE sql;

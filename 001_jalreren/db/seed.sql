@@ -36,3 +36,17 @@ INSERT INTO processstatus (name, status) VALUES ('Chatting', 0), ('Diagnosis', 0
 
 -- The one ICR working-time row the ICR time page (m19) reads and updates.
 INSERT INTO icr_oam (work_time_start, work_time_stop, off_time_start, off_time_stop, work_day) VALUES ('09:00', '18:00', '', '', 'MoTuWeThFr');
+
+-- The one multiweblink row the web link portal (FormMultiWebLink) and its settings page (m24)
+-- read by ordinal and update; the columns they read with GetString/GetInt32/GetBoolean are set.
+INSERT INTO multiweblink VALUES ('White', '', 'Web Link', 'Arial', 14, false, true, '', 'center', '', 'left', 'Vertical',
+  NULL, 'Arial', 10, '', 'Arial', 9, '', 'center', false, false, 88, 31, 'Black', 'Black',
+  '', false, 'left', 'Top', 'Arial', true, true, false);
+
+-- Feature restriction templates 1..5 (m23_2 lists them and only updates; m23_1 applies them):
+-- each starts at the caps of limitrestriction with every feature allowed.
+INSERT INTO client_restriction_templates SELECT k, 'Template ' || k,
+  100, true, true, true, 100, true, 10, true, true, true, true, true, true, true, true, true, true, true, true,
+  true, true, true, true, true, 100, 100, true, true, true, true, true, true, false
+  FROM generate_series(1, 5) k;
+SELECT setval('client_restriction_templates_template_key_seq', 5);

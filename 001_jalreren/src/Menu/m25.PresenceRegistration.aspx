@@ -26,8 +26,8 @@
       <asp:TemplateColumn><ItemTemplate><asp:CheckBox ID="cmoInfo" runat="server" /></ItemTemplate></asp:TemplateColumn>
       <asp:BoundColumn DataField="user_id" SortExpression="user_id" HeaderText="Login ID" />
       <asp:BoundColumn DataField="first_name" SortExpression="first_name" HeaderText="Name" />
-      <asp:BoundColumn DataField="presence_entry_no" HeaderText="Presence entries" />
-      <asp:BoundColumn DataField="private_member_no" HeaderText="Private members" />
+      <asp:BoundColumn DataField="presence_entry_count" SortExpression="presence_entry_count" HeaderText="Presence entries" />
+      <asp:BoundColumn DataField="presence_count" SortExpression="presence_count" HeaderText="Private members" />
       <asp:TemplateColumn HeaderText="Allow visible"><ItemTemplate><asp:Button ID="ButtonExecution" runat="server" CommandName="AllowUserToVisible" /></ItemTemplate></asp:TemplateColumn>
       <asp:BoundColumn DataField="user_key" Visible="false" />
     </Columns>
