@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -8,6 +9,7 @@ using System.Threading;
 using System.Web;
 using System.Web.Hosting;
 using System.Web.SessionState;
+using Npgsql;
 using Xunit;
 
 namespace Tests
@@ -145,6 +147,173 @@ namespace Tests
                 if (page.Status != 200) failed.Add(link.Groups[1].Value + " " + page.Status);
             }
             Assert.Empty(failed);
+        }
+
+        // --- The admins' jobs, each as a browser posts the page's form. ---
+
+        const string Db = "Server=127.0.0.1;Port=55432;User Id=postgres;Database=jalreren;";
+
+        static object Sql(string sql, params object[] args)
+        {
+            using (var connection = new NpgsqlConnection(Db))
+            {
+                connection.Open();
+                var command = new NpgsqlCommand(sql, connection);
+                for (int i = 0; i < args.Length; i++) command.Parameters.AddWithValue("p" + i, args[i]);
+                return command.ExecuteScalar();
+            }
+        }
+
+        string Admin()
+        {
+            return Regex.Match(Login("administrator", "admin").Cookies, "ASP.NET_SessionId=[^;]+").Value;
+        }
+
+        static string Attr(string tag, string name)
+        {
+            Match m = Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"");
+            return m.Success ? HttpUtility.HtmlDecode(m.Groups[1].Value) : null;
+        }
+
+        // GETs the page unless a reply is given, then posts what a browser sends when the button is
+        // clicked: the form's enabled inputs, checked boxes, selected options and text areas, with the
+        // given name/value changes.
+        SiteHost.Reply Post(string sid, string page, string query, SiteHost.Reply from, string button, params string[] changes)
+        {
+            string html = (from ?? host.Request("GET", page, query, sid, null)).Body;
+            var fields = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(html, "<(input)\\b([^>]*)>|<(select|textarea)\\b([^>]*)>(.*?)</\\3>", RegexOptions.Singleline))
+            {
+                string kind = m.Groups[1].Value + m.Groups[3].Value, tag = m.Groups[2].Value + m.Groups[4].Value;
+                string name = Attr(tag, "name"), type = Attr(tag, "type") ?? "text";
+                if (name == null || Attr(tag, "disabled") != null) continue;
+                if (kind == "textarea") fields[name] = HttpUtility.HtmlDecode(m.Groups[5].Value);
+                else if (kind == "select")
+                {
+                    var options = Regex.Matches(m.Groups[5].Value, "<option([^>]*)>").Cast<Match>().Select(o => o.Groups[1].Value).ToList();
+                    string chosen = options.FirstOrDefault(o => Attr(o, "selected") != null) ?? options.FirstOrDefault();
+                    if (chosen != null) fields[name] = Attr(chosen, "value");
+                }
+                else if (Regex.IsMatch(type, "^(submit|button|image|reset)$") ? name == button : (type != "checkbox" && type != "radio") || Attr(tag, "checked") != null)
+                    fields[name] = Attr(tag, "value") ?? (type == "checkbox" || type == "radio" ? "on" : "");
+            }
+            Assert.True(fields.ContainsKey(button), button + " is not on " + page);
+            for (int i = 0; i < changes.Length; i += 2) fields[changes[i]] = changes[i + 1];
+            string body = string.Join("&", fields.Select(f => HttpUtility.UrlEncode(f.Key) + "=" + HttpUtility.UrlEncode(f.Value)));
+            return host.Request("POST", page, query, sid, body);
+        }
+
+        [Fact]
+        public void Holiday_is_added_from_the_panel_and_deleted_from_the_grid()
+        {
+            string sid = Admin(), page = "Menu/m4.Holiday.aspx", description = "Test day " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            try
+            {
+                SiteHost.Reply panel = Post(sid, page, "", null, "ButtonAdd");
+                SiteHost.Reply added = Post(sid, page, "", panel, "ButtonPanelAdd_Add", "TextBoxDate", "01-02", "TextBoxHoliday", description);
+                Assert.Equal("/ucs/Menu/m4.Holiday.aspx", added.Location);
+                Assert.Equal(1L, Sql("SELECT COUNT(*) FROM memorial_day WHERE memorial_date = '01-02' AND description = @p0", description));
+
+                SiteHost.Reply list = host.Request("GET", page, "", sid, null);
+                string box = Regex.Match(list.Body, "name=\"([^\"]+cmoInfo)\"[^>]*>\\s*</td>\\s*<td>01-02</td>").Groups[1].Value;
+                Assert.Equal(302, Post(sid, page, "", list, "ButtonDelete", box, "on").Status);
+                Assert.Equal(0L, Sql("SELECT COUNT(*) FROM memorial_day WHERE description = @p0", description));
+            }
+            finally { Sql("DELETE FROM memorial_day WHERE description = @p0", description); }
+        }
+
+        [Fact]
+        public void Holiday_add_refuses_a_date_that_is_already_a_holiday()
+        {
+            string sid = Admin(), page = "Menu/m4.Holiday.aspx", description = "Test day " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            try
+            {
+                Sql("INSERT INTO memorial_day(memorial_date, description) VALUES ('12-31', @p0)", description);
+                SiteHost.Reply panel = Post(sid, page, "", null, "ButtonAdd");
+                SiteHost.Reply refused = Post(sid, page, "", panel, "ButtonPanelAdd_Add", "TextBoxDate", "12-31", "TextBoxHoliday", "Second");
+                Assert.Contains("alert('This date already exists.')", refused.Body);
+                Assert.Equal(1L, Sql("SELECT COUNT(*) FROM memorial_day WHERE memorial_date = '12-31'"));
+            }
+            finally { Sql("DELETE FROM memorial_day WHERE description = @p0", description); }
+        }
+
+        [Fact]
+        public void AdminLevel_save_writes_the_level_chosen_for_a_menu()
+        {
+            // The grid's first row is the lowest menu number above 101.
+            int menu = (int)Sql("SELECT MIN(admin_number) FROM adminlevel WHERE admin_number > 101");
+            object old = Sql("SELECT allowed_admin_level FROM adminlevel WHERE admin_number = @p0", menu);
+            try
+            {
+                SiteHost.Reply saved = Post(Admin(), "Menu/m13.AdminLevel.aspx", "", null, "ButtonSave", "DataGrid1$ctl02$DropDownListAllowedAdminLevel", "3");
+                Assert.Contains("alert('Updated.')", saved.Body);
+                Assert.Equal(3, Sql("SELECT allowed_admin_level FROM adminlevel WHERE admin_number = @p0", menu));
+            }
+            finally { Sql("UPDATE adminlevel SET allowed_admin_level = @p0 WHERE admin_number = @p1", old, menu); }
+        }
+
+        [Fact]
+        public void PasswordChange_lets_the_administrator_log_in_with_the_new_password_only()
+        {
+            object old = Sql("SELECT user_password FROM clientprofile WHERE client_key = 1");
+            try
+            {
+                SiteHost.Reply saved = Post(Admin(), "Menu/m20.PasswordChange.aspx", "", null, "ButtonSave",
+                    "TextBox1", "admin", "TextBox2", "n3w-pass", "TextBox3", "n3w-pass");
+                Assert.Contains("alert('Updated.')", saved.Body);
+                Assert.Equal(302, Login("administrator", "n3w-pass").Status);
+                Assert.Contains("The password is wrong.", Login("administrator", "admin").Body);
+            }
+            finally { Sql("UPDATE clientprofile SET user_password = @p0 WHERE client_key = 1", old); }
+        }
+
+        [Fact]
+        public void Organization_adds_a_department_under_the_chosen_one()
+        {
+            string name = "Dept " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            try
+            {
+                SiteHost.Reply added = Post(Admin(), "Menu/m21_1.Organization.aspx", "type=1&parent_key=1&parent_name=Organization&ppname=", null,
+                    "ButtonOK", "TextBoxGroupName", name);
+                Assert.Equal("/ucs/Menu/m21.Organization.aspx", added.Location);
+                Assert.Equal(1, Sql("SELECT parent_key FROM organization WHERE office_department = @p0", name));
+            }
+            finally { Sql("DELETE FROM organization WHERE office_department = @p0", name); }
+        }
+
+        [Fact]
+        public void LDAPServer_add_stores_the_server_with_the_default_search_limits()
+        {
+            string name = "ldap-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            try
+            {
+                SiteHost.Reply added = Post(Admin(), "Menu/s10_1.LDAPServer.aspx", "serial_key=&type=1", null, "ButtonOK",
+                    "TextBoxServerName", name, "TextBoxIP", "127.0.0.1", "TextBoxPort", "389", "TextBoxBase", "dc=test", "CheckBoxSSL", "on");
+                Assert.Equal("/ucs/Menu/s10.LDAPServer.aspx", added.Location);
+                Assert.Equal("389 True 3 100", Sql("SELECT server_port_number || ' ' || CASE WHEN use_secure_sockets_layer THEN 'True' ELSE 'False' END"
+                    + " || ' ' || search_timeout || ' ' || maximum_number_of_entry FROM ldap_server WHERE server_name = @p0", name));
+            }
+            finally { Sql("DELETE FROM ldap_server WHERE server_name = @p0", name); }
+        }
+
+        [Fact]
+        public void DailyLog_query_on_a_range_without_logs_says_there_is_no_data()
+        {
+            SiteHost.Reply reply = Post(Admin(), "Menu/r1_1.DailyLog.aspx", "", null, "ButtonQuery",
+                "TextBoxInputDate", "2001-01-01", "TextBoxEndDate", "2001-01-02");
+            Assert.Equal(200, reply.Status);
+            Assert.Contains("alert('No data.')", reply.Body);
+        }
+
+        [Fact]
+        public void AdministrativeMessage_send_without_UC_server_answers_that_sending_failed()
+        {
+            // Nothing listens on the UC server port (GatewayIP/GatewayPort); the refused connect throws
+            // and the page's catch answers instead of the request failing.
+            SiteHost.Reply reply = Post(Admin(), "Menu/s3.AdministrativeMessage.aspx", "", null, "ButtonWrite",
+                "TextBoxSubject", "Notice", "TextBoxContents", "Maintenance tonight");
+            Assert.Equal(200, reply.Status);
+            Assert.Contains("alert('Failed to send the change to the UC server.')", reply.Body);
         }
     }
 
