@@ -40,14 +40,9 @@ namespace Resco.Controls.CommonControls
         }
     }
 
-    public class ToolbarItemCollection : Collection<ToolbarItem>
+    public class ToolbarItemCollection : OwnedCollection<ToolbarItem>
     {
-        private readonly ToolbarControl owner;
-        internal ToolbarItemCollection(ToolbarControl owner) { this.owner = owner; }
-        protected override void InsertItem(int index, ToolbarItem item) { item.Owner = owner; base.InsertItem(index, item); owner.Invalidate(); }
-        protected override void SetItem(int index, ToolbarItem item) { item.Owner = owner; base.SetItem(index, item); owner.Invalidate(); }
-        protected override void RemoveItem(int index) { base.RemoveItem(index); owner.Invalidate(); }
-        protected override void ClearItems() { base.ClearItems(); owner.Invalidate(); }
+        internal ToolbarItemCollection(ToolbarControl owner) : base(i => i.Owner = owner, owner.Invalidate) { }
     }
 
     public class ToolbarControl : Control

@@ -11,6 +11,19 @@ using System.Windows.Forms;
 
 namespace Resco
 {
+    // A collection of a control's parts: each item added is handed to its owner (attach), and the
+    // owner is told of every change (changed).
+    public abstract class OwnedCollection<T> : System.Collections.ObjectModel.Collection<T>
+    {
+        private readonly Action<T> attach;
+        private readonly Action changed;
+        internal OwnedCollection(Action<T> attach, Action changed) { this.attach = attach; this.changed = changed; }
+        protected override void InsertItem(int index, T item) { attach(item); base.InsertItem(index, item); changed(); }
+        protected override void SetItem(int index, T item) { attach(item); base.SetItem(index, item); changed(); }
+        protected override void RemoveItem(int index) { base.RemoveItem(index); changed(); }
+        protected override void ClearItems() { base.ClearItems(); changed(); }
+    }
+
     internal static class Draw
     {
         // Alignment enums of the stand-ins list the nine places row by row from TopLeft; this
