@@ -102,8 +102,7 @@ namespace WelroRio.datastore.userconfigDataSetTableAdapters
 
         public int Delete(int Original_serial_key)
         {
-            return ExecuteNonQuery("DELETE FROM " + strTableName + " WHERE serial_key=@Original_serial_key",
-                "@Original_serial_key", Original_serial_key);
+            return ExecuteNonQuery(adapter.DeleteCommand.CommandText, "@Original_serial_key", Original_serial_key);
         }
 
         /// <summary>
