@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 
@@ -23,6 +24,25 @@ namespace WelroRio
             "cellular_phone", "office_telephone", "home_telephone" };
 
         /// <summary>
+        /// Each phone number a presence member has, as (member row, number).
+        /// </summary>
+        private IEnumerable<KeyValuePair<DataRow, string>> MemberPhones()
+        {
+            if (dbPresInfo == null || dbPresInfo.Tables.Count == 0)
+                yield break;
+
+            DataTable dtMembers = dbPresInfo.Tables[0];
+            foreach (DataRow drMember in dtMembers.Rows)
+            {
+                foreach (string strColumn in strPhoneColumns)
+                {
+                    if (dtMembers.Columns.Contains(strColumn) && drMember[strColumn] != DBNull.Value)
+                        yield return new KeyValuePair<DataRow, string>(drMember, drMember[strColumn].ToString());
+                }
+            }
+        }
+
+        /// <summary>
         /// Lists every presence member with a phone number whose digits contain the digits typed,
         /// one row per matching number.
         /// </summary>
@@ -31,26 +51,16 @@ namespace WelroRio
             DataTable dtResult = dbDialSearchResult.Tables[0];
             dtResult.Rows.Clear();
 
-            if (dbPresInfo == null || dbPresInfo.Tables.Count == 0)
-                return;
-
-            DataTable dtMembers = dbPresInfo.Tables[0];
-            foreach (DataRow drMember in dtMembers.Rows)
+            foreach (KeyValuePair<DataRow, string> memberPhone in MemberPhones())
             {
-                foreach (string strColumn in strPhoneColumns)
+                string strPhone = memberPhone.Value.Trim();
+                if (strPhone.Length > 0 && CCommonFunctionsLib.FilterDigits(strPhone).Contains(strDigits))
                 {
-                    if (!dtMembers.Columns.Contains(strColumn) || drMember[strColumn] == DBNull.Value)
-                        continue;
-
-                    string strPhone = drMember[strColumn].ToString().Trim();
-                    if (strPhone.Length > 0 && CCommonFunctionsLib.FilterDigits(strPhone).Contains(strDigits))
-                    {
-                        DataRow drResult = dtResult.NewRow();
-                        drResult["FilteredSerialKey"] = Convert.ToInt32(drMember["member_key"]);
-                        drResult["FilteredName"] = drMember["first_name"].ToString();
-                        drResult["FilteredPhone"] = strPhone;
-                        dtResult.Rows.Add(drResult);
-                    }
+                    DataRow drResult = dtResult.NewRow();
+                    drResult["FilteredSerialKey"] = Convert.ToInt32(memberPhone.Key["member_key"]);
+                    drResult["FilteredName"] = memberPhone.Key["first_name"].ToString();
+                    drResult["FilteredPhone"] = strPhone;
+                    dtResult.Rows.Add(drResult);
                 }
             }
         }
@@ -63,32 +73,26 @@ namespace WelroRio
         private bool FindCallInfoFromDigitsEx(string strNumber, bool bPartial)
         {
             string strDigits = CCommonFunctionsLib.FilterDigits(strNumber);
-            if (strDigits.Length == 0 || dbPresInfo == null || dbPresInfo.Tables.Count == 0)
+            if (strDigits.Length == 0)
                 return false;
 
-            DataTable dtMembers = dbPresInfo.Tables[0];
-            foreach (DataRow drMember in dtMembers.Rows)
+            foreach (KeyValuePair<DataRow, string> memberPhone in MemberPhones())
             {
-                foreach (string strColumn in strPhoneColumns)
+                DataRow drMember = memberPhone.Key;
+                string strPhoneDigits = CCommonFunctionsLib.FilterDigits(memberPhone.Value);
+                if (strPhoneDigits.Length == 0)
+                    continue;
+
+                if (strPhoneDigits == strDigits || (bPartial && strPhoneDigits.Contains(strDigits)))
                 {
-                    if (!dtMembers.Columns.Contains(strColumn) || drMember[strColumn] == DBNull.Value)
-                        continue;
-
-                    string strPhoneDigits = CCommonFunctionsLib.FilterDigits(drMember[strColumn].ToString());
-                    if (strPhoneDigits.Length == 0)
-                        continue;
-
-                    if (strPhoneDigits == strDigits || (bPartial && strPhoneDigits.Contains(strDigits)))
-                    {
-                        stCurrentCallDestInfo.iUserKey = Convert.ToInt32(drMember["member_key"]);
-                        stCurrentCallDestInfo.strPeerName = drMember["first_name"].ToString();
-                        stCurrentCallDestInfo.strPhoneNumber = strNumber;
-                        if (drMember["im_status"] != DBNull.Value)
-                            stCurrentCallDestInfo.iIMStatus = Convert.ToInt32(drMember["im_status"]);
-                        if (drMember["phone_status"] != DBNull.Value)
-                            stCurrentCallDestInfo.iPhoneStatus = Convert.ToInt32(drMember["phone_status"]);
-                        return true;
-                    }
+                    stCurrentCallDestInfo.iUserKey = Convert.ToInt32(drMember["member_key"]);
+                    stCurrentCallDestInfo.strPeerName = drMember["first_name"].ToString();
+                    stCurrentCallDestInfo.strPhoneNumber = strNumber;
+                    if (drMember["im_status"] != DBNull.Value)
+                        stCurrentCallDestInfo.iIMStatus = Convert.ToInt32(drMember["im_status"]);
+                    if (drMember["phone_status"] != DBNull.Value)
+                        stCurrentCallDestInfo.iPhoneStatus = Convert.ToInt32(drMember["phone_status"]);
+                    return true;
                 }
             }
             return false;
