@@ -65,25 +65,13 @@ namespace Tests
             host = site.Host;
         }
 
-        static string Field(string html, string name)
-        {
-            Match m = Regex.Match(html, "id=\"" + name + "\" value=\"([^\"]*)\"");
-            return m.Success ? m.Groups[1].Value : "";
-        }
-
         // Posts the login form the way a browser does: GET for the view state, then the button click.
         SiteHost.Reply Login(string id, string password)
         {
             SiteHost.Reply page = host.Request("GET", "login.aspx", "", null, null);
-            string sid = Regex.Match(page.Cookies, "ASP.NET_SessionId=([^;]+)").Groups[1].Value;
-            string body = "__EVENTTARGET=&__EVENTARGUMENT="
-                + "&__VIEWSTATE=" + HttpUtility.UrlEncode(Field(page.Body, "__VIEWSTATE"))
-                + "&__VIEWSTATEGENERATOR=" + HttpUtility.UrlEncode(Field(page.Body, "__VIEWSTATEGENERATOR"))
-                + "&__EVENTVALIDATION=" + HttpUtility.UrlEncode(Field(page.Body, "__EVENTVALIDATION"))
-                + "&TextBoxUserID=" + HttpUtility.UrlEncode(id) + "&TextBoxPassword=" + HttpUtility.UrlEncode(password)
-                + "&ButtonLogin=Log+in";
-            SiteHost.Reply reply = host.Request("POST", "login.aspx", "", "ASP.NET_SessionId=" + sid, body);
-            reply.Cookies = "ASP.NET_SessionId=" + sid + "; " + reply.Cookies;
+            string sid = Regex.Match(page.Cookies, "ASP.NET_SessionId=[^;]+").Value;
+            SiteHost.Reply reply = Post(sid, "login.aspx", "", page, "ButtonLogin", "TextBoxUserID", id, "TextBoxPassword", password);
+            reply.Cookies = sid + "; " + reply.Cookies;
             return reply;
         }
 
@@ -136,8 +124,7 @@ namespace Tests
         [Fact]
         public void Every_menu_page_opens_for_the_administrator()
         {
-            SiteHost.Reply reply = Login("administrator", "admin");
-            string sid = Regex.Match(reply.Cookies, "ASP.NET_SessionId=[^;]+").Value;
+            string sid = Admin();
             MatchCollection links = Regex.Matches(host.Request("GET", "left.aspx", "", sid, null).Body, "href='(Menu/[^']+)'");
             Assert.True(links.Count > 40);
             var failed = new List<string>();
