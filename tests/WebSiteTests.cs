@@ -293,6 +293,18 @@ namespace Tests
         }
 
         [Fact]
+        public void GWLog_shows_the_gateway_log_from_its_copy_in_the_upload_folder()
+        {
+            File.WriteAllText("App_Data/GWLog.txt", "gw test line\n");
+            try
+            {
+                Assert.Contains("gw test line", host.Request("GET", "Menu/r1_7.GWLog.aspx", "", Admin(), null).Body);
+                Assert.Equal("gw test line\n", File.ReadAllText("Upload/GWLog.txt"));
+            }
+            finally { File.Delete("App_Data/GWLog.txt"); }
+        }
+
+        [Fact]
         public void AdministrativeMessage_send_without_UC_server_answers_that_sending_failed()
         {
             // Nothing listens on the UC server port (GatewayIP/GatewayPort); the refused connect throws
