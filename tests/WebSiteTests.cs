@@ -305,6 +305,19 @@ namespace Tests
         }
 
         [Fact]
+        public void Export_writes_the_shared_directory_file_its_link_names()
+        {
+            Sql("INSERT INTO systeminf(system_key, voice_networking_code) VALUES (9701, '42')");
+            try
+            {
+                Sql("INSERT INTO userinf(user_key, user_id, first_name, pbx_system_key) VALUES (9701, 'exportuser', 'Export User', 9701)");
+                Assert.Contains("/ucs/Upload/administrator.csv\"", host.Request("GET", "Menu/FormExport.aspx", "", Admin(), null).Body);
+                Assert.Contains("Export User,,42,,,,,,,,exportuser,", File.ReadAllText("Upload/administrator.csv"));
+            }
+            finally { Sql("DELETE FROM userinf WHERE user_key = 9701; DELETE FROM systeminf WHERE system_key = 9701"); }
+        }
+
+        [Fact]
         public void AdministrativeMessage_send_without_UC_server_answers_that_sending_failed()
         {
             // Nothing listens on the UC server port (GatewayIP/GatewayPort); the refused connect throws

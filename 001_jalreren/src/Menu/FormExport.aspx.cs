@@ -52,6 +52,7 @@ namespace jalreren.Menu
 
 			LabelTitle1.Text = lclass.displayLanguageXML("FormExport.LabelTitle1", language_value);
 			HyperLink1.Text = lclass.displayLanguageXML("FormExport.HyperLink1", language_value);
+			new dbClass().ExportSharedDirectory(Session["userid"].ToString(), 0);
 			string tUrl;
 			tUrl = "http://" + GetOwnIP() + "/ucs/Upload/" + Session["userid"].ToString() + ".csv";
 			HyperLink1.NavigateUrl = tUrl;
