@@ -70,6 +70,7 @@ http {
   include /etc/nginx/mime.types;
   server {
     listen 127.0.0.1:$WEBPORT;
+    client_max_body_size 4m;      # as ASP.NET's default maxRequestLength (s2.userinf takes pictures up to 4 MB)
     location = / { return 302 /ucs/login.aspx; }
     location = /ucs/ { return 302 /ucs/login.aspx; }
     location /ucs/ {
