@@ -459,7 +459,7 @@ namespace WelroRio
 			this.panelEmptyAccount.Visible=false;
 
 			imageListAccountPic.Images.Clear();
-			Bitmap bmpDefault=new Bitmap(FormMain.strAppPath+"\\pictureid\\default_picture.jpg");
+			Bitmap bmpDefault=new Bitmap(FormMain.strAppPath+"/pictureid/default_picture.jpg");
 			Image imgSrc=Image.FromHbitmap(bmpDefault.GetHbitmap());
 			imageListAccountPic.Images.Add(imgSrc);
 			iDefaultPicIndex=0;
@@ -691,7 +691,7 @@ namespace WelroRio
 						// Picture & Picture Index.
 						accountRow.picindex=iCurrentCount;
 						string strFileName=accountRow.server_ipaddr+"_"+accountRow.userid+"_pic.jpg";
-						strFileName=FormMain.strAppPath+"\\pictureid\\"+strFileName;
+						strFileName=FormMain.strAppPath+"/pictureid/"+strFileName;
 						accountRow.picfilename=strFileName;
 						if(File.Exists(strFileName)==false)
 						{
@@ -849,7 +849,7 @@ namespace WelroRio
 					// Picture & Picture Index.
 					row.picfilename="";
 					string strFileName=row.server_ipaddr+"_"+row.userid+"_pic.jpg";
-					strFileName=FormMain.strAppPath+"\\pictureid\\"+strFileName;
+					strFileName=FormMain.strAppPath+"/pictureid/"+strFileName;
 					row.picfilename=strFileName;
 					if(File.Exists(strFileName)==false)
 					{

@@ -357,7 +357,7 @@ namespace WelroRio
                 {
                     // Failure to initialize the call library is only logged. The UCS login
                     // continues, and the call-server step later checks DllInitState.
-                    if (ucsmCallHandler.RensafenDllInitialize("203.0.113.138", welroRioHandler.MyLoginInfo.strMyIPAddr, welroRioHandler.MyLoginInfo.bMyMacAddr))
+                    if (ucsmCallHandler.RensafenDllInitialize(System.Configuration.ConfigurationManager.AppSettings["RensafenTraceIP"], welroRioHandler.MyLoginInfo.strMyIPAddr, welroRioHandler.MyLoginInfo.bMyMacAddr))
                     {
                         DebugTrace("[DEBUG_INFO] RensafenDllInitialize() success");
                     }

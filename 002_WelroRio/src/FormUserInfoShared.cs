@@ -664,7 +664,7 @@ namespace WelroRio
                 {
                     // The default picture path is built from FormMain.strAppPath. If that file is
                     // missing, the Bitmap constructor throws during Load.
-                    this.imgLstMyPic.Images.Add(new System.Drawing.Bitmap(FormMain.strAppPath + "\\pictureid\\default_picture.jpg"));
+                    this.imgLstMyPic.Images.Add(new System.Drawing.Bitmap(FormMain.strAppPath + "/pictureid/default_picture.jpg"));
                     this.imgCellMyPic.ImageList = this.imgLstMyPic;
                     this.imgCellMyPic.ImageIndex = 0;
                 }

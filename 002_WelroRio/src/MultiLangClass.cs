@@ -35,9 +35,9 @@ namespace WelroRio
 
             // Without the schema the constructor returns before any data file is read, so the
             // DataSet holds no tables.
-            if (File.Exists(strAppPath + "\\datastore\\multilang.xsd") == true)
+            if (File.Exists(strAppPath + "/datastore/multilang.xsd") == true)
             {
-                dsLang.ReadXmlSchema(strAppPath + "\\datastore\\multilang.xsd");
+                dsLang.ReadXmlSchema(strAppPath + "/datastore/multilang.xsd");
             }
             else
             {
@@ -45,7 +45,7 @@ namespace WelroRio
                 return;
             }
 
-            strXmlFile = strAppPath + "\\datastore\\multilang.xml";
+            strXmlFile = strAppPath + "/datastore/multilang.xml";
             if (File.Exists(strXmlFile) == true)
             {
                 dsLang.ReadXml(strXmlFile);

@@ -1,12 +1,14 @@
 // Stand-in for Microsoft.WindowsCE.Forms.MessageWindow and Message: a hidden window whose handle
 // (Hwnd) is given to other code, and whose messages reach the virtual WndProc on the thread that
 // created the window (the UI thread).
-// Under Mono no native SendMessage reaches the window, so the libraries that post to it (managed
-// stand-ins for the native ones) deliver through MessageWindow.SendMessage, which looks the window
-// up by Hwnd and runs WndProc on its thread, waiting until it returns (an LParam such as a
-// COPYDATASTRUCT is only valid during the call).
+// Messages sent to an Hwnd come through the coredll stand-in's SendMessage (stubs/native/coredll.c),
+// from managed code or from the native libraries' own threads: the first MessageWindow registers
+// Deliver with coredll_SetWindowTarget, and SendMessage calls it. Deliver looks the window up by
+// Hwnd and runs WndProc on its thread, waiting until it returns (an LParam such as a
+// COPYDATASTRUCT is only valid during the call); WndProc's Result is SendMessage's return value.
 using System;
 using System.Collections.Generic;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace Microsoft.WindowsCE.Forms
@@ -35,6 +37,27 @@ namespace Microsoft.WindowsCE.Forms
         private static readonly Dictionary<IntPtr, MessageWindow> windows = new Dictionary<IntPtr, MessageWindow>();
 
         private readonly Receiver receiver;
+
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+        private delegate IntPtr WindowTarget(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
+
+        // Held for as long as the program runs: native code keeps calling it.
+        private static readonly WindowTarget target = Deliver;
+
+        [DllImport("coredll.dll")]
+        private static extern void coredll_SetWindowTarget(WindowTarget target);
+
+        static MessageWindow()
+        {
+            try
+            {
+                coredll_SetWindowTarget(target);
+            }
+            catch (DllNotFoundException)
+            {
+                // Without the coredll library only MessageWindow.SendMessage reaches the windows.
+            }
+        }
 
         public MessageWindow()
         {
@@ -74,6 +97,22 @@ namespace Microsoft.WindowsCE.Forms
             {
                 target.WndProc(ref m);
             }
+        }
+
+        // What coredll's SendMessage calls. An exception from WndProc goes where WinForms sends
+        // one thrown in a window procedure (Application.ThreadException), not into native code.
+        private static IntPtr Deliver(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam)
+        {
+            Message m = Message.Create(hWnd, msg, wParam, lParam);
+            try
+            {
+                SendMessage(ref m);
+            }
+            catch (Exception e)
+            {
+                Application.OnThreadException(e);
+            }
+            return m.Result;
         }
 
         private delegate void DispatchHandler(ref Message m);
