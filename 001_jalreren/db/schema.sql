@@ -248,7 +248,9 @@ CREATE TABLE mobile_audio_by_model (         -- ordinals 0..22
 
 CREATE TABLE ucuser_profile (client_key integer, client_device integer, im_status integer, phone_status integer, user_definedstring text);
 CREATE TABLE private_memberlist (owner_key integer, member_key integer,   -- a user's presence member list
-  blocked integer DEFAULT 0);                 -- 1 = the owner blocked this member (client presence list "blocked")
+  blocked integer DEFAULT 0,                  -- 1 = the owner blocked this member (client presence list "blocked")
+  group_key integer);                         -- presence_group the owner filed the member under (NULL = none)
+CREATE TABLE presence_group (group_key serial PRIMARY KEY, owner_key integer, group_name text);   -- groups a user makes in the client
 CREATE TABLE sync_workingdb (work_type text, client_key text, process_name text, desktop_phone1 text, pbx_system_key text);
 CREATE TABLE admin_message (message_key serial PRIMARY KEY, dateinf text, timeinf text, subject text, contents text, destination integer);
 CREATE TABLE admin_message_link (message_key integer /* + recipient key */);
