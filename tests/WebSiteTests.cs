@@ -318,6 +318,14 @@ namespace Tests
         }
 
         [Fact]
+        public void ClientDownLoad_sends_the_browser_to_the_package_web_config_names()
+        {
+            string sid = Admin();
+            Assert.EndsWith("/ucs/Client/WelroRio.cab", Post(sid, "Menu/FormClientDownLoad.aspx", "", null, "ButtonWindowsMobile").Location);
+            Assert.Equal(200, host.Request("GET", "Client/WelroRio.cab", "", sid, null).Status);
+        }
+
+        [Fact]
         public void AdministrativeMessage_send_without_UC_server_answers_that_sending_failed()
         {
             // Nothing listens on the UC server port (GatewayIP/GatewayPort); the refused connect throws
