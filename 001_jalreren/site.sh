@@ -73,6 +73,7 @@ http {
     client_max_body_size 4m;      # as ASP.NET's default maxRequestLength (s2.userinf takes pictures up to 4 MB)
     location = / { return 302 /ucs/login.aspx; }
     location = /ucs/ { return 302 /ucs/login.aspx; }
+    location = /ucs/basicservice.asmx { proxy_pass http://127.0.0.1:5091; }   # the client's SOAP service (stubs/UCServer BasicService)
     location /jalreren/Client/ { alias $SRC/Client/; }   # m17.DownloadClient's links; FormClientDownLoad's are /ucs/Client/
     location /ucs/ {
       rewrite ^/ucs/menu/(.*)\$ /ucs/Menu/\$1 break;
