@@ -19,7 +19,7 @@ namespace Tests
     /// folder mounted at /ucs, as fastcgi-mono-server4 mounts it. Needs the PostgreSQL that
     /// `bash 001_jalreren/site.sh db-start` starts (web.config points at it).
     /// </summary>
-    public class WebSiteTests : IClassFixture<WebSiteTests.Site>
+    public partial class WebSiteTests : IClassFixture<WebSiteTests.Site>
     {
         public class Site : IDisposable
         {
@@ -323,6 +323,18 @@ namespace Tests
             string sid = Admin();
             Assert.EndsWith("/ucs/Client/WelroRio.cab", Post(sid, "Menu/FormClientDownLoad.aspx", "", null, "ButtonWindowsMobile").Location);
             Assert.Equal(200, host.Request("GET", "Client/WelroRio.cab", "", sid, null).Status);
+        }
+
+        [Fact]
+        public void PBXStatus_shows_each_PBX_with_its_status_information()
+        {
+            Sql("INSERT INTO systeminf VALUES (9702, 'Test PBX', '1', '42', '127.0.0.2', '5.2', 1000, 200, 50, '2024-05-06', '10:11:12')");
+            try
+            {
+                string text = Regex.Replace(host.Request("GET", "Menu/s9.PBXStatus.aspx", "", Admin(), null).Body, "(<[^>]+>|\\s)+", " ");
+                Assert.Contains("IP address 127.0.0.2 Version 5.2 Capacity 1000 Licences 200 Mobile licences 50 Voice network code 42 Date and time 2024-05-06 10:11:12", text);
+            }
+            finally { Sql("DELETE FROM systeminf WHERE system_key = 9702"); }
         }
 
         [Fact]

@@ -54,12 +54,18 @@ CREATE TABLE client_picture (
   picture_data        text                  -- upper-case hex of zlib-compressed image (002 CCommonFunctionsLib.ConvPictureToString)
 );
 
-CREATE TABLE systeminf (                    -- PBX systems (s9 lists SELECT *; display columns unknown)
+CREATE TABLE systeminf (                    -- PBX systems (s9 lists SELECT *; its markup binds the columns by name)
   system_key          serial PRIMARY KEY,
   site_name           text,
   system_type         text,
-  voice_networking_code text
-  -- + s9 display columns (IP, version, capacity, licence, mobile licence, date/time): names unknown (markup missing)
+  voice_networking_code text,
+  ipv4_address        text,                 -- s9 information: IP, version, capacity, licences, mobile licences, date/time
+  system_version      text,
+  system_capacity     integer,
+  number_of_license   integer,
+  number_of_mobile_license integer,
+  dateinf             text,
+  timeinf             text
 );
 
 CREATE TABLE localsysteminf (               -- SELECT * read: 2 site, 3 ip, 4 firewall ip

@@ -17,13 +17,13 @@
         <ItemTemplate>
           <table>
             <tr><td><asp:Label ID="LabelSiteName" runat="server" /></td><td><%# Eval("site_name") %></td></tr>
-            <tr><td><asp:Label ID="LabelIP" runat="server" /></td><td></td></tr>
-            <tr><td><asp:Label ID="LabelVersion" runat="server" /></td><td></td></tr>
-            <tr><td><asp:Label ID="LabelCapacity" runat="server" /></td><td></td></tr>
-            <tr><td><asp:Label ID="LabelLicense" runat="server" /></td><td></td></tr>
-            <tr><td><asp:Label ID="LabelLicenseMobile" runat="server" /></td><td></td></tr>
+            <tr><td><asp:Label ID="LabelIP" runat="server" /></td><td><%# Eval("ipv4_address") %></td></tr>
+            <tr><td><asp:Label ID="LabelVersion" runat="server" /></td><td><%# Eval("system_version") %></td></tr>
+            <tr><td><asp:Label ID="LabelCapacity" runat="server" /></td><td><%# Eval("system_capacity") %></td></tr>
+            <tr><td><asp:Label ID="LabelLicense" runat="server" /></td><td><%# Eval("number_of_license") %></td></tr>
+            <tr><td><asp:Label ID="LabelLicenseMobile" runat="server" /></td><td><%# Eval("number_of_mobile_license") %></td></tr>
             <tr><td><asp:Label ID="LabelVN" runat="server" /></td><td><%# Eval("voice_networking_code") %></td></tr>
-            <tr><td><asp:Label ID="LabelDateTime" runat="server" /></td><td></td></tr>
+            <tr><td><asp:Label ID="LabelDateTime" runat="server" /></td><td><%# Eval("dateinf") %> <%# Eval("timeinf") %></td></tr>
           </table>
         </ItemTemplate>
       </asp:TemplateColumn>
