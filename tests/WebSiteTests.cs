@@ -338,6 +338,14 @@ namespace Tests
         }
 
         [Fact]
+        public void DatabaseBackup_shows_the_stored_backup_schedule()
+        {
+            string body = host.Request("GET", "Menu/s4.DatabaseBackup.aspx", "", Admin(), null).Body;
+            Assert.DoesNotContain("Failed to read the database.", body);
+            Assert.Contains("value=\"" + Sql("SELECT backup_start_timeinf FROM serveroamoption") + "\" checked=\"checked\"", body);
+        }
+
+        [Fact]
         public void AdministrativeMessage_send_without_UC_server_answers_that_sending_failed()
         {
             // Nothing listens on the UC server port (GatewayIP/GatewayPort); the refused connect throws

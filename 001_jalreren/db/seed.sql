@@ -24,7 +24,9 @@ INSERT INTO clientprofile (client_key, category, user_password, admin_level) VAL
 
 -- Single rows the settings pages update.
 INSERT INTO serverinf (serverinf_serialkey, version) VALUES (1, '1.0');
-INSERT INTO serveroamoption (option_key, client_check_interval, process_check_interval) VALUES (1, 60, 60);
+-- s4's backup schedule as its lists offer it: every day (weekday index 7) at 03:00, kept 3 months.
+INSERT INTO serveroamoption (option_key, client_check_interval, process_check_interval, backup_when, backup_start_timeinf,
+  data_preservation_period) VALUES (1, 60, 60, 7, '03:00:00', 3);
 INSERT INTO organization (department_key, parent_key, office_department) VALUES (1, -1, 'Organization');
 SELECT setval('organization_department_key_seq', 1);
 
