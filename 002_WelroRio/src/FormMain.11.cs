@@ -571,7 +571,7 @@ namespace WelroRio
             else
             {
                 //Filefolder setting            
-                stGenOption.strRcvFileFolder = String.Format("{0}\\ReceivedFiles", strAppPath);
+                stGenOption.strRcvFileFolder = String.Format("{0}/ReceivedFiles", strAppPath);
             }
         }
 
@@ -736,19 +736,19 @@ namespace WelroRio
             switch (enumEffectType)
             {
                 case EFFECT_SOUND_TYPE.SOUND_PGMSTART:
-                    strFileName = String.Format("{0}\\Sound\\ProgramStart.wav", strAppPath);
+                    strFileName = String.Format("{0}/Sound/ProgramStart.wav", strAppPath);
                     break;
                 case EFFECT_SOUND_TYPE.SOUND_PGMEND:
-                    strFileName = String.Format("{0}\\Sound\\ProgramEnd.wav", strAppPath);
+                    strFileName = String.Format("{0}/Sound/ProgramEnd.wav", strAppPath);
                     break;
                 case EFFECT_SOUND_TYPE.SOUND_LOGIN:
-                    strFileName = String.Format("{0}\\Sound\\LoginNotify.wav", strAppPath);
+                    strFileName = String.Format("{0}/Sound/LoginNotify.wav", strAppPath);
                     break;
                 case EFFECT_SOUND_TYPE.SOUND_IMNOTIFY:
-                    strFileName = String.Format("{0}\\Sound\\IMNotify.wav", strAppPath);
+                    strFileName = String.Format("{0}/Sound/IMNotify.wav", strAppPath);
                     break;
                 case EFFECT_SOUND_TYPE.SOUND_ADMMSG:
-                    strFileName = String.Format("{0}\\Sound\\MsgNotify.wav", strAppPath);
+                    strFileName = String.Format("{0}/Sound/MsgNotify.wav", strAppPath);
                     break;
                 // An unmatched sound type leaves the file name empty, and the File.Exists check
                 // then skips playback.
@@ -814,6 +814,33 @@ namespace WelroRio
             {
                 LoadLanguageText();
             }
+        }
+
+        private void mnuItmConfRoom_Click(object sender, EventArgs e)
+        {
+            if (frmConfRoom != null)
+            {
+                frmConfRoom.Dispose();
+            }
+
+            // The form is kept in frmConfRoom while it is shown, so RcvConfRoomInfo fills it.
+            frmConfRoom = new FormConferenceRoom(this, welroRioHandler);
+            frmConfRoom.ShowDialog();
+            frmConfRoom.Dispose();
+            frmConfRoom = null;
+        }
+
+        private void mnuItmSchedDial_Click(object sender, EventArgs e)
+        {
+            if (frmSchedDial != null)
+            {
+                frmSchedDial.Dispose();
+            }
+
+            frmSchedDial = new FormScheduledDial(this);
+            frmSchedDial.ShowDialog();
+            frmSchedDial.Dispose();
+            frmSchedDial = null;
         }
 
         //Received File Folder

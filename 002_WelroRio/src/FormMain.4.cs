@@ -155,7 +155,7 @@ namespace WelroRio
             ucsDBHandler.LoadGeneralOptionFromDB(ref stGenOption);
             multiLang.CurrentLangType = stGenOption.iLanguageType;
 
-            string strSoundPath = string.Format("{0}\\Sound", strAppPath);
+            string strSoundPath = string.Format("{0}/Sound", strAppPath);
             ucsmCallHandler.SetDirInfo(strAppPath, strAppPath, strSoundPath);
             ucsmCallHandler.SetRingFileInfo(stGenOption.strICMRingFile, stGenOption.strCORingFile);
 

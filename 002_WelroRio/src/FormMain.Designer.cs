@@ -364,6 +364,8 @@ namespace WelroRio
             this.menuItemSetting.Click += new System.EventHandler(this.menuItemSetting_Click);
             this.menuItemOpenRcvFile.Click += new System.EventHandler(this.menuItemOpenRcvFile_Click);
             this.menuItemAppExit.Click += new System.EventHandler(this.menuItemAppExit_Click);
+            this.mnuItmConfRoom.Click += new System.EventHandler(this.mnuItmConfRoom_Click);
+            this.mnuItmSchedDial.Click += new System.EventHandler(this.mnuItmSchedDial_Click);
             this.mnuItmIMListCloseAll.Click += new System.EventHandler(this.mnuItmIMListCloseAll_Click);
             this.mnuItmIMListEditTemplate.Click += new System.EventHandler(this.mnuItmIMListEditTemplate_Click);
             this.mnuItmLogsDelAll.Click += new System.EventHandler(this.mnuItmLogsDelAll_Click);

@@ -66,7 +66,7 @@ namespace WelroRio
                 Microsoft.Win32.RegistryKey regCU = Microsoft.Win32.Registry.CurrentUser;
                 // CreateSubKey creates the key if it is missing, so on first use every value below
                 // comes from its default.
-                Microsoft.Win32.RegistryKey newKey = regCU.CreateSubKey("\\WelroRio");
+                Microsoft.Win32.RegistryKey newKey = regCU.CreateSubKey("WelroRio");
 
                 // Each value is cast to int, so a value stored under one of these names with
                 // another type throws. The catch then shows the message, and the settings after it
@@ -123,7 +123,7 @@ namespace WelroRio
             try
             {
                 Microsoft.Win32.RegistryKey regCU = Microsoft.Win32.Registry.CurrentUser;
-                Microsoft.Win32.RegistryKey newKey = regCU.CreateSubKey("\\WelroRio");
+                Microsoft.Win32.RegistryKey newKey = regCU.CreateSubKey("WelroRio");
 
                 if (newKey != null)
                 {

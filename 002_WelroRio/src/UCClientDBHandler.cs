@@ -679,17 +679,17 @@ namespace WelroRio
                     // Only the Sound folder is created. ring1.wav and ring2.wav are neither
                     // created nor checked, so the stored ring paths may point at files that are
                     // not there.
-                    if (!Directory.Exists(string.Format("{0}\\Sound", FormMain.strAppPath)))
+                    if (!Directory.Exists(string.Format("{0}/Sound", FormMain.strAppPath)))
                     {
-                        Directory.CreateDirectory(string.Format("{0}\\Sound", FormMain.strAppPath));
+                        Directory.CreateDirectory(string.Format("{0}/Sound", FormMain.strAppPath));
                     }
 
-                    stGenOptInfo.strCORingFile = string.Format("{0}\\Sound\\ring1.wav", FormMain.strAppPath);
-                    stGenOptInfo.strICMRingFile = string.Format("{0}\\Sound\\ring2.wav", FormMain.strAppPath);
+                    stGenOptInfo.strCORingFile = string.Format("{0}/Sound/ring1.wav", FormMain.strAppPath);
+                    stGenOptInfo.strICMRingFile = string.Format("{0}/Sound/ring2.wav", FormMain.strAppPath);
 
                     // This is the default received-files folder. It is created here so the stored
                     // path exists when a file arrives.
-                    string strDebugFolder = string.Format("{0}\\ReceivedFiles", FormMain.strAppPath);
+                    string strDebugFolder = string.Format("{0}/ReceivedFiles", FormMain.strAppPath);
                     if (!Directory.Exists(strDebugFolder))
                     {
                         Directory.CreateDirectory(strDebugFolder);
@@ -845,15 +845,15 @@ namespace WelroRio
                     stGenOptInfo.iLanguageType = 1;
                     stGenOptInfo.iPresenceViewType = 0;
 
-                    if (!Directory.Exists(string.Format("{0}\\Sound", FormMain.strAppPath)))
+                    if (!Directory.Exists(string.Format("{0}/Sound", FormMain.strAppPath)))
                     {
-                        Directory.CreateDirectory(string.Format("{0}\\Sound", FormMain.strAppPath));
+                        Directory.CreateDirectory(string.Format("{0}/Sound", FormMain.strAppPath));
                     }
 
-                    stGenOptInfo.strCORingFile = string.Format("{0}\\Sound\\ring1.wav", FormMain.strAppPath);
-                    stGenOptInfo.strICMRingFile = string.Format("{0}\\Sound\\ring2.wav", FormMain.strAppPath);
+                    stGenOptInfo.strCORingFile = string.Format("{0}/Sound/ring1.wav", FormMain.strAppPath);
+                    stGenOptInfo.strICMRingFile = string.Format("{0}/Sound/ring2.wav", FormMain.strAppPath);
 
-                    string strDebugFolder = string.Format("{0}\\ReceivedFiles", FormMain.strAppPath);
+                    string strDebugFolder = string.Format("{0}/ReceivedFiles", FormMain.strAppPath);
                     if (!Directory.Exists(strDebugFolder))
                     {
                         Directory.CreateDirectory(strDebugFolder);

@@ -77,9 +77,12 @@ namespace Resco.Controls.OutlookControls
             }
         }
 
+        // A press flips Checked on every button but the radio styles (the client reads it back from
+        // check boxes of the Button, ImageLeft and ImageText styles too), before the client's
+        // MouseDown and Click handlers run, so they read the new state or set their own.
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left) { pressed = true; Invalidate(); }
+            if (e.Button == MouseButtons.Left) { pressed = true; if (!IsRadio) isChecked = !isChecked; Invalidate(); }
             base.OnMouseDown(e);
         }
 
@@ -90,12 +93,11 @@ namespace Resco.Controls.OutlookControls
             base.OnMouseUp(e);
         }
 
-        // Check styles flip their state and radio styles take it (clearing radio siblings) before
-        // the client's Click handler runs, so the handler reads the new state.
+        // Radio styles take the checked state (clearing radio siblings) before the client's Click
+        // handler runs, so the handler reads the new state.
         protected override void OnClick(EventArgs e)
         {
-            if (IsCheck) Checked = !Checked;
-            else if (IsRadio)
+            if (IsRadio)
             {
                 if (Parent != null)
                     foreach (Control c in Parent.Controls)

@@ -44,3 +44,6 @@ CREATE TABLE logs (
     peer_key INT, used_colineno NVARCHAR(50), first_name NVARCHAR(100),
     file_name NVARCHAR(260), file_size NVARCHAR(50), file_send_result INT,
     datetime NVARCHAR(100), contents NVARCHAR(4000));
+-- The dialing rules start as one empty row (the values LoadDialRulesFromDB gives when there is
+-- none), so SaveDialRulesToDB updates it with every field.
+INSERT INTO dialrules VALUES ('', '', '', '', '', '', 0, '', '', '', '', 0, 0, 0, 0, '', '', '', '', '', 0, 0);
