@@ -346,6 +346,21 @@ namespace Tests
         }
 
         [Fact]
+        public void Schedule_calendar_shows_todays_holiday_and_the_users_own_entry()
+        {
+            string description = "Test day " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Sql("INSERT INTO memorial_day(memorial_date, description) VALUES (@p0, @p1)", DateTime.Today.ToString("MM-dd"), description);
+            try
+            {
+                Sql("INSERT INTO schedule_datalist(subject, contents, creator_key, created_dateinf) VALUES (@p0, 'room', 1, @p1)", description, DateTime.Today.ToString("yyyy-MM-dd"));
+                string body = host.Request("GET", "Menu/u3.schedule.aspx", "", Admin(), null).Body;
+                Assert.Contains("<font color=red>" + description + "</font>", body);
+                Assert.Contains("<font color=blue>" + description + "(room)</font>", body);
+            }
+            finally { Sql("DELETE FROM memorial_day WHERE description = @p0; DELETE FROM schedule_datalist WHERE subject = @p0", description); }
+        }
+
+        [Fact]
         public void AdministrativeMessage_send_without_UC_server_answers_that_sending_failed()
         {
             // Nothing listens on the UC server port (GatewayIP/GatewayPort); the refused connect throws
