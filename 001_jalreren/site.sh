@@ -2,6 +2,7 @@
 # Starts and stops the web site (001_jalreren) on this machine.
 #   bash 001_jalreren/site.sh start     PostgreSQL + build + fastcgi-mono-server4 behind nginx:
 #                                       http://127.0.0.1:8432/ucs/login.aspx (administrator / admin)
+#                                       + the UC server stand-in (stubs/UCServer) on web.config's GatewayPort
 #   bash 001_jalreren/site.sh db-start  PostgreSQL only (127.0.0.1:55432, database jalreren)
 #   bash 001_jalreren/site.sh stop      stops what start / db-start started
 # Everything runs under run/ at the repo root (ignored by git); the schema and seed are loaded on first start.
@@ -98,7 +99,22 @@ EOF
     echo "Web site did not answer; see $RUN/web/logs" >&2; exit 1
 }
 
+# The UC server stand-in (built with the solution), answering the pages on web.config's GatewayPort.
+ucs_start() {
+    if ! [ -f "$RUN/ucserver.pid" ] || ! kill -0 "$(cat "$RUN/ucserver.pid")" 2>/dev/null; then
+        : >"$RUN/ucserver.log"
+        mono "$ROOT/stubs/UCServer/bin/Release/net48/UCServer.exe" "$SRC" >>"$RUN/ucserver.log" 2>&1 </dev/null &
+        echo $! >"$RUN/ucserver.pid"
+        for i in $(seq 30); do grep -q listening "$RUN/ucserver.log" && break; sleep 0.5; done
+    fi
+    grep listening "$RUN/ucserver.log" || { cat "$RUN/ucserver.log" >&2; exit 1; }
+}
+
 stop_all() {
+    if [ -f "$RUN/ucserver.pid" ]; then
+        kill "$(cat "$RUN/ucserver.pid")" 2>/dev/null || true
+        rm -f "$RUN/ucserver.pid"
+    fi
     for p in nginx fcgi; do
         if [ -f "$RUN/web/$p.pid" ]; then
             pid=$(cat "$RUN/web/$p.pid")
@@ -114,7 +130,7 @@ stop_all() {
 }
 
 case "$1" in
-    start) db_start; web_start ;;
+    start) db_start; web_start; ucs_start ;;
     db-start) db_start ;;
     stop) stop_all ;;
     *) echo "usage: $0 start|db-start|stop" >&2; exit 2 ;;

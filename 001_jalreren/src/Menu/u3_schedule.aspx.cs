@@ -227,8 +227,8 @@ namespace jalreren.Menu
         protected void Button1_Click(object sender, EventArgs e)
         { 
             Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-            IPAddress serverIP = IPAddress.Parse("203.0.113.31");
-            IPEndPoint EP = new IPEndPoint(serverIP, 1024);
+            IPAddress serverIP = IPAddress.Parse(System.Configuration.ConfigurationManager.AppSettings["ConnectTestIP"]);
+            IPEndPoint EP = new IPEndPoint(serverIP, int.Parse(System.Configuration.ConfigurationManager.AppSettings["ConnectTestPort"]));
 
             // Connect throws SocketException when the connection fails, and this handler does not
             // catch it.
