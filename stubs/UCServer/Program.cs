@@ -26,6 +26,7 @@ namespace UCServer
             new FrameListener(IPAddress.Loopback, adminPort, Protocol.AdminIdleMs,
                 new AdminService(site.ConnectionString, resources).Received, resources).Start();
             Console.WriteLine("UC server stand-in: administration on 127.0.0.1:" + adminPort + " listening");
+            BasicService.Start("http://127.0.0.1:5091/ucs/", site.ConnectionString);
 
             Thread.Sleep(Timeout.Infinite);
         }
