@@ -399,6 +399,9 @@ namespace WelroRio
             this.tabControlMain.TabPages.Add(this.tabPageMyInfo);
             this.tabPagePresence.Name = "tabPagePresence";
             this.tabPagePresence.Text = "Presence";
+            // A page added to the suspended tab control keeps the size it has, and its anchored
+            // controls keep their distances to that size: the pages with such controls get theirs.
+            this.tabPagePresence.Size = new System.Drawing.Size(472, 631);
             this.tabControlMain.TabPages.Add(this.tabPagePresence);
             this.tabPageCall.Name = "tabPageCall";
             this.tabPageCall.Text = "Call";
@@ -408,6 +411,7 @@ namespace WelroRio
             this.tabControlMain.TabPages.Add(this.tabPageIMList);
             this.tabPageLogs.Name = "tabPageLogs";
             this.tabPageLogs.Text = "Logs";
+            this.tabPageLogs.Size = new System.Drawing.Size(472, 631);
             this.tabControlMain.TabPages.Add(this.tabPageLogs);
             this.tabControlMain.SelectedIndexChanged += new System.EventHandler(this.tabControlMain_SelectedIndexChanged);
             //
