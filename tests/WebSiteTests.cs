@@ -361,6 +361,19 @@ namespace Tests
         }
 
         [Fact]
+        public void PresenceRegistration_sorts_by_the_column_header_clicked()
+        {
+            Sql("INSERT INTO userinf(user_key, user_id, first_name) VALUES (9703, 'zz-sort-a', '0 Zed'), (9704, 'zz-sort-b', '0 Amy')");
+            try
+            {
+                // DataGrid1$ctl00$ctl01 is the Name header's sort link.
+                SiteHost.Reply sorted = Post(Admin(), "Menu/m25.PresenceRegistration.aspx", "", null, "__EVENTTARGET", "__EVENTTARGET", "DataGrid1$ctl00$ctl01");
+                Assert.Matches("<td>0 Amy</td>[\\s\\S]*<td>0 Zed</td>", sorted.Body);
+            }
+            finally { Sql("DELETE FROM userinf WHERE user_key IN (9703, 9704)"); }
+        }
+
+        [Fact]
         public void AdministrativeMessage_send_without_UC_server_answers_that_sending_failed()
         {
             // Nothing listens on the UC server port (GatewayIP/GatewayPort); the refused connect throws

@@ -829,7 +829,9 @@ namespace jalreren.Menu
             // before Page_Load sets language_value.
             language_value = Session["language"].ToString();
 
-            Button btn = (Button)e.Item.FindControl("ButtonExecution");
+            // Not on the header: under Mono, FindControl there keeps a name table made before the sort links get
+            // their IDs, and the header click's postback then finds no link to raise SortCommand.
+            Button btn = e.Item.ItemType == ListItemType.Header ? null : (Button)e.Item.FindControl("ButtonExecution");
             if (btn != null)
             {
                 // The browser confirm dialog returns false on cancel, which stops the postback, so

@@ -871,7 +871,9 @@ namespace jalreren.Menu
         protected void DataGrid1_ItemCreated(object sender, DataGridItemEventArgs e)
         {
             language_value = Session["language"].ToString();
-            Button LButton = (Button)e.Item.FindControl("ButtonExecution");
+            // Not on the header: under Mono, FindControl there keeps a name table made before the sort links get
+            // their IDs, and the header click's postback then finds no link to raise SortCommand.
+            Button LButton = e.Item.ItemType == ListItemType.Header ? null : (Button)e.Item.FindControl("ButtonExecution");
             // Header, footer and pager items have no ButtonExecution, so FindControl returns null
             // for them.
             if (LButton != null)
