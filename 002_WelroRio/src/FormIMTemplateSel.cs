@@ -216,10 +216,12 @@ namespace WelroRio
                 {
                     string strQuery = "INSERT INTO im_template (message) VALUES (@message)";
                     SqlCeCommand cmd = new SqlCeCommand(strQuery, scc);
-                    // Only the message is inserted. The database sets serial_key, and this local
-                    // row has none until the table is read again.
+                    // Only the message is inserted. The database sets serial_key, so the table
+                    // is read again to give the new row the key Edit and Delete use.
                     cmd.Parameters.AddWithValue("@message", form.StringData);
                     cmd.ExecuteNonQuery();
+                    dsImTemplate.Tables[0].Clear();
+                    LoadTemplateData(true);
                 }
                 catch (Exception ex)
                 {
