@@ -1,7 +1,8 @@
 // Stand-in for Resco.Audio (AudioPlayer, AudioState, AudioException): plays a .wav file through
-// System.Media.SoundPlayer. The state turns back to Stopped when the file's play time (from its
-// header) has passed or on Stop. Where the machine cannot play (no sound device, e.g. Mono without
-// one) Play throws AudioException and the state stays Stopped.
+// System.Media.SoundPlayer. The player is stopped and the state turns back to Stopped when the
+// file's play time (from its header) has passed or on Stop (Mono's player with no sound device
+// would otherwise keep its thread busy for good). Where the file cannot be played Play throws
+// AudioException and the state stays Stopped.
 using System;
 using System.IO;
 using System.Media;
@@ -57,7 +58,7 @@ namespace Resco.Audio
                 throw new AudioException("Cannot play: " + ex.Message, ex);
             }
             state = AudioState.Playing;
-            endTimer = new Timer(delegate { state = AudioState.Stopped; }, null, length, TimeSpan.FromMilliseconds(-1));
+            endTimer = new Timer(delegate { Stop(); }, null, length, TimeSpan.FromMilliseconds(-1));
         }
 
         public void Stop()
