@@ -374,6 +374,21 @@ namespace Tests
         }
 
         [Fact]
+        public void VersionCompatibility_save_stores_the_compatibility_chosen_for_a_row()
+        {
+            Sql("INSERT INTO versionmatch(version_key, client_version, device_type, compatibility, read_only) VALUES (9705, '0.0.test', 3, '1', '0')");
+            try
+            {
+                string sid = Admin(), page = "Menu/m12.VersionCompatibility.aspx";
+                SiteHost.Reply list = host.Request("GET", page, "", sid, null);
+                string row = Regex.Match(list.Body, "name=\"([^\"]+)\\$cmoInfo\"[^>]*>\\s*</td>\\s*<td>0.0.test</td>").Groups[1].Value;
+                Assert.Contains("alert('Updated.')", Post(sid, page, "", list, "ButtonSave", row + "$RadioButtonList1", "0").Body);
+                Assert.Equal("0", Sql("SELECT compatibility FROM versionmatch WHERE version_key = 9705"));
+            }
+            finally { Sql("DELETE FROM versionmatch WHERE version_key = 9705"); }
+        }
+
+        [Fact]
         public void AdministrativeMessage_send_without_UC_server_answers_that_sending_failed()
         {
             // Nothing listens on the UC server port (GatewayIP/GatewayPort); the refused connect throws

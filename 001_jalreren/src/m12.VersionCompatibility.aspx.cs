@@ -294,8 +294,10 @@ namespace jalreren
             {
                 RadioButtonList roList = ((RadioButtonList)DataGrid1.Items[i].FindControl("RadioButtonList1"));
                 string udateValue = roList.SelectedValue.ToString();
-                string version = DataGrid1.Items[i].Cells[0].Text;
-                if (UpdateInformation(version, udateValue, this.RadioButtonListDeviceType.SelectedIndex.ToString())) { }
+                string version = DataGrid1.Items[i].Cells[1].Text;
+                // The row's own device_type: its type cell holds the name of device list item n, stored as n + 1.
+                string deviceType = (RadioButtonListDeviceType.Items.IndexOf(RadioButtonListDeviceType.Items.FindByText(DataGrid1.Items[i].Cells[3].Text)) + 1).ToString();
+                if (UpdateInformation(version, udateValue, deviceType)) { }
                 else { displayLabelInfo(lclass.displayLanguageXML("common.FAILTOUPDATE", language_value)); return; }
             }
 
