@@ -171,6 +171,7 @@ namespace WelroRio
 			// menuItemOpenRcvFiles
 			// 
 			this.menuItemOpenRcvFiles.Text = "Open Received Files";
+			this.menuItemOpenRcvFiles.Click += new System.EventHandler(this.menuItemOpenRcvFiles_Click);
 			// 
 			// menuItemExit
 			// 
@@ -987,6 +988,16 @@ namespace WelroRio
 			
 			frmSettings.Dispose();
 			frmSettings=null;
+		}
+
+		private void menuItemOpenRcvFiles_Click(object sender, System.EventArgs e)
+		{
+			System.Text.StringBuilder strRcvFileFolder=new System.Text.StringBuilder();
+			this.frmMainWnd.GetRcvFileFolderInfo(ref strRcvFileFolder);
+
+			FormFileBrowse frmRcvFileFolder=new FormFileBrowse(FormFileBrowse.FormType.FORM_OPEN_FOLDER, strRcvFileFolder.ToString());
+			frmRcvFileFolder.ShowDialog();
+			frmRcvFileFolder.Dispose();
 		}
 
 		private void imageButtonAddAccount_Click(object sender, System.EventArgs e)
