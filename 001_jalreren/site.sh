@@ -58,6 +58,10 @@ web_start() {
         echo $! >"$RUN/web/fcgi.pid"
         cd "$ROOT"
     fi
+    # The client builds its SOAP URL from the account's server address alone (http://<server>/ucs/basicservice.asmx,
+    # port 80): as root (CI), port 80 of this machine passes that one location on too.
+    SOAP80=""
+    [ "$(id -u)" = 0 ] && SOAP80="server { listen 127.0.0.1:80; location = /ucs/basicservice.asmx { proxy_pass http://127.0.0.1:5091; } }"
     cat >"$RUN/web/nginx.conf" <<EOF
 worker_processes 1;
 pid $RUN/web/nginx.pid;
@@ -85,10 +89,13 @@ http {
       fastcgi_param PATH_INFO "";
     }
   }
+  $SOAP80
 }
 EOF
     if ! [ -f "$RUN/web/nginx.pid" ] || ! kill -0 "$(cat "$RUN/web/nginx.pid")" 2>/dev/null; then
         nginx -c "$RUN/web/nginx.conf"
+    else
+        nginx -c "$RUN/web/nginx.conf" -s reload
     fi
     for i in $(seq 60); do
         if curl -sf -o /dev/null "http://127.0.0.1:$WEBPORT/ucs/login.aspx"; then

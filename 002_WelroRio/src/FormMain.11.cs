@@ -151,8 +151,9 @@ namespace WelroRio
                 if (stLogs.strFileName == null)
                     stLogs.strFileName = String.Empty;
 
+                // The request takes the peer key as 8 hex digits, as its other keys.
                 welroRioHandler.SendRecentLogReq((int)stLogs.logtypeServiceType,
-                    stLogs.iPeerKey.ToString(), stLogs.strDateInf, stLogs.strTimeInf,
+                    CCommonFunctionsLib.IntToHex(stLogs.iPeerKey, 8), stLogs.strDateInf, stLogs.strTimeInf,
                     stLogs.strNumberInf, stLogs.strCoLineNo , stLogs.strFileName, stLogs.iFileSize, stLogs.iFSResult);
                 
             }

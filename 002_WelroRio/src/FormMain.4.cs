@@ -415,6 +415,14 @@ namespace WelroRio
         /// </summary>
         public void DoNextLoginStep(int iCurLoginStep, bool bStepResult)
         {
+            // Replies arrive on the receive and web service threads; the steps drive timers and
+            // forms, which belong to the UI thread.
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new Action<int, bool>(DoNextLoginStep), new object[] { iCurLoginStep, bStepResult });
+                return;
+            }
+
             // The reply or timeout for the previous step has arrived, so its timeout must not fire
             // later against the next step.
             timerLogin.Enabled = false;
@@ -457,12 +465,14 @@ namespace WelroRio
             else
             {
                 // Fail to do something, all steps should be failed.
-                welroRioHandler.LoginSetps = 0;
-
                 if ((welroRioHandler.LoginSetps & (int)LOGIN_STEP_SETPS.LOGIN_STEP_CLI_LOGIN_REQ) == (int)LOGIN_STEP_SETPS.LOGIN_STEP_CLI_LOGIN_REQ)
                 {
                     MessageBox.Show(String.Format("Cann't log in to the system"));
                 }
+
+                welroRioHandler.LoginSetps = 0;
+                // Torn down as a login that timed out, so the account dialog comes back.
+                ProcessWhenLoginTimerTick();
             }
 
 

@@ -421,6 +421,15 @@ namespace WelroRio
 
         private void mnuItmPresMakeNewGroup_Click(object sender, EventArgs e)
         {
+            // Only the request is sent here; OnRcvAddOrDelGroupNameInd adds the group the server made.
+            FormCommonInput frmNewGroup = new FormCommonInput();
+            frmNewGroup.Title = mnuItmPresMakeNewGroup.Text;
+            frmNewGroup.InputFieldName = multiLang.GetStringByID("frmselgrpname_field_newgrpname") + " :";
+            if (frmNewGroup.ShowDialog() == DialogResult.OK && frmNewGroup.StringData.Trim().Length > 0)
+            {
+                welroRioHandler.SendPreGrpAddDelReq(1, "", frmNewGroup.StringData.Trim());
+            }
+            frmNewGroup.Dispose();
         }
 
         private void mnuItmPresDelGroup_Click(object sender, EventArgs e)
@@ -451,7 +460,7 @@ namespace WelroRio
 
                             // This only sends the request to the server. The tree and
                             // dsGroupNameInfo are not changed here.
-                            welroRioHandler.SendPreGrpAddDelReq(1,
+                            welroRioHandler.SendPreGrpAddDelReq(2,
                                     drGroupInfo["group_key"].ToString(),
                                     drGroupInfo["group_name"].ToString());
                         }

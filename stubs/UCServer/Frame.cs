@@ -14,6 +14,8 @@ namespace UCServer
         public readonly List<KeyValuePair<ushort, byte[]>> Fields = new List<KeyValuePair<ushort, byte[]>>();
         // A reply ends as its request did.
         public ushort End;
+        // The frame as it was read (Parse), its size bytes included.
+        public byte[] Raw;
 
         public byte Mfc { get { return Header[Protocol.Mfc]; } }
         public byte Sfc { get { return Header[Protocol.Sfc]; } }
@@ -21,7 +23,7 @@ namespace UCServer
         // frame: a whole frame, its size bytes included, at least the header long.
         public static Frame Parse(byte[] frame)
         {
-            Frame f = new Frame();
+            Frame f = new Frame { Raw = frame };
             Array.Copy(frame, f.Header, Protocol.HeaderSize);
             int pos = Protocol.HeaderSize;
             while (pos + 2 <= frame.Length)
@@ -87,6 +89,24 @@ namespace UCServer
             Fields.Add(new KeyValuePair<ushort, byte[]>(id, value));
             return this;
         }
+
+        // A frame the server starts, to a client: service (where the client routes it) and function
+        // code, ended as the client ends its own.
+        public static Frame Notice(byte service, ushort code)
+        {
+            Frame notice = new Frame { End = 0xFFFF };
+            notice.Header[2] = notice.Header[3] = 1;
+            notice.Header[Protocol.SenderId] = notice.Header[Protocol.ReceiverId] = service;
+            notice.Header[Protocol.Mfc] = (byte)(code >> 8);
+            notice.Header[Protocol.Sfc] = (byte)code;
+            return notice;
+        }
+
+        public ushort Code { get { return (ushort)(Mfc << 8 | Sfc); } }
+
+        public Frame Add8(ushort id, byte value) { return Add(id, new[] { value }); }
+
+        public Frame AddText(ushort id, string value) { return Add(id, Encoding.Default.GetBytes(value ?? "")); }
 
         public Frame Add16(ushort id, ushort value) { return Add(id, new[] { (byte)(value >> 8), (byte)value }); }
 

@@ -16,6 +16,9 @@ namespace UCServer
 
         public EndPoint Peer { get { return socket.RemoteEndPoint; } }
 
+        // This machine's address as the peer reached it.
+        public IPAddress Local { get { return ((IPEndPoint)socket.LocalEndPoint).Address; } }
+
         public void Send(Frame frame)
         {
             byte[] bytes = frame.ToBytes();
@@ -29,14 +32,18 @@ namespace UCServer
         readonly int idleMs;
         readonly Action<Connection, Frame> received;
         readonly StackResources resources;
+        readonly Action<Connection> closed;
 
         // idleMs: a connection that sends no whole frame for this long is closed (0: never).
-        public FrameListener(IPAddress address, int port, int idleMs, Action<Connection, Frame> received, StackResources resources)
+        // closed: told when a connection has ended (either side closed it).
+        public FrameListener(IPAddress address, int port, int idleMs, Action<Connection, Frame> received, StackResources resources,
+            Action<Connection> closed = null)
         {
             listener = new TcpListener(address, port);
             this.idleMs = idleMs;
             this.received = received;
             this.resources = resources;
+            this.closed = closed;
         }
 
         public void Start()
@@ -92,6 +99,7 @@ namespace UCServer
             {
                 socket.Close();
                 resources.Give(StackResources.TransportConnections);
+                if (closed != null) closed(connection);
             }
         }
 

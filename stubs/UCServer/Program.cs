@@ -6,7 +6,8 @@
 // PostgreDNS2), the administration port from GatewayPort.
 // Each service sits in this process beside the others: a TCP port is a FrameListener handing the
 // frames it reads to its service (AdminService for the site's pages), which answers through the
-// Connection; a further port (the client's frames) is one more FrameListener with its own service.
+// Connection; the client's frames come to one more FrameListener, on Protocol.ClientPort, handed to
+// ClientService.
 using System;
 using System.IO;
 using System.Net;
@@ -27,6 +28,9 @@ namespace UCServer
                 new AdminService(site.ConnectionString, resources).Received, resources).Start();
             Console.WriteLine("UC server stand-in: administration on 127.0.0.1:" + adminPort + " listening");
             BasicService.Start("http://127.0.0.1:5091/ucs/", site.ConnectionString);
+            ClientService clients = new ClientService(site);
+            new FrameListener(IPAddress.Loopback, Protocol.ClientPort, 0, clients.Received, resources, clients.Closed).Start();
+            Console.WriteLine("UC server stand-in: clients on 127.0.0.1:" + Protocol.ClientPort + " listening");
 
             Thread.Sleep(Timeout.Infinite);
         }
