@@ -389,6 +389,16 @@ namespace Tests
         }
 
         [Fact]
+        public void CallStatistics_lists_the_empty_hours_only_when_asked()
+        {
+            string sid = Admin(), page = "Menu/r3_2.CallStatistics.aspx";
+            Func<SiteHost.Reply, int> rows = reply => Regex.Matches(reply.Body.Substring(reply.Body.IndexOf("id=\"Table1\"")), "<tr").Count;
+            // Header and totals only; then the 24 hours as well.
+            Assert.Equal(2, rows(Post(sid, page, "", null, "ButtonQuery", "TextBoxInputDate", "2001-01-01")));
+            Assert.Equal(26, rows(Post(sid, page, "", null, "ButtonQuery", "TextBoxInputDate", "2001-01-01", "CheckBoxIncludeEmptyRow", "on")));
+        }
+
+        [Fact]
         public void AdministrativeMessage_send_without_UC_server_answers_that_sending_failed()
         {
             // Nothing listens on the UC server port (GatewayIP/GatewayPort); the refused connect throws

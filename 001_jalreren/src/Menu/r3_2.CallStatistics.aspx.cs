@@ -440,10 +440,10 @@ namespace jalreren.Menu
             {
                 bool _skipflag;
 
-                if (CheckBoxIncludeEmptyRow.Checked == true)
+                if (CheckBoxIncludeEmptyRow.Checked == false)
                 {
-                    // When the box is checked, rows whose four call-type counts are all zero are
-                    // hidden. The totals row (last index) is always shown.
+                    // When the box is not checked, rows whose four call-type counts are all zero
+                    // are hidden. The totals row (last index) is always shown.
                     if ((checkRowisEmpty(_row) == true && _row != _row_value - 1) == true)
                         _skipflag = true;
                     else
@@ -451,7 +451,7 @@ namespace jalreren.Menu
                 }
                 else
                 {
-                    // When the box is not checked, daily mode shows all 24 hours. Monthly mode
+                    // When the box is checked, daily mode shows all 24 hours. Monthly mode
                     // hides rows at or beyond the returned day count, so a returned 30 hides row
                     // 30 (day 31) but keeps the totals row.
                     if (_row != _row_value - 1 && RadioButtonMonthly.Checked == true)

@@ -406,9 +406,9 @@ namespace jalreren.Menu
             for (int rindex = 0; rindex < i; rindex++)
             {
 
-                // When this box is checked, rows whose success and fail counts are both zero are
-                // left out. The total row is always drawn.
-                if (CheckBoxIncludeEmptyRow.Checked == true)
+                // When this box is not checked, rows whose success and fail counts are both zero
+                // are left out. The total row is always drawn.
+                if (CheckBoxIncludeEmptyRow.Checked == false)
                 {
                     if (checkRowisEmpty(rindex) == true && rindex != i - 1)
                     {
@@ -417,7 +417,7 @@ namespace jalreren.Menu
                 }
                 else
                 {
-                    // When the box is unchecked, monthly rows past the month's last day are
+                    // When the box is checked, monthly rows past the month's last day are
                     // dropped. For a 30-day month, rindex 30 (day 31) is skipped. Daily mode draws
                     // all 24 hours.
                     if (rindex != i - 1)
