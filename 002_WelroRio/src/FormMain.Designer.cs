@@ -383,6 +383,9 @@ namespace WelroRio
             this.mnuItmPresMoveMember.Click += new System.EventHandler(this.mnuItmPresMoveMember_Click);
             this.mnuItmPresViewAll.Click += new System.EventHandler(this.mnuItmPresViewAll_Click);
             this.mnuItmPresViewOnline.Click += new System.EventHandler(this.mnuItmPresViewOnline_Click);
+            // LoadLanguageText names every presence menu item but these two.
+            this.mnuItmPresMakeNewGroup.Text = "New group";
+            this.mnuItmPresDelGroup.Text = "Delete group";
             //
             // rescoImgBtnTitle: caption strip above the tabs
             //

@@ -115,7 +115,9 @@ namespace UCServer
             switch (strOperation)
             {
                 case "get_GrpNameGrpKey_FromKey_DataSet":
-                    return Query("SELECT g.group_name, g.group_key FROM presence_group g WHERE g.owner_key = @key ORDER BY g.group_key",
+                    // serialkey: the row's number, as the client numbers a group it adds (FormMain.7.cs).
+                    return Query("SELECT g.group_name, g.group_key, row_number() OVER (ORDER BY g.group_key)::integer AS serialkey " +
+                        "FROM presence_group g WHERE g.owner_key = @key ORDER BY g.group_key",
                         "@key", Key(elCall, "user_key"));
                 case "get_AllPresenceUserInfo_FromKey_DataSet":
                     // Members outside every group have a NULL group_name (the client files them under
