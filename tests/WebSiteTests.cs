@@ -399,6 +399,21 @@ namespace Tests
         }
 
         [Fact]
+        public void FaultMsgLog_shows_and_saves_the_fault_log_file_size()
+        {
+            object old = Sql("SELECT faultlog_filesize FROM serveroamoption");
+            try
+            {
+                string sid = Admin(), page = "Menu/m10.FaultMsgLog.aspx";
+                SiteHost.Reply shown = host.Request("GET", page, "", sid, null);
+                Assert.Matches("value=\"" + old + "\"[^>]*name=\"TextBoxFileSize\"", shown.Body);
+                Assert.Contains("alert('Updated.')", Post(sid, page, "", shown, "ButtonSave", "TextBoxFileSize", "25").Body);
+                Assert.Equal(25, Sql("SELECT faultlog_filesize FROM serveroamoption"));
+            }
+            finally { Sql("UPDATE serveroamoption SET faultlog_filesize = @p0", old); }
+        }
+
+        [Fact]
         public void AdministrativeMessage_send_without_UC_server_answers_that_sending_failed()
         {
             // Nothing listens on the UC server port (GatewayIP/GatewayPort); the refused connect throws

@@ -24,9 +24,10 @@ INSERT INTO clientprofile (client_key, category, user_password, admin_level) VAL
 
 -- Single rows the settings pages update.
 INSERT INTO serverinf (serverinf_serialkey, version) VALUES (1, '1.0');
--- s4's backup schedule as its lists offer it: every day (weekday index 7) at 03:00, kept 3 months.
+-- s4's backup schedule as its lists offer it: every day (weekday index 7) at 03:00, kept 3 months;
+-- m10's fault log file (name, size in MB).
 INSERT INTO serveroamoption (option_key, client_check_interval, process_check_interval, backup_when, backup_start_timeinf,
-  data_preservation_period) VALUES (1, 60, 60, 7, '03:00:00', 3);
+  data_preservation_period, faultlog_filename, faultlog_filesize) VALUES (1, 60, 60, 7, '03:00:00', 3, 'FaultLog.txt', 10);
 INSERT INTO organization (department_key, parent_key, office_department) VALUES (1, -1, 'Organization');
 SELECT setval('organization_department_key_seq', 1);
 

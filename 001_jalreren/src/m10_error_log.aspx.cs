@@ -230,6 +230,7 @@ namespace jalreren
                 DoLanguage();
 
                 BindGrid();
+                DisplayInformation();
             }
         }
 
@@ -309,8 +310,26 @@ namespace jalreren
         public Boolean UpdateInformationLog()
         {
             bool returnValue = false;
-
-            
+            try
+            {
+                String conStr = Global.global_DBServerIPAddress;
+                NpgsqlConnection conn = new NpgsqlConnection(conStr);
+                conn.Open();
+                String cmdStr = "UPDATE serveroamoption SET faultlog_filesize = @filesize";
+                NpgsqlCommand cmd = new NpgsqlCommand(cmdStr, conn);
+                cmd.Parameters.AddWithValue("@filesize", int.Parse(TextBoxFileSize.Text));
+                int tmp_result = int.Parse(cmd.ExecuteNonQuery().ToString());
+                conn.Close();
+                if (tmp_result > 0)
+                {
+                    returnValue = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                String exStr = ex.Message + ", StackTrace : " + ex.StackTrace;
+                return false;
+            }
 
             return returnValue;
         }
@@ -337,6 +356,11 @@ namespace jalreren
                     displayLabelInfo(lclass.displayLanguageXML("common.FAILTOUPDATE", language_value));
                     return;
                 }
+            }
+            if (UpdateInformationLog() == false)
+            {
+                displayLabelInfo(lclass.displayLanguageXML("common.FAILTOUPDATE", language_value));
+                return;
             }
 
             displayLabelInfo(lclass.displayLanguageXML("common.SUCCEEDTOUPDATE", language_value));
