@@ -1,4 +1,9 @@
 using System;
+using System.Data.SqlServerCe;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using WelroRio;
 using Xunit;
 
@@ -32,6 +37,157 @@ namespace Tests
         public void Encrypt_RejectsCharactersWiderThanAByte()
         {
             Assert.Throws<OverflowException>(() => CCommonFunctionsLib.Encrypt("pw\u20AC", 12345));
+        }
+
+        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, Private).GetValue(owner);
+        }
+
+        static void Click(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, Private).Invoke(form, new object[] { form, EventArgs.Empty });
+        }
+
+        // The client's settings database beside the program.
+        static int Execute(string sql, string value)
+        {
+            using (SqlCeConnection db = new SqlCeConnection(string.Format("Data Source={0}/datastore/userconfig.sdf", FormMain.strAppPath)))
+            {
+                db.Open();
+                SqlCeCommand command = new SqlCeCommand(sql, db);
+                command.Parameters.AddWithValue("@v", value);
+                return Convert.ToInt32(command.ExecuteScalar() ?? 0);
+            }
+        }
+
+        // Add account in the account dialog, the add dialog filled in and confirmed with OK.
+        [Fact]
+        public void AccountAddedInTheAddDialog_IsStoredAndListed()
+        {
+            string id = "t10-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            FormAccount accounts = new FormAccount(null);
+            System.Windows.Forms.Timer fill = new System.Windows.Forms.Timer { Interval = 50 };
+            fill.Tick += delegate
+            {
+                FormAccountAddEdit add = Application.OpenForms.OfType<FormAccountAddEdit>().FirstOrDefault(f => f.Visible);
+                if (add == null)
+                    return;
+                fill.Stop();
+                ((TextBox)Field(add, "textBoxServerAddr")).Text = "127.0.0.1";
+                ((TextBox)Field(add, "textBoxUserID")).Text = id;
+                Click(add, "imageButtonOK_Click");
+            };
+            try
+            {
+                accounts.Show();
+                fill.Start();
+                Click(accounts, "imageButtonAddAccount_Click");
+
+                Assert.Equal(1, Execute("SELECT COUNT(*) FROM accountlist WHERE userid = @v AND server_ipaddr = '127.0.0.1'", id));
+                Assert.Single(((WelroRio.datastore.userconfigDataSet)Field(accounts, "dbsetAccountList")).accountlist.Select("userid = '" + id + "'"));
+            }
+            finally
+            {
+                Execute("DELETE FROM accountlist WHERE userid = @v", id);
+                accounts.Dispose();
+            }
+        }
+
+        [Fact]
+        public void DialingRuleSaved_IsLoadedBackTheSame()
+        {
+            UCClientDBHandler db = new UCClientDBHandler(null);
+            DialRuleInfo before = new DialRuleInfo();
+            db.LoadDialRulesFromDB(ref before);
+            DialRuleInfo rule = new DialRuleInfo
+            {
+                strCOAcsCode = "9", strPBXCode = "0", strCountryCode = "82", strAreaCode = "2", strIntnlCode = "001",
+                strLongDistCode = "0", iEnbEnblockDial = 1, strFilter1 = "123", strFilter2 = "", strFilter3 = "",
+                strEqualDgts = "5", iPauseTime = 3, iEnbDialSameArea = 1, iEnbNonstdCoCall = 1, iEnbCoCallWithPrfxDgt = 1,
+                strPrefix1 = "7", strPrefix2 = "", strPrefix3 = "", strPrefix4 = "", strPrefix5 = "",
+                iEnbFollowNumOfDgt = 1, iNumOfDgts = 8
+            };
+            try
+            {
+                db.SaveDialRulesToDB(ref rule);
+                DialRuleInfo loaded = new DialRuleInfo();
+                db.LoadDialRulesFromDB(ref loaded);
+
+                Assert.Equal(rule, loaded);
+            }
+            finally
+            {
+                db.SaveDialRulesToDB(ref before);
+            }
+        }
+
+        // The Logs tab's view filters: a sent SMS is listed under SMS and not under IM.
+        [Fact]
+        public void LogRow_ShowsUnderItsViewFilterOnly()
+        {
+            FormMain main = new FormMain();
+            LogsInfo log = new LogsInfo
+            {
+                logtypeServiceType = LOG_TYPE.LOG_SMSSEND, logtypeIconType = LOGS_ICON_TYPE.ICON_SMS_OUT,
+                strPeerName = "t10-" + Guid.NewGuid().ToString("N").Substring(0, 8), strNumberInf = "0101234", strMsg = "hello"
+            };
+            Func<bool> listed = () => ((Resco.Controls.SmartGrid.SmartGrid)Field(main, "rescoGridLogs")).Rows
+                .Any(row => (row["first_name"] ?? "").ToString() == log.strPeerName);
+            try
+            {
+                main.DataBaseHandler.AddLogsToDB(ref log);
+
+                main.LoadLogsFromDB(LOGS_DISPLAY_TYPE.DISPLAY_SMS);
+                Assert.True(listed());
+                main.LoadLogsFromDB(LOGS_DISPLAY_TYPE.DISPLAY_IM);
+                Assert.False(listed());
+            }
+            finally
+            {
+                Execute("DELETE FROM logs WHERE first_name = @v", log.strPeerName);
+                main.Dispose();
+            }
+        }
+
+        // The client's MessageWindow (MsgWindow) with its WndProc watched.
+        class WatchedWindow : MsgWindow
+        {
+            public int Thread = -1;
+            public IntPtr WParam;
+
+            public WatchedWindow() : base(null) { }
+
+            protected override void WndProc(ref Microsoft.WindowsCE.Forms.Message m)
+            {
+                if (m.Msg == 0x0400)
+                {
+                    Thread = System.Threading.Thread.CurrentThread.ManagedThreadId;
+                    WParam = m.WParam;
+                    m.Result = (IntPtr)77;
+                }
+                base.WndProc(ref m);
+            }
+        }
+
+        // coredll's SendMessage (as FormIM imports it) from another thread runs the window's
+        // WndProc on the thread that made the window and returns its result.
+        [Fact]
+        public void SendMessageToAMessageWindow_ReachesItsWndProcOnItsThread()
+        {
+            MethodInfo sendMessage = typeof(FormIM).GetMethod("SendMessage", BindingFlags.NonPublic | BindingFlags.Static);
+            WatchedWindow window = new WatchedWindow();
+            object result = null;
+            Thread sender = new Thread(() => result = sendMessage.Invoke(null, new object[] { window.Hwnd, 0x0400, (IntPtr)1234, IntPtr.Zero }));
+            sender.Start();
+            while (sender.IsAlive)
+                Application.DoEvents();
+
+            Assert.Equal(System.Threading.Thread.CurrentThread.ManagedThreadId, window.Thread);
+            Assert.Equal((IntPtr)1234, window.WParam);
+            Assert.Equal(77, result);
         }
     }
 }
