@@ -524,7 +524,7 @@ namespace WelroRio
 
         /// ***************************************************************************
         /// <summary>
-        /// Compress a string, returning the compressed bytes in the default encoding
+        /// Compress a string, returning the compressed bytes one character each (Latin-1)
         /// </summary>
         /// <param > 
         /// strInput
@@ -554,12 +554,12 @@ namespace WelroRio
             byte[] result = tempMs.ToArray();
             tempMs.Close();
 
-            return System.Text.Encoding.Default.GetString(result, 0, result.Length);
+            return System.Text.Encoding.GetEncoding(28591).GetString(result, 0, result.Length);
         }
 
         /// ***************************************************************************
         /// <summary>
-        /// Decompress a string whose compressed bytes are in the default encoding
+        /// Decompress a string whose compressed bytes are one character each (Latin-1)
         /// </summary>
         /// <param > 
         /// strInput
@@ -571,7 +571,7 @@ namespace WelroRio
         /// ***************************************************************************
         public static string GetDecompressedStringSimple(string strInput)
         {
-            byte[] bInput = System.Text.Encoding.Default.GetBytes(strInput);
+            byte[] bInput = System.Text.Encoding.GetEncoding(28591).GetBytes(strInput);
             System.IO.MemoryStream ms = new System.IO.MemoryStream(bInput);
             System.IO.MemoryStream tempMs = new System.IO.MemoryStream();
             ZOutputStream c = new ZOutputStream(tempMs);

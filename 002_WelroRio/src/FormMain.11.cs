@@ -558,8 +558,8 @@ namespace WelroRio
 
         public void GetRcvFileFolderInfo(ref StringBuilder strRcvFileFolder)
         {
-            // When a folder is configured, it is created if missing and returned through the
-            // builder.
+            // The configured folder, or else the default one beside the program, is created if
+            // missing and returned through the builder.
             if (stGenOption.strRcvFileFolder != null && stGenOption.strRcvFileFolder != String.Empty)
             {
                 if (!Directory.Exists(stGenOption.strRcvFileFolder))
@@ -573,6 +573,8 @@ namespace WelroRio
             {
                 //Filefolder setting            
                 stGenOption.strRcvFileFolder = String.Format("{0}/ReceivedFiles", strAppPath);
+                Directory.CreateDirectory(stGenOption.strRcvFileFolder);
+                strRcvFileFolder.Append(stGenOption.strRcvFileFolder);
             }
         }
 
@@ -855,7 +857,6 @@ namespace WelroRio
                 frmRcvFileFolder = null;
             }
 
-            // Until a receive folder is configured, the browser is opened with an empty path.
             GetRcvFileFolderInfo(ref strRcvFileFolder);
 
             frmRcvFileFolder = new FormFileBrowse(FormFileBrowse.FormType.FORM_OPEN_FOLDER, strRcvFileFolder.ToString());

@@ -76,7 +76,7 @@ namespace WelroRio
 
 			for(int i=strFileNameWithFullPath.Length; i>0; i--)
 			{
-				if(strFileNameWithFullPath.Substring(i-1, 1) == "\\")
+				if(strFileNameWithFullPath.Substring(i-1, 1) == "/")
 				{
 					strFileName = strFileNameWithFullPath.Substring(i, strFileNameWithFullPath.Length - i);
 					return strFileName;
@@ -105,7 +105,7 @@ namespace WelroRio
 
 			String strFileNameOnly = System.IO.Path.GetFileName( m_strReceivedFileName );
 			m_strTempReceivedFileNameWithPath = strReceiveFilePath.ToString() +
-										"\\Temp_" +
+										"/Temp_" +
 										strFileNameOnly;
 			if( m_receivedFileStream != null )
 			{

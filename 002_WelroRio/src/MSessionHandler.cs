@@ -490,7 +490,7 @@ namespace WelroRio
 
 			sbDirName.Remove(0, sbDirName.Length);
 			this.m_frmMainWnd.GetRcvFileFolderInfo(ref sbDirName);
-			strDefinedFileNameWithFullPath = sbDirName.ToString() + "\\" + strOriginFileName;
+			strDefinedFileNameWithFullPath = sbDirName.ToString() + "/" + strOriginFileName;
 
 			// DEFINE FILE NAME
 			if(File.Exists(strDefinedFileNameWithFullPath)) 
@@ -534,7 +534,7 @@ namespace WelroRio
 							strIndexFileName = strBaseFileName + "(" + nCreateIndex.ToString() + ")";
 						}
 
-						strDefinedFileNameWithFullPath = sbDirName.ToString() + "\\" + strIndexFileName;
+						strDefinedFileNameWithFullPath = sbDirName.ToString() + "/" + strIndexFileName;
 
 						if(!File.Exists(strDefinedFileNameWithFullPath)) 
 							break;
@@ -1059,7 +1059,8 @@ namespace WelroRio
                                 this.m_mClientHandler.MyLoginInfo.strDeskPhone1 + this.STR_DELIMITER + 
                                 strDummyPhoneInformation + this.STR_DELIMITER + ']';
 
-            Bitmap sourceBitmap = new Bitmap(this.m_mClientHandler.MyPicturePath);
+            // A user without a picture of its own sends the no-picture icon My Info shows.
+            Bitmap sourceBitmap = File.Exists(this.m_mClientHandler.MyPicturePath) ? new Bitmap(this.m_mClientHandler.MyPicturePath) : WelroRio.Properties.Resources.icon_no_picture_big;
 
             System.IO.Stream formatterStream = new System.IO.MemoryStream();
             sourceBitmap.Save(formatterStream, System.Drawing.Imaging.ImageFormat.Jpeg);
@@ -1224,7 +1225,8 @@ namespace WelroRio
 			}
 
 			//////////////////////////////////////////////////////////////////////////
-			byte[]		byte_input = Encoding.Default.GetBytes(strInput);
+			// Compressed text holds its bytes one character each (Latin-1).
+			byte[]		byte_input = (bZipCompress ? Encoding.GetEncoding(28591) : Encoding.Default).GetBytes(strInput);
 			byte[]		byte_output = new byte[byte_input.Length];
 
 			for(i = 0; i < byte_input.Length; i++) 
@@ -1263,7 +1265,7 @@ namespace WelroRio
 
 				byte_output[i] = (byte)(byte_temp[i] - byte_key[j]);
 			}
-			strDecryptedMessage = Encoding.Default.GetString(byte_output, 0, byte_output.Length);
+			strDecryptedMessage = (bZipUnCompress ? Encoding.GetEncoding(28591) : Encoding.Default).GetString(byte_output, 0, byte_output.Length);
 
 
             //////////////////////////////////////////////////////////////////////////

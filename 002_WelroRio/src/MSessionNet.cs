@@ -311,9 +311,10 @@ namespace WelroRio {
                 m_streamReader = new StreamReader(m_netStream, Encoding.Default);
                 m_streamWriter = new StreamWriter(m_netStream, Encoding.Default);
 
+                // Valid before the threads start: each ends at once on a connection not (yet) valid.
+                m_bValidMsgConnection = true;
                 TxThreadStart(true);
                 RxThreadStart(true);
-                m_bValidMsgConnection = true;
 
                 SendFirstMyInfoMessage();
 
@@ -343,9 +344,10 @@ namespace WelroRio {
                 m_streamReader = new StreamReader(m_netStream, Encoding.Default);
                 m_streamWriter = new StreamWriter(m_netStream, Encoding.Default);
 
+                // Valid before the threads start: each ends at once on a connection not (yet) valid.
+                m_bValidMsgConnection = true;
                 TxThreadStart(true);
                 RxThreadStart(true);
-                m_bValidMsgConnection = true;
 
                 SendFirstMyInfoMessage();
 

@@ -6,6 +6,8 @@
 // Deliver with coredll_SetWindowTarget, and SendMessage calls it. Deliver looks the window up by
 // Hwnd and runs WndProc on its thread, waiting until it returns (an LParam such as a
 // COPYDATASTRUCT is only valid during the call); WndProc's Result is SendMessage's return value.
+// Sent to a text box instead, the edit control's line messages (EM_GETLINECOUNT, EM_LINEINDEX,
+// EM_LINELENGTH: how the box wraps its text) are answered from the TextBox.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -103,6 +105,9 @@ namespace Microsoft.WindowsCE.Forms
         // one thrown in a window procedure (Application.ThreadException), not into native code.
         private static IntPtr Deliver(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam)
         {
+            TextBoxBase box = Control.FromHandle(hWnd) as TextBoxBase;
+            if (box != null)
+                return (IntPtr)EditLines(box, msg, wParam.ToInt32());
             Message m = Message.Create(hWnd, msg, wParam, lParam);
             try
             {
@@ -113,6 +118,27 @@ namespace Microsoft.WindowsCE.Forms
                 Application.OnThreadException(e);
             }
             return m.Result;
+        }
+
+        private const int EM_GETLINECOUNT = 186, EM_LINEINDEX = 187, EM_LINELENGTH = 193;
+
+        // The box's lines as it wraps them, by the index of each line's first character.
+        private static int EditLines(TextBoxBase box, int msg, int wParam)
+        {
+            List<int> starts = new List<int> { 0 };
+            for (int next; (next = box.GetFirstCharIndexFromLine(starts.Count)) > starts[starts.Count - 1]; )
+                starts.Add(next);
+            switch (msg)
+            {
+                case EM_GETLINECOUNT:
+                    return starts.Count;
+                case EM_LINEINDEX:
+                    return wParam >= 0 && wParam < starts.Count ? starts[wParam] : -1;
+                case EM_LINELENGTH:
+                    int line = Math.Max(starts.FindLastIndex(start => start <= wParam), 0);
+                    return (line + 1 < starts.Count ? starts[line + 1] : box.TextLength) - starts[line];
+            }
+            return 0;
         }
 
         private delegate void DispatchHandler(ref Message m);
