@@ -95,6 +95,9 @@ namespace WelroRio
 
             this.rescoSmtGrdConfRoom.DataSource = dtConfRoomList.DefaultView;
             this.rescoSmtGrdConfRoom.Update();
+
+            // The rooms arrive through RcvConfRoomInfo while the form is open.
+            CallFuncWrapper.UCTI_GetConfRoomInfo();
         }
 
         /// <summary>

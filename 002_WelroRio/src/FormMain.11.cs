@@ -303,6 +303,7 @@ namespace WelroRio
                 stLogsData.strDateTime = stLogsData.strDateInf + " " +
                     stLogsData.strTimeInf;
                 stLogsData.strMsg = strSMSMsg;
+                stLogsData.strNumberInf = strSender;
 
                 //WelroRio Owner 조회
                 if (dbPresInfo != null && dbPresInfo.IsInitialized && 

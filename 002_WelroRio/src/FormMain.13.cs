@@ -75,6 +75,9 @@ namespace WelroRio
             string strDigits = CCommonFunctionsLib.FilterDigits(strNumber);
             if (strDigits.Length == 0)
                 return false;
+            // A party no member owns is still logged with its number.
+            if (String.IsNullOrEmpty(stCurrentCallDestInfo.strPhoneNumber))
+                stCurrentCallDestInfo.strPhoneNumber = strNumber;
 
             foreach (KeyValuePair<DataRow, string> memberPhone in MemberPhones())
             {

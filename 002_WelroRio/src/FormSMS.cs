@@ -369,7 +369,12 @@ namespace WelroRio
 				// Column 3 is the Result column (No, Name, Phone, Result). iRowIndex must still
 				// point at the row that was just sent.
 				if( bResult == true )
+				{
 					rescoGridDestinationList.Cells[iRowIndex, 3].Data = FormMain.multiLang.GetStringByID("frmsms_field_succeed");
+					// The Logs tab keeps each SMS the PBX accepted.
+					Resco.Controls.SmartGrid.Row datarow = rescoGridDestinationList.Rows[iRowIndex];
+					AddSendSMSInfoToDB( null, datarow["name"].ToString(), Regex.Replace(datarow["phone"].ToString().Trim(), @"\D", ""), txtbChatBox.Text.Trim() );
+				}
 				else
 					rescoGridDestinationList.Cells[iRowIndex, 3].Data = FormMain.multiLang.GetStringByID("frmsms_field_fail");
 			}
@@ -391,6 +396,8 @@ namespace WelroRio
 				logRecordInfo.strDateInf = string.Format("{0}-{1:d2}-{2:d2}", dtNowTime.Year, dtNowTime.Month, dtNowTime.Day );
 				logRecordInfo.strTimeInf = string.Format("{0}:{1}:{2}", dtNowTime.Hour, dtNowTime.Minute, dtNowTime.Second );
 				logRecordInfo.strDateTime = logRecordInfo.strDateInf + " " + logRecordInfo.strTimeInf;
+				logRecordInfo.strNumberInf = strRcvPhone;
+				logRecordInfo.strMsg = strSMSMsg;
 
 				DataSet dsAllPresMember = frmMainWnd.AllPresMemeberDataSet;
 				if(  dsAllPresMember != null && dsAllPresMember.IsInitialized )

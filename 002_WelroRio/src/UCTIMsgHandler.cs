@@ -467,7 +467,7 @@ namespace WelroRio
                                 for (int i = 0; i < iCallCount; i++)
                                 {
                                     //Send message data는 pbData에 존재
-                                    callinfo = (UCTI_CALL_INFO)Marshal.PtrToStructure(new IntPtr(pbData.ToInt32() + tempaddr), typeof(UCTI_CALL_INFO));
+                                    callinfo = (UCTI_CALL_INFO)Marshal.PtrToStructure(new IntPtr(pbData.ToInt64() + tempaddr), typeof(UCTI_CALL_INFO));
                                     // Each record starts right after the previous one at the
                                     // marshalled size, so the native list must be packed back to
                                     // back in exactly the UCTI_CALL_INFO layout.
