@@ -110,7 +110,8 @@ namespace UCServer
 
         /// <summary>
         /// Serves the engines' connections on 127.0.0.1:Port on background threads; connectionString is the
-        /// site's database (userinf), where a user's station number is looked up.
+        /// site's database (userinf), where a user's station number is looked up. When another UC server
+        /// stand-in of this machine (the site's, or a test's) already has the port, its PBX serves them.
         /// </summary>
         public static void Start(string connectionString)
         {
@@ -118,8 +119,17 @@ namespace UCServer
             {
                 if (listener != null) return;
                 db = connectionString;
-                listener = new TcpListener(IPAddress.Loopback, Port);
-                listener.Start();
+                try
+                {
+                    listener = new TcpListener(IPAddress.Loopback, Port);
+                    listener.Start();
+                }
+                catch (SocketException e) when (e.SocketErrorCode == SocketError.AddressAlreadyInUse)
+                {
+                    Console.Error.WriteLine("PBX: 127.0.0.1:" + Port + " is in use; the PBX there serves the engines");
+                    listener = null;
+                    return;
+                }
             }
             Thread accept = new Thread(delegate ()
             {
