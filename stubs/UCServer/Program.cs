@@ -31,6 +31,7 @@ namespace UCServer
             ClientService clients = new ClientService(site);
             new FrameListener(IPAddress.Loopback, Protocol.ClientPort, 0, clients.Received, resources, clients.Closed).Start();
             Console.WriteLine("UC server stand-in: clients on 127.0.0.1:" + Protocol.ClientPort + " listening");
+            Pbx.Start(site.ConnectionString);
 
             Thread.Sleep(Timeout.Infinite);
         }
