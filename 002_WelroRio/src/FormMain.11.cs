@@ -447,7 +447,7 @@ namespace WelroRio
                     FindCallInfoFromDigitsEx(strCounterParty, false);
                 }
 
-                if (tabControlMain.SelectedIndex != 2 || (tabControlMain.SelectedIndex == 2 && !(CallMode == (int)CALLMODE.CALLMODE_DIAL || CallMode == (int)CALLMODE.CALLMODE_REPLY || CallMode == (int)CALLMODE.CALLMODE_FORWARD)))
+                if (tabControlMain.SelectedIndex != 2 || (tabControlMain.SelectedIndex == 2 && !(CallMode == (int)CALLMODE.CALLMODE_CONNECT || CallMode == (int)CALLMODE.CALLMODE_FORWARD)))
                 {
                     tabControlMain.SelectedIndex = 2;
                     CallMode = (int)CALLMODE.CALLMODE_CONNECT;

@@ -42,6 +42,7 @@ namespace WelroRio
             // shows only in outgoing and conference modes.
             switch (iIndex)
             {
+                case (int)CALLMODE.CALLMODE_IDLE:
                 case (int)CALLMODE.OUTGOING:
                     bDialpad = true;
                     imgBtnDigitDisplay.Visible = true;
@@ -143,11 +144,11 @@ namespace WelroRio
                     rescoImgBtnDialPad.Location = new System.Drawing.Point(163, 7);
                     rescoImgBtnBackspace.Visible = false;
                     rescoImgBtnBackspace.Enabled = false;
-                    rescoImgBtnAnswer.Visible = false;
-                    rescoImgBtnAnswer.Enabled = false;
-                    rescoImgBtnHangup.Visible = true;
-                    rescoImgBtnHangup.Enabled = true;
-                    rescoImgBtnHangup.Location = new System.Drawing.Point(318, 7);
+                    rescoImgBtnHangup.Visible = false;
+                    rescoImgBtnHangup.Enabled = false;
+                    rescoImgBtnAnswer.Visible = true;
+                    rescoImgBtnAnswer.Enabled = true;
+                    rescoImgBtnAnswer.Location = new System.Drawing.Point(318, 7);
                     rescoImgBtnMon.Visible = false;
                     rescoImgBtnMon.Enabled = false;
                     DigitSendMode = (int)DIGITSENDMODE.DIGITSEND_ENBLOC;
@@ -189,11 +190,11 @@ namespace WelroRio
                     rescoImgBtnDialPad.Location = new System.Drawing.Point(163, 7);
                     rescoImgBtnBackspace.Visible = false;
                     rescoImgBtnBackspace.Enabled = false;
-                    rescoImgBtnAnswer.Visible = true;
-                    rescoImgBtnAnswer.Enabled = true;
-                    rescoImgBtnAnswer.Location = new System.Drawing.Point(318, 7);
-                    rescoImgBtnHangup.Visible = false;
-                    rescoImgBtnHangup.Enabled = false;
+                    rescoImgBtnAnswer.Visible = false;
+                    rescoImgBtnAnswer.Enabled = false;
+                    rescoImgBtnHangup.Visible = true;
+                    rescoImgBtnHangup.Enabled = true;
+                    rescoImgBtnHangup.Location = new System.Drawing.Point(318, 7);
                     rescoImgBtnMon.Visible = false;
                     rescoImgBtnMon.Enabled = false;
                     DigitSendMode = (int)DIGITSENDMODE.DIGITSEND_ENBLOC;
@@ -635,6 +636,85 @@ namespace WelroRio
             {
                 MessageBox.Show("DialDigit 8 failed");
             }
+        }
+
+        private void rescoImgBtnDigit9_Click(object sender, EventArgs e)
+        {
+            if (CallMode != (int)CALLMODE.CONFERENCECALL)
+            {
+                AddDigitsText("9");
+            }
+            if (!ucsmCallHandler.OnPressDigitButton((int)DigitSendMode, 57))
+            {
+                MessageBox.Show("DialDigit 9 failed");
+            }
+        }
+
+        private void rescoImgBtnDigit0_Click(object sender, EventArgs e)
+        {
+            if (CallMode != (int)CALLMODE.CONFERENCECALL)
+            {
+                AddDigitsText("0");
+            }
+            if (!ucsmCallHandler.OnPressDigitButton((int)DigitSendMode, 48))
+            {
+                MessageBox.Show("DialDigit 0 failed");
+            }
+        }
+
+        private void rescoImgBtnDigitAsterisk_Click(object sender, EventArgs e)
+        {
+            if (CallMode != (int)CALLMODE.CONFERENCECALL)
+            {
+                AddDigitsText("*");
+            }
+            if (!ucsmCallHandler.OnPressDigitButton((int)DigitSendMode, 42))
+            {
+                MessageBox.Show("DialDigit * failed");
+            }
+        }
+
+        private void rescoImgBtnDigitPound_Click(object sender, EventArgs e)
+        {
+            if (CallMode != (int)CALLMODE.CONFERENCECALL)
+            {
+                AddDigitsText("#");
+            }
+            if (!ucsmCallHandler.OnPressDigitButton((int)DigitSendMode, 35))
+            {
+                MessageBox.Show("DialDigit # failed");
+            }
+        }
+
+        // The call tools: call out dials the digits shown, answer, hang up, hold (again: unhold), back space.
+        private void rescoImgBtnCallOut_Click(object sender, EventArgs e)
+        {
+            FuncMakeCall(DigitsText);
+        }
+
+        private void rescoImgBtnAnswer_Click(object sender, EventArgs e)
+        {
+            ucsmCallHandler.OnAnswerCall();
+        }
+
+        private void rescoImgBtnHangup_Click(object sender, EventArgs e)
+        {
+            ucsmCallHandler.OnHangupCall();
+        }
+
+        private bool bHoldCall;
+
+        private void rescoImgBtnHold_Click(object sender, EventArgs e)
+        {
+            if (bHoldCall = !bHoldCall)
+                ucsmCallHandler.OnHoldCall();
+            else
+                ucsmCallHandler.OnUnHoldCall();
+        }
+
+        private void rescoImgBtnBackspace_Click(object sender, EventArgs e)
+        {
+            DelDigitsText();
         }
     }
 
