@@ -103,12 +103,12 @@ namespace Tests
             byte[] contents = new byte[5000];
             new Random(12).NextBytes(contents);
             File.WriteAllBytes(sent, contents);
-            // The receiver is asked first; its user says yes.
+            // The receiver is asked first, on its stack's event thread; its user says yes.
             System.Windows.Forms.Timer yes = new System.Windows.Forms.Timer { Interval = 50 };
             yes.Tick += delegate
             {
                 Form ask = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                if (ask != null) ask.DialogResult = DialogResult.Yes;
+                if (ask != null) ask.Invoke((Action)(() => ask.DialogResult = DialogResult.Yes));
             };
             try
             {
@@ -117,20 +117,23 @@ namespace Tests
                 a.ucsmSessionHandler.m_frmFileSend.SetPeerUserInfo("0000B004", "t12b", "t12b");
                 a.ucsmSessionHandler.m_frmFileSend.m_strFullFileName = sent;
                 yes.Start();
-                b.SIPHandler.UCCollabMsgProcess("0,2,0000A003,127.0.0.1," + port + ",9,t12a;A;TYPE:P2P;,");
+                Thread invited = new Thread(() => b.SIPHandler.UCCollabMsgProcess("0,2,0000A003,127.0.0.1," + port + ",9,t12a;A;TYPE:P2P;,"));
+                invited.Start();
+                Pump(() => !invited.IsAlive);
                 yes.Stop();
                 a.SIPHandler.UCCollabMsgProcess("1,2,0000B004,127.0.0.1," + port + ",9,11,");
 
                 StringBuilder folder = new StringBuilder();
                 b.GetRcvFileFolderInfo(ref folder);
                 received = Path.Combine(folder.ToString(), Path.GetFileName(sent));
-                Pump(() => b.ucsmSessionHandler.m_frmFileReceive.m_bCompleteStatus);
+                // Received into Temp_<name>, then copied to its own name.
+                Pump(() => b.ucsmSessionHandler.m_frmFileReceive.m_bCompleteStatus && File.Exists(received)
+                    && !File.Exists(Path.Combine(folder.ToString(), "Temp_" + Path.GetFileName(sent))));
                 Assert.Equal(contents, File.ReadAllBytes(received));
             }
             finally
             {
                 a.ucsmSessionHandler.FS_Terminate();
-                b.ucsmSessionHandler.FR_Terminate();
                 File.Delete(sent);
                 if (received != null) File.Delete(received);
                 a.Dispose();

@@ -10,12 +10,13 @@ namespace WelroRio
 
         private string strTitleText = String.Empty;
         private Font fontTitle = new Font("Tahoma", 14, FontStyle.Regular);
-        private SolidBrush brushTitle = new SolidBrush(Color.FromArgb(0x909090));
+        // Opaque, as the device draws every colour (a 0xRRGGBB value alone has alpha 0).
+        private SolidBrush brushTitle = new SolidBrush(Color.FromArgb(0x90, 0x90, 0x90));
         private RectangleF rectTitle = new RectangleF(104, 9, 307, 52);
 
         private string strBodyText = String.Empty;
         private Font fontBody = new Font("Tahoma", 12, FontStyle.Regular);
-        private SolidBrush brushBody = new SolidBrush(Color.FromArgb(0x292929));
+        private SolidBrush brushBody = new SolidBrush(Color.FromArgb(0x29, 0x29, 0x29));
         private RectangleF rectBody = new RectangleF(75, 83, 272, 317);
 
         private bool bClosingTimerOn = false;

@@ -115,9 +115,10 @@ namespace WelroRio
         private string strTitleText = string.Empty;
         private Font fontTitle = new Font("Tahoma", 14.0f, FontStyle.Regular);   
         /// <summary>
-        /// R, G and B are packed into one int: 144*65536 + 144*256 + 144 = 9474192, a grey of 144.
+        /// A grey of 144.
         /// </summary>
-        private SolidBrush brushTitle = new SolidBrush(Color.FromArgb(144 * 65536 + 144 * 256 + 144));
+        // Opaque, as the device draws every colour (an RGB value alone has alpha 0).
+        private SolidBrush brushTitle = new SolidBrush(Color.FromArgb(144, 144, 144));
         private RectangleF rectTitle = new RectangleF(104,9,307,52);
 
         
@@ -164,9 +165,9 @@ namespace WelroRio
         private ICON_TYPE iconType;
         private Font fontBody = new Font("Tahoma", 12.0f, FontStyle.Regular);
         /// <summary>
-        /// 41*65536 + 41*256 + 41 = 2697513, a dark grey of 41.
+        /// A dark grey of 41.
         /// </summary>
-        private SolidBrush brushBody = new SolidBrush(Color.FromArgb(41 * 65536 + 41 * 256 + 41));
+        private SolidBrush brushBody = new SolidBrush(Color.FromArgb(41, 41, 41));
         private RectangleF rectBody = new RectangleF(45, 83, 332, 150);
         #endregion Properity
 

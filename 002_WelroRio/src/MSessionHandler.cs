@@ -68,6 +68,9 @@ namespace WelroRio
 
 			//////////////////////////////////////////////////////////////////////////
 			this.m_frmFileReceive = new FormFileReceive(this);
+			// Its window is made here, on the UI thread, as the device makes a form's window with the
+			// form: FR_Prepare shows it from the SIP event thread, and Invoke then needs this thread.
+			IntPtr hFileReceive = this.m_frmFileReceive.Handle;
 
             for (int ixx = 0; ixx < m_frmIM.Length; ixx++)
             {

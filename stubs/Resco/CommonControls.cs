@@ -35,7 +35,8 @@ namespace Resco.Controls.CommonControls
 
         internal Size SizeIn(int height)
         {
-            if (ItemSizeType == ToolbarItemSizeType.Custom) return CustomSize;
+            // A custom size left empty (the profile form's tools) is the image's.
+            if (ItemSizeType == ToolbarItemSizeType.Custom && !CustomSize.IsEmpty) return CustomSize;
             return imageDefaultVGA != null ? imageDefaultVGA.Size : new Size(height, height);
         }
     }

@@ -30,9 +30,11 @@ namespace Resco.Controls.OutlookControls
         private Point? imageLocation, textLocation;
         private string textDefault;
 
+        // Drawn straight to the window, with no back buffer: what a Paint handler draws there itself
+        // (CreateGraphics, the popups' title and text) stays on top, as on the device.
         public ImageButton()
         {
-            SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer
+            SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint
                 | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
         }
 

@@ -1,6 +1,7 @@
 // Stand-in for the UC server's administration interface: what the web site's pages send through
 // UCServerInterface (Connect's init request; m2_1 phone change, m25 presence registration, m28_1 mobile
-// audio, r2_5 SIP stack resources, s3/s3_1 administrative message), answered from the site's database.
+// audio, r2_5 SIP stack resources, s3/s3_1 administrative message, which the logged-in clients are also
+// sent through ClientService), answered from the site's database.
 using System;
 using System.Collections.Generic;
 using Npgsql;
@@ -11,11 +12,13 @@ namespace UCServer
     {
         readonly string db;
         readonly StackResources resources;
+        readonly ClientService clients;
 
-        public AdminService(string connectionString, StackResources resources)
+        public AdminService(string connectionString, StackResources resources, ClientService clients)
         {
             db = connectionString;
             this.resources = resources;
+            this.clients = clients;
         }
 
         public void Received(Connection connection, Frame request)
@@ -100,16 +103,20 @@ namespace UCServer
 
                 NpgsqlCommand insert = new NpgsqlCommand("INSERT INTO admin_message (dateinf, timeinf, subject, contents, destination)"
                     + " VALUES (@dateinf, @timeinf, @subject, @contents, @destination) RETURNING message_key", connection);
-                insert.Parameters.AddWithValue("@dateinf", request.GetText(Protocol.DateInf) ?? DateTime.Now.ToString("yyyy-MM-dd"));
-                insert.Parameters.AddWithValue("@timeinf", request.GetText(Protocol.TimeInf) ?? DateTime.Now.ToString("HH:mm:ss"));
+                string date = request.GetText(Protocol.DateInf) ?? DateTime.Now.ToString("yyyy-MM-dd"),
+                    time = request.GetText(Protocol.TimeInf) ?? DateTime.Now.ToString("HH:mm:ss");
+                insert.Parameters.AddWithValue("@dateinf", date);
+                insert.Parameters.AddWithValue("@timeinf", time);
                 insert.Parameters.AddWithValue("@subject", subject);
                 insert.Parameters.AddWithValue("@contents", contents);
                 // s3_1's category values: 0 all users, 1 logged-in users.
                 insert.Parameters.AddWithValue("@destination", loggedIn ? 1 : 0);
                 int key = (int)insert.ExecuteScalar();
+                // The logged-in clients show it at once.
+                int shown = clients != null ? clients.AdminNote(date, time, subject, contents) : 0;
 
                 reply.Add16(Protocol.Result, Protocol.ResultOk).Add32(Protocol.Count, (uint)users).Add32(Protocol.MessageKey, (uint)key);
-                return "administrative message " + key + " to " + users + (loggedIn ? " logged-in" : "") + " users";
+                return "administrative message " + key + " to " + users + (loggedIn ? " logged-in" : "") + " users, shown on " + shown + " clients";
             }
         }
 

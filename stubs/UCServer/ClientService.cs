@@ -6,9 +6,10 @@
 // client that has the user as a presence member, presence members and groups (private_memberlist,
 // presence_group), notes left for a user and their count, the LDAP server list (ldap_server), my
 // password (clientprofile) and picture (client_picture, userinf.picture_index), the logs the
-// client uploads (the site's recent_*_history tables), and the relay of SIP INVITEs and their
-// answers between clients. The addresses the login hands out (PBX, web and chat server) are this
-// machine's, as the client reached it.
+// client uploads (the site's recent_*_history tables), the relay of SIP INVITEs and their
+// answers between clients, chat rooms of three or more (held by ChatServer), and the site's
+// administrative messages to the logged-in clients (AdminNote). The addresses the login hands out
+// (PBX, web and chat server) are this machine's, as the client reached it.
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -41,6 +42,7 @@ namespace UCServer
         }
 
         readonly string db;
+        readonly ChatServer chat;
         readonly bool siteEncryptsPasswords;
         readonly int sitePasswordKey;
         readonly jalreren.cryptographicClass crypto = new jalreren.cryptographicClass();
@@ -52,9 +54,10 @@ namespace UCServer
         readonly Dictionary<int, Call> calls = new Dictionary<int, Call>();
         int lastCallId;
 
-        public ClientService(SiteConfig site)
+        public ClientService(SiteConfig site, ChatServer chat)
         {
             db = site.ConnectionString;
+            this.chat = chat;
             // The site keeps a password as cryptographicClass.EncryptPassword(password, key) when
             // PasswordEncryption is 1 (login.aspx, m18, m20).
             siteEncryptsPasswords = site.Setting("PasswordEncryption") == "1";
@@ -159,6 +162,11 @@ namespace UCServer
                     break;
                 case Protocol.RecentLog:
                     return RecentLog(session, request);
+                case Protocol.ChatRoomRegister:
+                case Protocol.ChatRoomAccess:
+                case Protocol.ChatRoomBye:
+                    done = ChatRoom(session, request, reply);
+                    break;
                 default:
                     return "not served";
             }
@@ -663,6 +671,39 @@ namespace UCServer
                         + "VALUES (@user, @peer, @date, @time, @file, @size)", values);
                 return "log of type " + type + (table != null ? " kept" : " accepted");
             }
+        }
+
+        // A chat room: made (its key), its address given to a member coming in (the chat server the login
+        // answer names), left.
+        string ChatRoom(Session session, Frame request, Frame reply)
+        {
+            int room = (int)request.GetNumber(Protocol.RoomKey);
+            if (request.Code == Protocol.ChatRoomRegister)
+            {
+                room = chat.Register();
+                reply.Add16(Protocol.Result, Protocol.ClientOk).Add32(Protocol.RoomKey, (uint)room);
+                return "chat room " + room + " made";
+            }
+            bool done = request.Code == Protocol.ChatRoomAccess ? chat.Exists(room) : chat.Leave(room, session.Key.ToString("X8"));
+            reply.Add16(Protocol.Result, done ? Protocol.ClientOk : Protocol.NoRoom);
+            if (request.Code == Protocol.ChatRoomBye)
+                return "chat room " + room + (done ? " left" : " not left: not in it");
+            if (done)
+                reply.AddText(Protocol.ChatServerAddress, session.Connection.Local.ToString()).Add16(Protocol.ChatServerPort, ChatServer.Port);
+            return "chat room " + room + (done ? " at " + session.Connection.Local + ":" + ChatServer.Port : " refused: no such room");
+        }
+
+        /// <summary>
+        /// An administrative message of the site (AdminService) to every logged-in client; returns how many.
+        /// </summary>
+        public int AdminNote(string date, string time, string subject, string contents)
+        {
+            List<Session> all;
+            lock (sessions) all = new List<Session>(online.Values);
+            foreach (Session session in all)
+                Send(session, Frame.Notice(Protocol.PresenceService, Protocol.AdminNote).AddText(Protocol.DateInf, date)
+                    .AddText(Protocol.TimeInf, time).AddText(Protocol.Subject, subject).AddText(Protocol.Contents, contents));
+            return all.Count;
         }
 
         // SIP through the server: INVITE to the invitee's stack, its answer to the inviter's, BYE to the other.

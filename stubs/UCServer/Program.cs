@@ -7,7 +7,7 @@
 // Each service sits in this process beside the others: a TCP port is a FrameListener handing the
 // frames it reads to its service (AdminService for the site's pages), which answers through the
 // Connection; the client's frames come to one more FrameListener, on Protocol.ClientPort, handed to
-// ClientService.
+// ClientService, whose chat rooms a ChatServer holds on its own port.
 using System;
 using System.IO;
 using System.Net;
@@ -23,12 +23,14 @@ namespace UCServer
             SiteConfig site = new SiteConfig(args.Length > 0 ? args[0] : FindSite());
             StackResources resources = new StackResources();
 
+            ChatServer chat = new ChatServer();
+            chat.Start(IPAddress.Loopback);
+            ClientService clients = new ClientService(site, chat);
             int adminPort = int.Parse(site.Setting("GatewayPort"));
             new FrameListener(IPAddress.Loopback, adminPort, Protocol.AdminIdleMs,
-                new AdminService(site.ConnectionString, resources).Received, resources).Start();
+                new AdminService(site.ConnectionString, resources, clients).Received, resources).Start();
             Console.WriteLine("UC server stand-in: administration on 127.0.0.1:" + adminPort + " listening");
             BasicService.Start("http://127.0.0.1:5091/ucs/", site.ConnectionString);
-            ClientService clients = new ClientService(site);
             new FrameListener(IPAddress.Loopback, Protocol.ClientPort, 0, clients.Received, resources, clients.Closed).Start();
             Console.WriteLine("UC server stand-in: clients on 127.0.0.1:" + Protocol.ClientPort + " listening");
             Pbx.Start(site.ConnectionString);

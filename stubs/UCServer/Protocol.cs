@@ -48,10 +48,12 @@ namespace UCServer
             PresenceAttribute = 0x0301, SavedNotes = 0x0304, MyPresence = 0x0306, SavedNoteCount = 0x030E,
             MemberAdd = 0x0313, MemberDelete = 0x0317, TodayMessage = 0x031F,
             GroupAddDelete = 0x0323, GroupRename = 0x0325, GroupMemberMove = 0x0327,
-            RecentLog = 0x0403, LeaveNote = 0x0606;
+            RecentLog = 0x0403, LeaveNote = 0x0606, ChatRoomRegister = 0x060B, ChatRoomAccess = 0x060E, ChatRoomBye = 0x0611;
         // Notices the server starts: a member's presence (DPR_PRESENCE_NOTIFY), a saved note
         // (DPR_CHANGE_NOTE, as the answer to SavedNotes).
         public const ushort PresenceNotify = 0x0303, SavedNote = 0x0305;
+        // An administrative message (DPR_ADMIN_NOTE_IND, chosen in the client's Constants.cs).
+        public const ushort AdminNote = 0x0342;
 
         // Field ids (the client's MSG_INDEX).
         public const ushort LoginUserId = 0x0D01, LoginPassword = 0x0901, PrivateIp = 0x0501, DeviceType = 0x0330,
@@ -69,7 +71,7 @@ namespace UCServer
             MemberEmail = 3367, MemberHomePhone = 3369, MemberHomeAddress = 3337, MemberOfficeName = 3338,
             MemberOfficePhone = 3370, MemberOfficeFax = 3371, MemberOfficeAddress = 3340, MemberPictureId = 1033,
             PictureData = 0x0D35, DestinationNumber = 3372, CoLine = 3388, FileName = 3348, FileSize = 1037,
-            ClientCheckInterval = 1090, FileSendFlag = 350,
+            ClientCheckInterval = 1090, FileSendFlag = 350, RoomKey = 1802, ChatServerAddress = 1284, ChatServerPort = 1056,
             LdapSerial = 0x870B, LdapName = 0x0D50, LdapIp = 0x0D51, LdapLoginFlag = 0x0129, LdapPasswordFlag = 0x012A,
             LdapSslFlag = 0x012B, LdapPort = 0x044C, LdapTimeout = 0x044D, LdapMaxEntry = 0x044E, LdapSearchBase = 0x0D52;
         // Chosen in the client's Constants.cs (VccToolConstant): groups deleted by a group request
@@ -81,7 +83,7 @@ namespace UCServer
         public const ushort ClientOk = 0, ParamError = 0x0102, LostUser = 0x0105, NoData = 0x0110, Duplicated = 0x0111,
             WrongUserId = 0x4700, WrongPassword = 0x4701, AnotherPrivateLogin = 0x4705, AccountLocked = 0x4706,
             EnabledPresenceMember = 0x4804, DisabledPresenceMember = 0x4805, PresenceMembersFull = 0x4806,
-            MemberIsUser = 0x4807;
+            MemberIsUser = 0x4807, NoRoom = 0x6701;
         // The key the client's password cipher uses (CCommonFunctionsLib.Encrypt(pwd, 12345), sent as hex).
         public const int ClientCipherKey = 12345;
 
