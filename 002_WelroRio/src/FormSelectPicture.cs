@@ -55,7 +55,8 @@ namespace WelroRio
             set { strSelectedFileName = value; }
         }
 
-        private string strCurDirectory = @"\";
+        // The file system's root (a backslash on the device).
+        private string strCurDirectory = System.IO.Path.DirectorySeparatorChar.ToString();
         public string CurrentDirectory
         {
             get { return strCurDirectory; }
