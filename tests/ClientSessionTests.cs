@@ -19,6 +19,8 @@ namespace Tests
     /// MIMSession, MFileSendSession over MSessionNet), joined as the SIP events of their stacks join them:
     /// the invitee's INVITE event (it listens on its port), the inviter's answer event (it connects).
     /// </summary>
+    // The client's native stand-ins hold one window, connection and engine per process.
+    [Collection("client libraries")]
     public class ClientSessionTests
     {
         const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;

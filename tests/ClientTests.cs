@@ -9,6 +9,8 @@ using Xunit;
 
 namespace Tests
 {
+    // The client's native stand-ins hold one window, connection and engine per process.
+    [Collection("client libraries")]
     public class ClientTests
     {
         // The login request carries the password as CCommonFunctionsLib.Encrypt(pwd, 12345) in hex

@@ -618,6 +618,8 @@ namespace UCServer
         // in upper-case hex in place of the old one, its number in userinf.picture_index.
         string PictureChange(Session session, Frame request, Frame reply)
         {
+            // A chunk's fields start anywhere: the whole picture's frame ends as the client's do.
+            reply.End = 0xFFFF;
             List<byte> whole = new List<byte>(request.Header);
             whole.AddRange(session.Picture);
             whole.AddRange(new byte[] { 0xFF, 0xFF });
