@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Npgsql;
 using WelroRio;
 using Xunit;
 
@@ -12,31 +11,18 @@ namespace Tests
     /// </summary>
     public class UCServerTests
     {
-        const string Db = "Server=127.0.0.1;Port=55432;User Id=postgres;Database=jalreren;";
-
-        static object Sql(string sql, params object[] args)
-        {
-            using (var connection = new NpgsqlConnection(Db))
-            {
-                connection.Open();
-                var command = new NpgsqlCommand(sql, connection);
-                for (int i = 0; i < args.Length; i++) command.Parameters.AddWithValue("p" + i, args[i]);
-                return command.ExecuteScalar();
-            }
-        }
-
         // The login's group step, the profile form and the member search: a user's groups, a member's
         // profile and the directory count from the site's tables, at the address the login hands ("host:port").
         [Fact]
         public void WebServiceHandler_ReadsGroupsProfileAndDirectoryFromTheSiteTables()
         {
-            UCServer.BasicService.Start("http://127.0.0.1:5192/ucs/", Db);
-            int a = (int)Sql("INSERT INTO userinf (user_id, first_name) VALUES ('t11st_a', 't11st Alice') RETURNING user_key");
-            int b = (int)Sql("INSERT INTO userinf (user_id, first_name, desktop_phone1) VALUES ('t11st_b', 't11st Bob', '2002') RETURNING user_key");
+            UCServer.BasicService.Start("http://127.0.0.1:5192/ucs/", WebSiteTests.Db);
+            int a = (int)WebSiteTests.Sql("INSERT INTO userinf (user_id, first_name) VALUES ('t11st_a', 't11st Alice') RETURNING user_key");
+            int b = (int)WebSiteTests.Sql("INSERT INTO userinf (user_id, first_name, desktop_phone1) VALUES ('t11st_b', 't11st Bob', '2002') RETURNING user_key");
             try
             {
-                int g = (int)Sql("INSERT INTO presence_group (owner_key, group_name) VALUES (@p0, 't11st Friends') RETURNING group_key", a);
-                Sql("INSERT INTO private_memberlist (owner_key, member_key, group_key) VALUES (@p0, @p1, @p2)", a, b, g);
+                int g = (int)WebSiteTests.Sql("INSERT INTO presence_group (owner_key, group_name) VALUES (@p0, 't11st Friends') RETURNING group_key", a);
+                WebSiteTests.Sql("INSERT INTO private_memberlist (owner_key, member_key, group_key) VALUES (@p0, @p1, @p2)", a, b, g);
 
                 var web = new WebServiceHandler(null);
                 web.WebServiceIPAddr("127.0.0.1:5192");
@@ -54,9 +40,9 @@ namespace Tests
             }
             finally
             {
-                Sql("DELETE FROM private_memberlist WHERE owner_key = @p0", a);
-                Sql("DELETE FROM presence_group WHERE owner_key = @p0", a);
-                Sql("DELETE FROM userinf WHERE user_key IN (@p0, @p1)", a, b);
+                WebSiteTests.Sql("DELETE FROM private_memberlist WHERE owner_key = @p0", a);
+                WebSiteTests.Sql("DELETE FROM presence_group WHERE owner_key = @p0", a);
+                WebSiteTests.Sql("DELETE FROM userinf WHERE user_key IN (@p0, @p1)", a, b);
             }
         }
     }

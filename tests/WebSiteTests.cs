@@ -138,9 +138,9 @@ namespace Tests
 
         // --- The admins' jobs, each as a browser posts the page's form. ---
 
-        const string Db = "Server=127.0.0.1;Port=55432;User Id=postgres;Database=jalreren;";
+        internal const string Db = "Server=127.0.0.1;Port=55432;User Id=postgres;Database=jalreren;";
 
-        static object Sql(string sql, params object[] args)
+        internal static object Sql(string sql, params object[] args)
         {
             using (var connection = new NpgsqlConnection(Db))
             {
