@@ -26,10 +26,15 @@ namespace Tests
             FormMain main = new FormMain();
             main.Show();
             ((System.Windows.Forms.Timer)typeof(FormMain).GetField("timerDispAcnt", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main)).Enabled = false;
-            Assert.True(main.ucsmCallHandler.RensafenDllInitialize("127.0.0.1", "127.0.0.1", new byte[6]));
-            Assert.True(main.ucsmCallHandler.LoginCallServer("127.0.0.1", "", "t12", "", number));
-            PumpUntil(() => main.ucsmCallHandler.CallLoginState);
+            CallEngineLogIn(main, "t12", number);
             return main;
+        }
+
+        static void CallEngineLogIn(FormMain main, string user, string number)
+        {
+            Assert.True(main.ucsmCallHandler.RensafenDllInitialize("127.0.0.1", "127.0.0.1", new byte[6]));
+            Assert.True(main.ucsmCallHandler.LoginCallServer("127.0.0.1", "", user, "", number));
+            PumpUntil(() => main.ucsmCallHandler.CallLoginState);
         }
 
         static void CloseCallEngine(FormMain main)
@@ -82,6 +87,36 @@ namespace Tests
             finally
             {
                 CloseCallEngine(main);
+            }
+        }
+
+        // The PBX's word on the user's desk phone reaches the user's own client as its phone status, which
+        // gates the calls the client makes (the scheduled dial's call): none before the soft-phone is logged
+        // in, idle once it is, busy in a call.
+        [Fact]
+        public void The_soft_phones_state_reaches_the_users_client_as_its_phone_status()
+        {
+            using (new UCServerProcess())
+            using (SiteUser a = new SiteUser("pw-a1"))
+            {
+                Sql("UPDATE userinf SET desktop_phone1 = '7103' WHERE user_key = @p0", a.Key);
+                FormMain main = ClientLoggedIn(a.Id, "pw-a1");
+                try
+                {
+                    Assert.False(main.SIPHandler.IsPossibleMakeCall);
+                    CallEngineLogIn(main, a.Id, "");
+                    PumpUntil(() => main.SIPHandler.IsPossibleMakeCall);
+                    main.FuncMakeCall("5559999");
+                    PumpUntil(() => !main.SIPHandler.IsPossibleMakeCall);
+                    main.ucsmCallHandler.OnHangupCall();
+                    PumpUntil(() => main.SIPHandler.IsPossibleMakeCall);
+                }
+                finally
+                {
+                    main.ucsmCallHandler.LogOutCallServer();
+                    main.ucsmCallHandler.RensafenDllTerminate();
+                    CloseClient(main);
+                }
             }
         }
 

@@ -438,6 +438,28 @@ namespace UCServer
             return owners.Count;
         }
 
+        /// <summary>
+        /// The PBX's word on a station: the phone status of the users whose desk phone it is, stored and told
+        /// to their members and to their own clients.
+        /// </summary>
+        public void PhoneStatusChanged(string number, int status)
+        {
+            List<int> users = new List<int>();
+            using (NpgsqlConnection c = Open())
+            using (NpgsqlDataReader r = Command(c, "UPDATE ucuser_profile SET phone_status = @status WHERE client_key IN "
+                + "(SELECT user_key FROM userinf WHERE desktop_phone1 = @number) RETURNING client_key", "@status", status, "@number", number).ExecuteReader())
+                while (r.Read()) users.Add(r.GetInt32(0));
+            foreach (int user in users)
+            {
+                NotifyPresence(user);
+                Session own;
+                lock (sessions)
+                    if (!online.TryGetValue(user, out own)) continue;
+                Send(own, Frame.Notice(Protocol.PresenceService, Protocol.PresenceNotify).Add32(Protocol.PeerKey, (uint)user)
+                    .Add8(Protocol.PhoneStatus, (byte)status));
+            }
+        }
+
         Frame PresenceOf(int userKey)
         {
             Frame notice = Frame.Notice(Protocol.PresenceService, Protocol.PresenceNotify).Add32(Protocol.PeerKey, (uint)userKey)

@@ -78,6 +78,7 @@ namespace UCServer
             public int FwdType, FwdCond;
             public readonly List<Leg> Legs = new List<Leg>();
             public readonly List<string[]> Inbox = new List<string[]>();   // sender, text
+            public int Reported;                                            // phone state last told
         }
 
         // One end of a call: a station's (Station set) or an outside line's.
@@ -107,6 +108,12 @@ namespace UCServer
         static TcpListener listener;
         static string db;
         static int lastCallId;
+
+        /// <summary>
+        /// Told, outside the PBX's lock, a station's number and its new phone state whenever that changes
+        /// (Program hands it to the UC server's client service, which shows it as the users' phone status).
+        /// </summary>
+        public static Action<string, int> PhoneStatusChanged;
 
         /// <summary>
         /// Serves the engines' connections on 127.0.0.1:Port on background threads; connectionString is the
@@ -162,7 +169,7 @@ namespace UCServer
             catch (ObjectDisposedException) { }
             finally
             {
-                lock (Sync) Logout(line);
+                Locked(delegate { Logout(line); });
                 client.Close();
             }
         }
@@ -293,14 +300,46 @@ namespace UCServer
         // reported and the PBX goes on.
         static void Locked(Action action)
         {
+            List<Station> changed = new List<Station>();
             try
             {
-                lock (Sync) action();
+                lock (Sync)
+                {
+                    try
+                    {
+                        action();
+                    }
+                    finally
+                    {
+                        foreach (Station st in Stations.Values)
+                        {
+                            int state = PhoneState(st);
+                            if (state != st.Reported) changed.Add(st);
+                            st.Reported = state;
+                        }
+                    }
+                }
+                if (PhoneStatusChanged != null)
+                    foreach (Station st in changed) PhoneStatusChanged(st.Number, st.Reported);
             }
             catch (Exception e)
             {
                 Console.Error.WriteLine("PBX: " + e.Message);
             }
+        }
+
+        // A station's phone state in the numbers the client's presence shows (its PhoneStatusInfo): 0 out
+        // of service (logged out), 3 in an internal call or 4 in an outside one, 5 busy (a call dialled,
+        // ringing or held), 2 DND, 7 to 10 forward by condition (all, busy, no answer, both), else 1 idle.
+        static int PhoneState(Station st)
+        {
+            if (st.Line == null) return 0;
+            Leg talk = st.Legs.FirstOrDefault(l => l.State == "TALK" && !l.HeldByMe);
+            if (talk != null) return talk.Co ? 4 : 3;
+            if (st.Legs.Count > 0) return 5;
+            if (st.Dnd) return 2;
+            if (st.FwdCond >= FwdAll && st.FwdCond <= FwdBusyNoAnswer) return 6 + st.FwdCond;
+            return 1;
         }
 
         static void Later(int ms, Action action)

@@ -33,6 +33,7 @@ namespace UCServer
             BasicService.Start("http://127.0.0.1:5091/ucs/", site.ConnectionString);
             new FrameListener(IPAddress.Loopback, Protocol.ClientPort, 0, clients.Received, resources, clients.Closed).Start();
             Console.WriteLine("UC server stand-in: clients on 127.0.0.1:" + Protocol.ClientPort + " listening");
+            Pbx.PhoneStatusChanged = clients.PhoneStatusChanged;
             Pbx.Start(site.ConnectionString);
 
             Thread.Sleep(Timeout.Infinite);
