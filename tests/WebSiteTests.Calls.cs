@@ -92,9 +92,10 @@ namespace Tests
 
         // The PBX's word on the user's desk phone reaches the user's own client as its phone status, which
         // gates the calls the client makes (the scheduled dial's call): none before the soft-phone is logged
-        // in, idle once it is, busy in a call.
+        // in, idle once it is, busy in a call; forwarded while the simple forward the client registered is
+        // switched on (FormForwardSetting's OK, then FormStatusChange's level), idle again once it is off.
         [Fact]
-        public void The_soft_phones_state_reaches_the_users_client_as_its_phone_status()
+        public void The_soft_phones_state_and_forward_reach_the_users_client_as_its_phone_status()
         {
             using (new UCServerProcess())
             using (SiteUser a = new SiteUser("pw-a1"))
@@ -109,7 +110,13 @@ namespace Tests
                     main.FuncMakeCall("5559999");
                     PumpUntil(() => !main.SIPHandler.IsPossibleMakeCall);
                     main.ucsmCallHandler.OnHangupCall();
-                    PumpUntil(() => main.SIPHandler.IsPossibleMakeCall);
+                    PumpUntil(() => main.SIPHandler.MyPhoneStatus == (int)PhoneStatusInfo.PHONESTS_IDLE);
+
+                    Assert.True(main.SIPHandler.SendICRSimpleFwdRegReq(1, 2, "00000000", "7300"));
+                    Assert.True(main.SIPHandler.SendICRUserFwdReq(main.SIPHandler.UserKey, "7103", 1, 0));
+                    PumpUntil(() => main.SIPHandler.MyPhoneStatus == (int)PhoneStatusInfo.PHONESTS_FWD_UN);
+                    Assert.True(main.SIPHandler.SendICRUserFwdReq(main.SIPHandler.UserKey, "7103", 0, 0));
+                    PumpUntil(() => main.SIPHandler.MyPhoneStatus == (int)PhoneStatusInfo.PHONESTS_IDLE);
                 }
                 finally
                 {

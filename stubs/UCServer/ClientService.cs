@@ -36,6 +36,15 @@ namespace UCServer
             public string Date, Time, Text;
         }
 
+        // A user's simple forward as registered: set (1) or cleared, destination type (0 cell phone, 1 home
+        // phone, 2 station, 3 off-net, 4 hunt group, 5 member), the member's key, the number.
+        class SimpleForward
+        {
+            public int Set, DestinationType;
+            public uint Member;
+            public string Number = "";
+        }
+
         class Call
         {
             public Session Inviter, Invitee;
@@ -52,6 +61,7 @@ namespace UCServer
         readonly Dictionary<int, Session> online = new Dictionary<int, Session>();
         readonly Dictionary<int, List<Note>> notes = new Dictionary<int, List<Note>>();
         readonly Dictionary<int, Call> calls = new Dictionary<int, Call>();
+        readonly Dictionary<int, SimpleForward> forwards = new Dictionary<int, SimpleForward>();
         int lastCallId;
 
         public ClientService(SiteConfig site, ChatServer chat)
@@ -166,6 +176,11 @@ namespace UCServer
                 case Protocol.ChatRoomAccess:
                 case Protocol.ChatRoomBye:
                     done = ChatRoom(session, request, reply);
+                    break;
+                case Protocol.UserForward:
+                case Protocol.SimpleForwardRead:
+                case Protocol.SimpleForwardRegister:
+                    done = Forward(session, request, reply);
                     break;
                 default:
                     return "not served";
@@ -715,6 +730,45 @@ namespace UCServer
             if (done)
                 reply.AddText(Protocol.ChatServerAddress, session.Connection.Local.ToString()).Add16(Protocol.ChatServerPort, ChatServer.Port);
             return "chat room " + room + (done ? " at " + session.Connection.Local + ":" + ChatServer.Port : " refused: no such room");
+        }
+
+        // The user's forward: the simple forward read or registered (FormForwardSetting), then switched on
+        // (all calls of the desk phone to its destination, at the PBX) or off (FormStatusChange).
+        string Forward(Session session, Frame request, Frame reply)
+        {
+            SimpleForward fwd;
+            lock (sessions)
+                if (!forwards.TryGetValue(session.Key, out fwd)) forwards[session.Key] = fwd = new SimpleForward();
+            reply.Add16(Protocol.Result, Protocol.ClientOk);
+            if (request.Code == Protocol.SimpleForwardRegister)
+            {
+                fwd.Set = (int)request.GetNumber(Protocol.ForwardCondition);
+                fwd.DestinationType = (int)request.GetNumber(Protocol.DestinationType);
+                fwd.Member = request.GetNumber(Protocol.PeerKey);
+                fwd.Number = request.GetText(Protocol.DestinationNumber) ?? "";
+                reply.Add8(Protocol.Status, (byte)fwd.Set);
+                return "simple forward " + (fwd.Set == 1 ? "to type " + fwd.DestinationType + " " + fwd.Number + fwd.Member : "cleared");
+            }
+            string name = "", memberPhone = "";
+            if (fwd.DestinationType == 5)
+                using (NpgsqlConnection c = Open())
+                using (NpgsqlDataReader r = Command(c, "SELECT first_name, desktop_phone1 FROM userinf WHERE user_key = @key", "@key", (int)fwd.Member).ExecuteReader())
+                    if (r.Read())
+                    {
+                        name = Text(r, 0);
+                        memberPhone = Text(r, 1);
+                    }
+            if (request.Code == Protocol.SimpleForwardRead)
+            {
+                reply.Add8(Protocol.Status, (byte)fwd.Set).Add8(Protocol.ApplyFlag, (byte)fwd.DestinationType).Add32(Protocol.ForwardType, fwd.Member)
+                    .AddText(Protocol.EndTime, fwd.Number).AddText(Protocol.StartTime, name).AddText(Protocol.DestinationNumber, memberPhone);
+                return "simple forward read";
+            }
+            string station = request.GetText(Protocol.CalledNumber) ?? "";
+            bool on = request.GetNumber(Protocol.ForwardType) == 1 && fwd.Set == 1;
+            string destination = fwd.DestinationType == 5 ? memberPhone : fwd.Number;
+            bool done = Pbx.SetForward(station, on ? destination : null);
+            return "forward of " + station + (on ? " to " + destination : " off") + (done ? "" : ": no such station at the PBX");
         }
 
         /// <summary>

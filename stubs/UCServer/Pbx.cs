@@ -595,8 +595,24 @@ namespace UCServer
             st.FwdType = c == 0 ? 0 : t;
             st.FwdCond = c;
             st.FwdDest = c == 0 ? "" : dest;
-            st.Line.Send("FWD", st.FwdType, st.FwdCond, st.FwdDest);
+            if (st.Line != null) st.Line.Send("FWD", st.FwdType, st.FwdCond, st.FwdDest);
             return true;
+        }
+
+        /// <summary>
+        /// The UC server's forward of a station (a user's simple forward switched on or off): all its calls to
+        /// destination, or none when destination is null. False when the PBX has no such station.
+        /// </summary>
+        public static bool SetForward(string number, string destination)
+        {
+            bool done = false;
+            Locked(delegate
+            {
+                Station st;
+                if (Stations.TryGetValue(number, out st))
+                    done = destination == null ? Forward(st, "0", "0", "") : Forward(st, "1", FwdAll.ToString(), destination);
+            });
+            return done;
         }
 
         // SMS go between stations; one not logged in keeps them until it asks (SMSGET).

@@ -43,6 +43,9 @@ namespace UCServer
         // codes (MFC << 8 | SFC), as the client's senders write them; every answer is the request's
         // code + 1 in the same service (the client's FUNCTIONCODE and Constants.cs pairs).
         public const byte LoginService = 1, UserService = 2, PresenceService = 3, HistoryService = 4, ImService = 6, MemberService = 17;
+        // Service 5: the user's forward (FormStatusChange, FormForwardSetting): switched on or off, the simple
+        // forward read and registered.
+        public const ushort UserForward = 0x050C, SimpleForwardRead = 0x0516, SimpleForwardRegister = 0x0518;
         public const ushort Login = 0x0101, Logout = 0x010B, Ping = 0x0113, OamValues = 0x0115, PasswordChange = 0x020B,
             LdapValues = 0x0B32, PictureChange = 0x1103,
             PresenceAttribute = 0x0301, SavedNotes = 0x0304, MyPresence = 0x0306, SavedNoteCount = 0x030E,
@@ -77,6 +80,12 @@ namespace UCServer
         // Chosen in the client's Constants.cs (VccToolConstant): groups deleted by a group request
         // (0 = the group was made); a block answer's action (presence) and position (1 = blocked).
         public const ushort DeletedGroups = 0x0F45, PositionAction = 0x0F2A, PositionAlt = 0x0F2B;
+        // The forward's fields: those the client sends (MSG_INDEX), and those its reader of the simple forward
+        // (UCClientHandler.4, SimpleFwdInfInd) takes, in the order it hands them on to FormMain.ICRSimpleFwdInfInd:
+        // Status the condition, ApplyFlag the destination type, ForwardType the member key, EndTime the number,
+        // StartTime the member's name, DestinationNumber the member's desk phone.
+        public const ushort ForwardType = 264, IcrType = 812, ForwardCondition = 808, DestinationType = 780,
+            CalledNumber = 3374, StartTime = 2824, EndTime = 2825, Status = 0x0F43, ApplyFlag = 0x0F44;
 
         // Result codes the client reads (its UCCLIENT_RESULT; 0x4706 is chosen in its Constants.cs as
         // RESULTCODE_F_ACCOUNTLOCKED, 0x4705 as RESULTCODE_F_ANOTHERPRIVATELOGIN).
