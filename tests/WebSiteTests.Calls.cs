@@ -19,10 +19,10 @@ namespace Tests
     {
 
         // The main form as the program shows it (its Load makes the handlers and reads the options),
-        // its account dialog held back, and its call engine logged in to the PBX as station number.
+        // its account dialog held back, and its call engine logged in to the PBX (of the UC server stand-in
+        // the test runs) as station number.
         static FormMain CallEngineLoggedIn(string number)
         {
-            UCServer.Pbx.Start(Db);
             FormMain main = new FormMain();
             main.Show();
             ((System.Windows.Forms.Timer)typeof(FormMain).GetField("timerDispAcnt", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main)).Enabled = false;
@@ -76,17 +76,20 @@ namespace Tests
         public void Client_call_dialled_is_logged_with_its_number()
         {
             string number = "555" + DateTime.Now.ToString("HHmmss");
-            FormMain main = CallEngineLoggedIn("7101");
-            try
+            using (new UCServerProcess())
             {
-                main.FuncMakeCall(number);
-                PumpUntil(() => main.ucsmCallHandler.GetLcdDisplayInfo(0) == number + " CONNECTED");
-                main.ucsmCallHandler.OnHangupCall();
-                PumpUntil(() => LogRows(LOG_TYPE.LOG_OG, number, null) == 1);
-            }
-            finally
-            {
-                CloseCallEngine(main);
+                FormMain main = CallEngineLoggedIn("7101");
+                try
+                {
+                    main.FuncMakeCall(number);
+                    PumpUntil(() => main.ucsmCallHandler.GetLcdDisplayInfo(0) == number + " CONNECTED");
+                    main.ucsmCallHandler.OnHangupCall();
+                    PumpUntil(() => LogRows(LOG_TYPE.LOG_OG, number, null) == 1);
+                }
+                finally
+                {
+                    CloseCallEngine(main);
+                }
             }
         }
 
@@ -133,22 +136,25 @@ namespace Tests
         public void Client_SMS_sent_is_logged()
         {
             string text = "t12 SMS " + DateTime.Now.Ticks;
-            FormMain main = CallEngineLoggedIn("7102");
-            FormSMS sms = new FormSMS(main, main.ucsmCallHandler);
-            try
+            using (new UCServerProcess())
             {
-                // The member list as the login leaves it, here without members.
-                main.AllPresMemeberDataSet.Tables.Add();
-                sms.Show();
-                sms.AddTargetNumberInfo("Me", "7102");
-                sms.Controls.Find("txtbChatBox", true)[0].Text = text;
-                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(sms.Controls.Find("rescoImgBtnSend", true)[0], new object[] { EventArgs.Empty });
-                PumpUntil(() => LogRows(LOG_TYPE.LOG_SMSSEND, "7102", text) == 1 && LogRows(LOG_TYPE.LOG_SMSRECEIVE, "7102", text) == 1);
-            }
-            finally
-            {
-                sms.Dispose();
-                CloseCallEngine(main);
+                FormMain main = CallEngineLoggedIn("7102");
+                FormSMS sms = new FormSMS(main, main.ucsmCallHandler);
+                try
+                {
+                    // The member list as the login leaves it, here without members.
+                    main.AllPresMemeberDataSet.Tables.Add();
+                    sms.Show();
+                    sms.AddTargetNumberInfo("Me", "7102");
+                    sms.Controls.Find("txtbChatBox", true)[0].Text = text;
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(sms.Controls.Find("rescoImgBtnSend", true)[0], new object[] { EventArgs.Empty });
+                    PumpUntil(() => LogRows(LOG_TYPE.LOG_SMSSEND, "7102", text) == 1 && LogRows(LOG_TYPE.LOG_SMSRECEIVE, "7102", text) == 1);
+                }
+                finally
+                {
+                    sms.Dispose();
+                    CloseCallEngine(main);
+                }
             }
         }
     }
