@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -50,18 +49,6 @@ namespace Tests
             return port;
         }
 
-        // Runs the forms' messages (the sessions' threads come through Invoke) until done.
-        static void Pump(Func<bool> done)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!done())
-            {
-                Assert.True(watch.ElapsedMilliseconds < 15000, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-        }
-
         // The lines a chat window shows.
         static string[] Shown(FormIM im)
         {
@@ -81,12 +68,12 @@ namespace Tests
                 a.SIPHandler.UCCollabMsgProcess("1,4,0000B002,127.0.0.1," + port + ",7," + form + ",");
                 FormIM atA = a.ucsmSessionHandler.m_frmIM[0], atB = b.ucsmSessionHandler.m_frmIM[0];
                 // Connected: each has the other's profile.
-                Pump(() => atA.IsMeberAlreadyInAdc("0000B002") && atB.IsMeberAlreadyInAdc("0000A001"));
+                WebSiteTests.PumpUntil(() => atA.IsMeberAlreadyInAdc("0000B002") && atB.IsMeberAlreadyInAdc("0000A001"));
 
                 a.ucsmSessionHandler.IM_SendIMMsg(atA, "Grüße, 안녕: 3 > 2", Color.Black, atA.Font);
-                Pump(() => Shown(atB).Contains("Grüße, 안녕: 3 > 2"));
+                WebSiteTests.PumpUntil(() => Shown(atB).Contains("Grüße, 안녕: 3 > 2"));
                 b.ucsmSessionHandler.IM_SendIMMsg(atB, "ok ✓", Color.Black, atB.Font);
-                Pump(() => Shown(atA).Contains("ok ✓"));
+                WebSiteTests.PumpUntil(() => Shown(atA).Contains("ok ✓"));
             }
             finally
             {
@@ -121,7 +108,7 @@ namespace Tests
                 yes.Start();
                 Thread invited = new Thread(() => b.SIPHandler.UCCollabMsgProcess("0,2,0000A003,127.0.0.1," + port + ",9,t12a;A;TYPE:P2P;,"));
                 invited.Start();
-                Pump(() => !invited.IsAlive);
+                WebSiteTests.PumpUntil(() => !invited.IsAlive);
                 yes.Stop();
                 a.SIPHandler.UCCollabMsgProcess("1,2,0000B004,127.0.0.1," + port + ",9,11,");
 
@@ -129,7 +116,7 @@ namespace Tests
                 b.GetRcvFileFolderInfo(ref folder);
                 received = Path.Combine(folder.ToString(), Path.GetFileName(sent));
                 // Received into Temp_<name>, then copied to its own name.
-                Pump(() => b.ucsmSessionHandler.m_frmFileReceive.m_bCompleteStatus && File.Exists(received)
+                WebSiteTests.PumpUntil(() => b.ucsmSessionHandler.m_frmFileReceive.m_bCompleteStatus && File.Exists(received)
                     && !File.Exists(Path.Combine(folder.ToString(), "Temp_" + Path.GetFileName(sent))));
                 Assert.Equal(contents, File.ReadAllBytes(received));
             }

@@ -44,8 +44,9 @@ namespace Tests
             main.Dispose();
         }
 
-        // Runs the form's messages (the engine's callbacks come through Invoke) until done.
-        static void PumpUntil(Func<bool> done)
+        // Runs the forms' messages (the engine's callbacks and the sessions' threads come through Invoke)
+        // until done.
+        internal static void PumpUntil(Func<bool> done)
         {
             Stopwatch watch = Stopwatch.StartNew();
             while (!done())
