@@ -447,7 +447,7 @@ namespace WelroRio
                     FindCallInfoFromDigitsEx(strCounterParty, false);
                 }
 
-                if (tabControlMain.SelectedIndex != 2 || (tabControlMain.SelectedIndex == 2 && !(CallMode == (int)CALLMODE.CALLMODE_CONNECT || CallMode == (int)CALLMODE.CALLMODE_FORWARD)))
+                if (tabControlMain.SelectedIndex != 2 || (tabControlMain.SelectedIndex == 2 && !(CallMode == (int)CALLMODE.CALLMODE_CONNECT || CallMode == (int)CALLMODE.CALLMODE_FORWARD || CallMode == (int)CALLMODE.GROUPCALL)))
                 {
                     tabControlMain.SelectedIndex = 2;
                     CallMode = (int)CALLMODE.CALLMODE_CONNECT;
@@ -832,6 +832,14 @@ namespace WelroRio
             frmConfRoom.ShowDialog();
             frmConfRoom.Dispose();
             frmConfRoom = null;
+        }
+
+        // The call tab in group-call mode, with an empty member list.
+        private void mnuItmGroupCall_Click(object sender, EventArgs e)
+        {
+            tabControlMain.SelectedIndex = 2;
+            ClearGroupCallList();
+            CallMode = (int)CALLMODE.GROUPCALL;
         }
 
         private void mnuItmSchedDial_Click(object sender, EventArgs e)

@@ -686,10 +686,25 @@ namespace WelroRio
             }
         }
 
-        // The call tools: call out dials the digits shown, answer, hang up, hold (again: unhold), back space.
+        // The call tools: call out dials the digits shown (in group-call mode: starts the group call of the
+        // added members), answer, hang up, hold (again: unhold), back space.
         private void rescoImgBtnCallOut_Click(object sender, EventArgs e)
         {
-            FuncMakeCall(DigitsText);
+            if (CallMode != (int)CALLMODE.GROUPCALL)
+            {
+                FuncMakeCall(DigitsText);
+                return;
+            }
+            // The engine's member list is made anew, numbered as AddGroupCallMember numbers it.
+            ucsmCallHandler.DeleteGroupCallMember();
+            foreach (System.Data.DataRow r in dtGroupCallList.Rows)
+            {
+                if ((int)r["added"] == 1)
+                {
+                    ucsmCallHandler.AddGroupCallMember(GROUPCALL_TARGET_TYPE.CONF_TARGET_STN, (string)r["groupcallname"], MakeDialingString((string)r["groupcallphone"]));
+                }
+            }
+            ucsmCallHandler.StartGroupCall();
         }
 
         private void rescoImgBtnAnswer_Click(object sender, EventArgs e)
