@@ -5,8 +5,9 @@
 //
 // A station logs in with its user id and gets the user's desk phone number (userinf.desktop_phone1), or
 // the number the engine asks for. Between the logged-in stations the PBX connects calls (ring, answer,
-// hang up, hold, transfer, pickup, forward and DND as each station set them), passes SMS (kept for a
-// logged-out station until it asks for them), and holds conferences: an ad-hoc one made from two calls,
+// hang up, hold, transfer, pickup, forward and DND as each station set them; a refused call is released
+// after BusyToneMs, an unanswered one after RingMs), passes SMS (kept for a logged-out station until it
+// asks for them; one to an outside number is noted in the log), and holds conferences: an ad-hoc one made from two calls,
 // a group call or a paging (push-to-talk) call to a list of numbers. A conference other than paging is a
 // room (numbers from 801) that others join by dialling its number. A number that is no station and no
 // room is an outside line: it rings for OutsideAnswerMs and then answers. A station of the directory
@@ -39,6 +40,8 @@ namespace UCServer
 
         const int OutsideAnswerMs = 3000;   // an outside line answers after ringing this long
         const int NoAnswerMs = 10000;       // a no-answer forward takes the call after this
+        const int RingMs = 30000;           // a call rings unanswered this long, then is released
+        const int BusyToneMs = 3000;        // a refused call (busy, DND) hears the busy tone this long, then is released
         const int MaxForwards = 4;          // forwards followed for one call, so a loop ends
         const int RoomCapacity = 8;         // parties in one conference room
         const int FirstRoom = 801;
@@ -422,7 +425,7 @@ namespace UCServer
                 }
                 if (busy || t.Dnd)
                 {
-                    Set(a, "RINGBACK", busy ? "BUSY" : "DND");
+                    Refuse(a, busy ? "BUSY" : "DND");
                     return;
                 }
                 Leg b = NewLeg(t, t.Number, a.Own);
@@ -431,6 +434,7 @@ namespace UCServer
                 Link(a, b);
                 Set(a, "RINGBACK", "");
                 Set(b, "RINGING", "");
+                Later(RingMs, delegate { if (b.State == "RINGING" && b.Peer == a) Release(a); });
                 if (forward && (t.FwdCond == FwdNoAnswer || t.FwdCond == FwdBusyNoAnswer))
                 {
                     string dest = t.FwdDest;
@@ -448,13 +452,13 @@ namespace UCServer
             if (room != null)
             {
                 // The digits after the room number are its password; the PBX's rooms have none.
-                if (Members(room) >= RoomCapacity) Set(a, "RINGBACK", "BUSY");
+                if (Members(room) >= RoomCapacity) Refuse(a, "BUSY");
                 else Enter(room, a);
                 return;
             }
             if (Known(number))
             {
-                Set(a, "RINGBACK", "BUSY");
+                Refuse(a, "BUSY");
                 return;
             }
             Leg o = NewLeg(null, number, a.Own);
@@ -472,6 +476,13 @@ namespace UCServer
                 o.State = "TALK";
                 Talk(a);
             });
+        }
+
+        // The caller hears the busy (or DND) tone, then the call is released as if hung up.
+        static void Refuse(Leg a, string detail)
+        {
+            Set(a, "RINGBACK", detail);
+            Later(BusyToneMs, delegate { if (a.State == "RINGBACK" && a.Detail == detail && a.Peer == null) Release(a); });
         }
 
         // The lowest outside line (trunk) number no station's call holds.
@@ -615,13 +626,18 @@ namespace UCServer
             return done;
         }
 
-        // SMS go between stations; one not logged in keeps them until it asks (SMSGET).
+        // SMS go between stations; one not logged in keeps them until it asks (SMSGET). One to a number no
+        // station has goes to the outside line, as a call does: accepted and noted in the log.
         static bool Sms(Station st, string number, string text)
         {
             Station t;
             if (!Stations.TryGetValue(number, out t))
             {
-                if (!Known(number)) return false;
+                if (!Known(number))
+                {
+                    Console.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " PBX: SMS from " + st.Number + " to outside number " + number + ": " + text);
+                    return number != "";
+                }
                 t = new Station { Number = number };
                 Stations[number] = t;
             }

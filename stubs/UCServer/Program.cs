@@ -26,6 +26,9 @@ namespace UCServer
             ChatServer chat = new ChatServer();
             chat.Start(IPAddress.Loopback);
             ClientService clients = new ClientService(site, chat);
+            // The PBX listens before the first 'listening' line, the one a starter (the tests) waits for.
+            Pbx.PhoneStatusChanged = clients.PhoneStatusChanged;
+            Pbx.Start(site.ConnectionString);
             int adminPort = int.Parse(site.Setting("GatewayPort"));
             new FrameListener(IPAddress.Loopback, adminPort, Protocol.AdminIdleMs,
                 new AdminService(site.ConnectionString, resources, clients).Received, resources).Start();
@@ -33,8 +36,6 @@ namespace UCServer
             BasicService.Start("http://127.0.0.1:5091/ucs/", site.ConnectionString);
             new FrameListener(IPAddress.Loopback, Protocol.ClientPort, 0, clients.Received, resources, clients.Closed).Start();
             Console.WriteLine("UC server stand-in: clients on 127.0.0.1:" + Protocol.ClientPort + " listening");
-            Pbx.PhoneStatusChanged = clients.PhoneStatusChanged;
-            Pbx.Start(site.ConnectionString);
 
             Thread.Sleep(Timeout.Infinite);
         }
