@@ -1,5 +1,8 @@
 using System;
+using System.Data;
 using System.Diagnostics;
+using System.IO;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Data.SqlServerCe;
@@ -127,6 +130,102 @@ namespace Tests
                     main.ucsmCallHandler.LogOutCallServer();
                     main.ucsmCallHandler.RensafenDllTerminate();
                     CloseClient(main);
+                }
+            }
+        }
+
+        // A station of the PBX on a socket of its own (the .so holds one engine per process), in the PBX's
+        // line protocol (stubs/UCServer/Pbx.cs).
+        sealed class PbxStation : IDisposable
+        {
+            readonly TcpClient socket = new TcpClient("127.0.0.1", UCServer.Pbx.Port) { ReceiveTimeout = 15000 };
+            readonly StreamReader reader;
+
+            public PbxStation(string number)
+            {
+                reader = new StreamReader(socket.GetStream());
+                Send("LOGIN", "t12", "", number);
+                Until("LOGIN\t1");
+            }
+
+            public void Send(params string[] fields)
+            {
+                byte[] line = System.Text.Encoding.UTF8.GetBytes(string.Join("\t", fields) + "\n");
+                socket.GetStream().Write(line, 0, line.Length);
+            }
+
+            // The first line the PBX sends from now on that holds part.
+            public string Until(string part)
+            {
+                string line;
+                while (!(line = reader.ReadLine()).Contains(part)) { }
+                return line;
+            }
+
+            public void Dispose() { socket.Close(); }
+        }
+
+        // Call > Group call opens the group-call list; call out rings the members added to it, and the list
+        // shows each one's state; hang up ends the group call and the call tab is idle again.
+        [Fact]
+        public void Group_call_from_the_Call_menu_rings_the_members_and_shows_their_states()
+        {
+            using (new UCServerProcess())
+            using (PbxStation b = new PbxStation("7111"), c = new PbxStation("7112"))
+            {
+                FormMain main = CallEngineLoggedIn("7110");
+                try
+                {
+                    typeof(FormMain).GetMethod("mnuItmGroupCall_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, EventArgs.Empty });
+                    Assert.Equal((int)FormMain.CALLMODE.GROUPCALL, main.CallMode);
+                    // Two members, as the add cell's FormGroupCallDestination puts them in the list.
+                    DataTable list = (DataTable)typeof(FormMain).GetField("dtGroupCallList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+                    for (int i = 0; i < 2; i++)
+                    {
+                        list.Rows[i]["added"] = 1;
+                        list.Rows[i]["groupcallphone"] = "711" + (i + 1);
+                    }
+                    typeof(FormMain).GetMethod("rescoImgBtnCallOut_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, EventArgs.Empty });
+
+                    b.Until("\tRINGING\t");
+                    c.Until("\tRINGING\t");
+                    b.Send("ANSWER");
+                    PumpUntil(() => "Connected".Equals(list.Rows[0]["groupcallcallstatusstring"]) && "Dialing".Equals(list.Rows[1]["groupcallcallstatusstring"]));
+                    Assert.Equal((int)FormMain.CALLMODE.GROUPCALL, main.CallMode);
+
+                    typeof(FormMain).GetMethod("rescoImgBtnHangup_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, EventArgs.Empty });
+                    b.Until("\tIDLE\t");
+                    PumpUntil(() => main.CallMode == (int)FormMain.CALLMODE.CALLMODE_IDLE);
+                }
+                finally
+                {
+                    CloseCallEngine(main);
+                }
+            }
+        }
+
+        // The PBX refuses a call to a station in DND: the caller hears it, then the call ends and the call
+        // tab is idle again.
+        [Fact]
+        public void A_call_to_a_station_in_DND_ends_for_the_caller()
+        {
+            using (new UCServerProcess())
+            using (PbxStation b = new PbxStation("7114"))
+            {
+                b.Send("DND", "1");
+                b.Until("DND\t1");
+                FormMain main = CallEngineLoggedIn("7113");
+                try
+                {
+                    main.FuncMakeCall("7114");
+                    PumpUntil(() => main.ucsmCallHandler.GetLcdDisplayInfo(0) == "7114 DND");
+                    Assert.Equal((int)FormMain.CALLMODE.CALLMODE_DIAL, main.CallMode);
+                    PumpUntil(() => main.ucsmCallHandler.GetLcdDisplayInfo(0) == "7113");
+                    Assert.Equal((int)FormMain.CALLMODE.CALLMODE_IDLE, main.CallMode);
+                }
+                finally
+                {
+                    CloseCallEngine(main);
                 }
             }
         }
