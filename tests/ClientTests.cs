@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Data.SqlServerCe;
 using System.Linq;
 using System.Reflection;
@@ -150,6 +151,109 @@ namespace Tests
             finally
             {
                 Execute("DELETE FROM logs WHERE first_name = @v", log.strPeerName);
+                main.Dispose();
+            }
+        }
+
+        // The main form as the program shows it (its Load reads the options), its account dialog held back.
+        static FormMain MainShown()
+        {
+            FormMain main = new FormMain();
+            main.Show();
+            ((System.Windows.Forms.Timer)Field(main, "timerDispAcnt")).Enabled = false;
+            return main;
+        }
+
+        // Settings > LDAP server: the server chosen is stored as the selected one.
+        [Fact]
+        public void LdapServerChosen_IsStored()
+        {
+            FormMain main = MainShown();
+            GeneralOption before = new GeneralOption(), stored = new GeneralOption();
+            main.DataBaseHandler.LoadGeneralOptionFromDB(ref before);
+            try
+            {
+                main.SelectedLDAPInfo = new LDAPInfo { strServerName = "t10-ldap" };
+                main.DataBaseHandler.LoadGeneralOptionFromDB(ref stored);
+                Assert.Equal("t10-ldap", stored.strSelectedLDAPServer);
+            }
+            finally
+            {
+                main.DataBaseHandler.SaveGeneralOptionToDB(ref before);
+                main.Dispose();
+            }
+        }
+
+        // My Info's status button opens the status form at the user's IM status, and a later change of it
+        // reaches the open form.
+        [Fact]
+        public void StatusForm_ShowsTheUsersIMStatus()
+        {
+            FormMain main = MainShown();
+            try
+            {
+                main.SIPHandler.MyIMStatus = (int)PRESENCE_TYPE.PRES_ONLINE;
+                object press = Activator.CreateInstance(typeof(Resco.Controls.AdvancedList.CellEventArgs), Private, null, new object[] { Field(main, "cellButtonChangeIM"), null, 0, 0 }, null);
+                main.GetType().GetMethod("rescoadvlstMyInfo_ButtonClick", Private).Invoke(main, new object[] { main, press });
+                FormStatusChange status = (FormStatusChange)Field(main, "frmStatusChg");
+                Assert.Equal((int)FormStatusChange.IMSTATUSDISPLAY.IMSTATUSDIS_ONLINE, status.IMStatusIndex);
+
+                main.SIPHandler.MyIMStatus = (int)PRESENCE_TYPE.PRES_BUSY;
+                main.ChangeMyStatus();
+                Assert.Equal((int)FormStatusChange.IMSTATUSDISPLAY.IMSTATUSDIS_BUSY, status.IMStatusIndex);
+            }
+            finally { main.Dispose(); }
+        }
+
+        // Presence > Move member, OK with no group chosen: the dialog gives an empty group name (whose
+        // length the main form reads).
+        [Fact]
+        public void MoveMemberDialog_WithNoGroupChosen_GivesAnEmptyName()
+        {
+            DataSet groups = new DataSet();
+            groups.Tables.Add().Columns.Add("group_name");
+            groups.Tables[0].Rows.Add("t10 friends");
+            FormSelTargetGroupName dialog = new FormSelTargetGroupName(null, groups);
+            try
+            {
+                dialog.Show();
+                Click(dialog, "menuItemOK_Click");
+                Assert.Equal("", dialog.NewUserGroupName);
+            }
+            finally { dialog.Dispose(); }
+        }
+
+        // Switching the SMS form's category says the recipients are cleared (its message box, closed here
+        // by another thread): the next one added is the only one.
+        [Fact]
+        public void SmsCategorySwitch_ClearsTheRecipients()
+        {
+            FormMain main = MainShown();
+            FormSMS sms = new FormSMS(main, main.ucsmCallHandler);
+            bool told = false;
+            Thread closer = new Thread(() =>
+            {
+                for (int i = 0; i < 200 && !told; i++, Thread.Sleep(50))
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        told = true;
+                        box.BeginInvoke((Action)box.Close);
+                    }
+            }) { IsBackground = true };
+            try
+            {
+                sms.Show();
+                sms.AddTargetNumberInfo("A", "7201");
+                closer.Start();
+                sms.GetType().GetMethod("rescoImgBtnFixedLine_MouseDown", Private).Invoke(sms, new object[] { sms, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                sms.AddTargetNumberInfo("B", "5550001");
+
+                Assert.True(told);
+                Assert.Equal(new object[] { "5550001" }, ((DataTable)Field(sms, "dbSMSTable")).Rows.Cast<DataRow>().Select(r => r["phone"]).ToArray());
+            }
+            finally
+            {
+                sms.Dispose();
                 main.Dispose();
             }
         }

@@ -44,8 +44,10 @@ namespace WelroRio
                 // Writes to the database only when the server name differs from the stored one, so
                 // choosing the same server again saves nothing.
                 if (stGenOption.strSelectedLDAPServer != stSelLDAPInfo.strServerName)
+                {
+                    stGenOption.strSelectedLDAPServer = stSelLDAPInfo.strServerName;
                     ucsDBHandler.SaveGeneralOptionToDB(ref stGenOption);
-                stGenOption.strSelectedLDAPServer = stSelLDAPInfo.strServerName;
+                }
             }
         }        
         #endregion

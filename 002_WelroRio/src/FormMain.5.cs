@@ -304,8 +304,8 @@ namespace WelroRio
                         frmStatusChg.Closed += new EventHandler(frmStatusChg_Closed);
 
                         bool bIfShow = false;
-                        // Maps IM presence to the status form's list index: OFFLINE is 0,
-                        // INVISIBLE is 1, ONLINE and FREECHAT are 2, BUSY, AWAY and NA are 3. The
+                        // Maps IM presence to the status form's IMSTATUSDISPLAY value: OFFLINE is 0,
+                        // INVISIBLE, ONLINE and FREECHAT are 1, BUSY is 2, AWAY and NA are 3. The
                         // form is shown only for invisible or above; for offline or an unlisted
                         // value it is created but not shown. ChangeMyStatus uses the same mapping,
                         // so keep the two in step.
@@ -321,10 +321,13 @@ namespace WelroRio
                                 break;
                             case (int)PRESENCE_TYPE.PRES_ONLINE :
                             case (int)PRESENCE_TYPE.PRES_FREECHAT :
-                                frmStatusChg.IMStatusIndex = 2;
+                                frmStatusChg.IMStatusIndex = 1;
                                 bIfShow = true;
                                 break;
                             case (int)PRESENCE_TYPE.PRES_BUSY :
+                                frmStatusChg.IMStatusIndex = 2;
+                                bIfShow = true;
+                                break;
                             case (int)PRESENCE_TYPE.PRES_AWAY :
                             case (int)PRESENCE_TYPE.PRES_NA :
                                 frmStatusChg.IMStatusIndex = 3;
@@ -576,10 +579,13 @@ namespace WelroRio
                         break;
                     case (int)PRESENCE_TYPE.PRES_ONLINE :
                     case (int)PRESENCE_TYPE.PRES_FREECHAT :
+                        if (frmStatusChg.IMStatusIndex != 1)
+                            frmStatusChg.IMStatusIndex = 1;
+                        break;
+                    case (int)PRESENCE_TYPE.PRES_BUSY :
                         if (frmStatusChg.IMStatusIndex != 2)
                             frmStatusChg.IMStatusIndex = 2;
                         break;
-                    case (int)PRESENCE_TYPE.PRES_BUSY :
                     case (int)PRESENCE_TYPE.PRES_AWAY :
                     case (int)PRESENCE_TYPE.PRES_NA :
                         if (frmStatusChg.IMStatusIndex != 3)

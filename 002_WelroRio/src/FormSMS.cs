@@ -228,7 +228,7 @@ namespace WelroRio
 
 		private void rescoImgBtnInternal_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			// Switching category empties the destination grid. The notice appears only when there
+			// Switching category empties the destination grid and its table. The notice appears only when there
 			// were rows to clear.
 			if( iCategory != (int)SMS_CATEGORY.CATEGORY_INTERNAL )
 			{
@@ -238,6 +238,7 @@ namespace WelroRio
 				}
 				SetCategory( (int)SMS_CATEGORY.CATEGORY_INTERNAL );
 				this.rescoGridDestinationList.Rows.Clear();
+				DelAllTableData();
 			}
 		}
 
@@ -251,6 +252,7 @@ namespace WelroRio
 				}
 				SetCategory( (int)SMS_CATEGORY.CATEGORY_FIXEDLINE );
 				this.rescoGridDestinationList.Rows.Clear();
+				DelAllTableData();
 			}
 		}
 

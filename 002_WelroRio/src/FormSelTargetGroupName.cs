@@ -23,7 +23,7 @@ namespace WelroRio
         private string strSelUserKey;
         private string strSelUserName;
         private string strSelUserGroupName;
-        private string strNewUserGroupName;
+        private string strNewUserGroupName = "";
 
         private DataSet dbGroupNameInfo = null;
 
@@ -172,7 +172,7 @@ namespace WelroRio
         }
 
         /// <summary>
-        /// NewUserGroupName is set only here, so it stays null until a selection change occurs.
+        /// NewUserGroupName is set only here, so it stays empty until a selection change occurs.
         /// </summary>
         private void advancedComboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
