@@ -31,11 +31,13 @@ namespace Resco.Controls.OutlookControls
         private string textDefault;
 
         // Drawn straight to the window, with no back buffer: what a Paint handler draws there itself
-        // (CreateGraphics, the popups' title and text) stays on top, as on the device.
+        // (CreateGraphics, the popups' title and text) stays on top, as on the device. Each tap is a
+        // click, as on the device: a quick second press is no double click.
         public ImageButton()
         {
             SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint
                 | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
+            SetStyle(ControlStyles.StandardDoubleClick, false);
         }
 
         public bool AutoTransparent { get { return autoTransparent; } set { autoTransparent = value; Changed(); } }
