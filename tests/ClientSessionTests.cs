@@ -27,9 +27,7 @@ namespace Tests
         // A main form as the program shows it (its Load makes the handlers), logged in as the user key.
         static FormMain Client(string key)
         {
-            FormMain main = new FormMain();
-            main.Show();
-            ((System.Windows.Forms.Timer)typeof(FormMain).GetField("timerDispAcnt", Private).GetValue(main)).Enabled = false;
+            FormMain main = ClientTests.MainShown();
             LogInInfo login = main.SIPHandler.MyLoginInfo;
             login.strMyKey = key;
             login.strMyIPAddr = "127.0.0.1";

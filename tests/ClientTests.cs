@@ -155,13 +155,30 @@ namespace Tests
             }
         }
 
-        // The main form as the program shows it (its Load reads the options), its account dialog held back.
-        static FormMain MainShown()
+        // The main form as the program shows it (its Load makes the handlers and reads the options), its account
+        // dialog held back.
+        internal static FormMain MainShown()
         {
             FormMain main = new FormMain();
             main.Show();
             ((System.Windows.Forms.Timer)Field(main, "timerDispAcnt")).Enabled = false;
             return main;
+        }
+
+        // The first message box the client shows holds the UI thread in its loop: another thread hands on its
+        // text and closes it.
+        internal static void CloseFirstMessageBox(Action<string> told)
+        {
+            new Thread(() =>
+            {
+                for (int i = 0; i < 300; i++, Thread.Sleep(50))
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        told((string)Field(box, "msgbox_text"));
+                        box.BeginInvoke((Action)box.Close);
+                        return;
+                    }
+            }) { IsBackground = true }.Start();
         }
 
         // Settings > LDAP server: the server chosen is stored as the selected one.
@@ -231,20 +248,11 @@ namespace Tests
             FormMain main = MainShown();
             FormSMS sms = new FormSMS(main, main.ucsmCallHandler);
             bool told = false;
-            Thread closer = new Thread(() =>
-            {
-                for (int i = 0; i < 200 && !told; i++, Thread.Sleep(50))
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                    {
-                        told = true;
-                        box.BeginInvoke((Action)box.Close);
-                    }
-            }) { IsBackground = true };
             try
             {
                 sms.Show();
                 sms.AddTargetNumberInfo("A", "7201");
-                closer.Start();
+                CloseFirstMessageBox(text => told = true);
                 sms.GetType().GetMethod("rescoImgBtnFixedLine_MouseDown", Private).Invoke(sms, new object[] { sms, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
                 sms.AddTargetNumberInfo("B", "5550001");
 

@@ -26,9 +26,7 @@ namespace Tests
         // the test runs) as station number.
         static FormMain CallEngineLoggedIn(string number)
         {
-            FormMain main = new FormMain();
-            main.Show();
-            ((System.Windows.Forms.Timer)typeof(FormMain).GetField("timerDispAcnt", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main)).Enabled = false;
+            FormMain main = ClientTests.MainShown();
             CallEngineLogIn(main, "t12", number);
             return main;
         }

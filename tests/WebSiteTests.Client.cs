@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using WelroRio;
 using Xunit;
@@ -45,9 +44,7 @@ namespace Tests
         // as LoginClick does, less the call engine (the web service at the stand-in's own port).
         static FormMain ClientLoggingIn(string id, string password)
         {
-            FormMain main = new FormMain();
-            main.Show();
-            ((System.Windows.Forms.Timer)typeof(FormMain).GetField("timerDispAcnt", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main)).Enabled = false;
+            FormMain main = ClientTests.MainShown();
             main.WebHandler.WebServiceIPAddr("127.0.0.1:5091");
             main.SIPHandler.InitHandler();
             Assert.True(main.SIPHandler.LoginPrepare("127.0.0.1", id, password));
@@ -114,18 +111,8 @@ namespace Tests
             using (new UCServerProcess())
             using (SiteUser a = new SiteUser("pw-a1"))
             {
-                // The client's message box holds this thread in its loop: another thread reads and closes it.
                 string text = null;
-                Thread reader = new Thread(() =>
-                {
-                    for (int i = 0; i < 300 && text == null; i++, Thread.Sleep(50))
-                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                        {
-                            text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-                            box.BeginInvoke((Action)box.Close);
-                        }
-                }) { IsBackground = true };
-                reader.Start();
+                ClientTests.CloseFirstMessageBox(told => text = told);
                 FormMain main = ClientLoggingIn(a.Id, "pw-wrong");
                 try
                 {
