@@ -266,6 +266,40 @@ namespace Tests
             }
         }
 
+        // The call tab's back space pressed quickly: the window system makes each second press a double
+        // click (WM_LBUTTONDBLCLK), and each press still takes one digit.
+        [Fact]
+        public void BackspacePressedQuickly_TakesADigitEachPress()
+        {
+            FormMain main = MainShown();
+            try
+            {
+                main.DigitsText = "12345";
+                Control key = (Control)Field(main, "rescoImgBtnBackspace");
+                MethodInfo wndProc = typeof(Control).GetMethod("WndProc", Private);
+                foreach (int press in new[] { 0x201, 0x203, 0x201, 0x203 })
+                    foreach (int msg in new[] { press, 0x202 })
+                        wndProc.Invoke(key, new object[] { Message.Create(key.Handle, msg, (IntPtr)(msg == 0x202 ? 0 : 1), (IntPtr)(10 << 16 | 10)) });
+                Assert.Equal("1", main.DigitsText);
+            }
+            finally { main.Dispose(); }
+        }
+
+        // Call > Group call, then hang up with no call in progress: the call tab is idle again.
+        [Fact]
+        public void HangupInGroupCallModeWithNoCall_LeavesTheMode()
+        {
+            FormMain main = MainShown();
+            try
+            {
+                Click(main, "mnuItmGroupCall_Click");
+                Assert.Equal((int)FormMain.CALLMODE.GROUPCALL, main.CallMode);
+                Click(main, "rescoImgBtnHangup_Click");
+                Assert.Equal((int)FormMain.CALLMODE.CALLMODE_IDLE, main.CallMode);
+            }
+            finally { main.Dispose(); }
+        }
+
         // The client's MessageWindow (MsgWindow) with its WndProc watched.
         class WatchedWindow : MsgWindow
         {

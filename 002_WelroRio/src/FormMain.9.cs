@@ -712,9 +712,14 @@ namespace WelroRio
             ucsmCallHandler.OnAnswerCall();
         }
 
+        // Group-call mode with no call in progress (none started, or the engine refused it) is left
+        // for idle: only a call's end leaves it otherwise.
         private void rescoImgBtnHangup_Click(object sender, EventArgs e)
         {
-            ucsmCallHandler.OnHangupCall();
+            if (CallMode == (int)CALLMODE.GROUPCALL && uiCallStatusBefore == (uint)_UCTI_CALL_STATUS.UCTI_CALL_IDLE)
+                CallMode = (int)CALLMODE.CALLMODE_IDLE;
+            else
+                ucsmCallHandler.OnHangupCall();
         }
 
         private bool bHoldCall;

@@ -32,7 +32,7 @@ namespace Resco.Controls.OutlookControls
 
         // Drawn straight to the window, with no back buffer: what a Paint handler draws there itself
         // (CreateGraphics, the popups' title and text) stays on top, as on the device. Each tap is a
-        // click, as on the device: a quick second press is no double click.
+        // click, as on the device: a quick second press is no double click (see OnMouseUp).
         public ImageButton()
         {
             SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint
@@ -90,10 +90,14 @@ namespace Resco.Controls.OutlookControls
             base.OnMouseDown(e);
         }
 
+        // Mono's X11 driver makes a second press within the double-click time at the same point of a
+        // window a double click, on whichever control it lands, and then raises no Click (Clicks is 2):
+        // that press is a click too.
         protected override void OnMouseUp(MouseEventArgs e)
         {
             pressed = false;
             Invalidate();
+            if (e.Button == MouseButtons.Left && e.Clicks > 1 && ClientRectangle.Contains(e.Location)) OnClick(e);
             base.OnMouseUp(e);
         }
 
