@@ -228,6 +228,50 @@ namespace Tests
             }
         }
 
+        // A call ringing in: the call tab's incoming layout shows the caller's number ringing in its list.
+        [Fact]
+        public void An_incoming_call_shows_the_caller_ringing()
+        {
+            using (new UCServerProcess())
+            using (PbxStation b = new PbxStation("7116"))
+            {
+                FormMain main = CallEngineLoggedIn("7115");
+                try
+                {
+                    b.Send("MAKE", "7115");
+                    DataTable list = (DataTable)typeof(FormMain).GetField("dtDestList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+                    PumpUntil(() => main.CallMode == (int)FormMain.CALLMODE.INCOMING);
+                    Assert.Equal(new object[] { "7116", "Ringing" }, new[] { list.Rows[0]["destphone"], list.Rows[0]["destcallstatusstring"] });
+                }
+                finally
+                {
+                    CloseCallEngine(main);
+                }
+            }
+        }
+
+        // Call > Phone screen: the call tab in phone mode, whose digit display the phone's LCD lines redraw
+        // (the keys pressed on the lower one).
+        [Fact]
+        public void Phone_screen_shows_the_phones_LCD_lines()
+        {
+            using (new UCServerProcess())
+            {
+                FormMain main = CallEngineLoggedIn("7117");
+                try
+                {
+                    typeof(FormMain).GetMethod("mnuItmPhoneScreen_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, EventArgs.Empty });
+                    Assert.Equal((int)FormMain.CALLMODE.CALLMODE_PHONEMODE, main.CallMode);
+                    typeof(FormMain).GetMethod("rescoImgBtnDigit5_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, EventArgs.Empty });
+                    PumpUntil(() => main.ucsmCallHandler.GetLcdDisplayInfo(1) == "5" && main.DigitsText == "");
+                }
+                finally
+                {
+                    CloseCallEngine(main);
+                }
+            }
+        }
+
         // An SMS from the SMS form to a station (here the sender's own) is accepted by the PBX and kept in
         // the logs as sent, with number and text; the station gets it back as received.
         [Fact]

@@ -842,6 +842,14 @@ namespace WelroRio
             CallMode = (int)CALLMODE.GROUPCALL;
         }
 
+        // The call tab in phone mode: its digit display shows the phone's two LCD lines.
+        private void mnuItmPhoneScreen_Click(object sender, EventArgs e)
+        {
+            tabControlMain.SelectedIndex = 2;
+            CallMode = (int)CALLMODE.CALLMODE_PHONEMODE;
+            RcvPhoneLCD();
+        }
+
         private void mnuItmSchedDial_Click(object sender, EventArgs e)
         {
             if (frmSchedDial != null)

@@ -102,7 +102,7 @@ namespace WelroRio
         }
 
         /// <summary>
-        /// Shows the party of an outgoing call (dialing or ring back) in the destination list.
+        /// Shows the party of an outgoing call (dialing or ring back) or a ringing one in the destination list.
         /// </summary>
         private void DisplayDestList(_UCTI_CALL_STATUS callStatus, string strCounterParty)
         {
@@ -117,11 +117,17 @@ namespace WelroRio
         }
 
         /// <summary>
-        /// Shows the party of a ringing or connected call in the connected list. bPeerCall is
-        /// false for a conference, which has no single party.
+        /// Shows the party of a ringing call in the destination list (the list the incoming layout
+        /// shows) and of a connected call in the connected list. bPeerCall is false for a
+        /// conference, which has no single party.
         /// </summary>
         private void DisplayOfferingConnectedList(bool bPeerCall, _UCTI_CALL_STATUS callStatus, string strCounterParty)
         {
+            if (callStatus == _UCTI_CALL_STATUS.UCTI_CALL_RINGING)
+            {
+                DisplayDestList(callStatus, strCounterParty);
+                return;
+            }
             dtConnectedList.Rows.Clear();
 
             DataRow drConn = dtConnectedList.NewRow();

@@ -51,10 +51,10 @@ namespace WelroRio
             IMMEDIATE = (int)_UCTI_CONF_JOIN_MODE.CONF_AUTO_JOIN
         }
 
-        // Paging is FormMain's push-to-talk call mode.
+        // Paging is FormMain's phone mode: the one whose digit display shows the LCD lines (RcvPhoneLCD).
         public enum eCallMode
         {
-            PAGING = (int)FormMain.CALLMODE.PTTCALL
+            PAGING = (int)FormMain.CALLMODE.CALLMODE_PHONEMODE
         }
 
         /// <summary>
