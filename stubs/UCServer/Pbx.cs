@@ -6,7 +6,7 @@
 // A station logs in with its user id and gets the user's desk phone number (userinf.desktop_phone1), or
 // the number the engine asks for. Between the logged-in stations the PBX connects calls (ring, answer,
 // hang up, hold, transfer, pickup, forward and DND as each station set them; a refused call is released
-// after BusyToneMs, an unanswered one after RingMs), passes SMS (kept for a logged-out station until it
+// after BusyToneMs, an unanswered one, a group call's member too, after RingMs), passes SMS (kept for a logged-out station until it
 // asks for them; one to an outside number is noted in the log), and holds conferences: an ad-hoc one made from two calls,
 // a group call or a paging (push-to-talk) call to a list of numbers. A conference other than paging is a
 // room (numbers from 801) that others join by dialling its number. A number that is no station and no
@@ -790,6 +790,14 @@ namespace UCServer
             }
             Set(m, "RINGING", "");
             Group(c, m, "RINGING");
+            // A member unanswered after RingMs is released (its station stops ringing; the caller's list
+            // shows it disconnected).
+            Later(RingMs, delegate
+            {
+                if (m.Conf != c || m.State != "RINGING") return;
+                Set(m, "IDLE", "");
+                Leave(m, false);
+            });
             if (t == null)
                 Later(OutsideAnswerMs, delegate
                 {
