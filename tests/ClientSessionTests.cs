@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -22,8 +21,6 @@ namespace Tests
     [Collection("client libraries")]
     public class ClientSessionTests
     {
-        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
         // A main form as the program shows it (its Load makes the handlers), logged in as the user key.
         static FormMain Client(string key)
         {
@@ -50,7 +47,7 @@ namespace Tests
         // The lines a chat window shows.
         static string[] Shown(FormIM im)
         {
-            Resco.Controls.AdvancedList.AdvancedList list = (Resco.Controls.AdvancedList.AdvancedList)typeof(FormIM).GetField("rescoAdvListIMOutMsg", Private).GetValue(im);
+            Resco.Controls.AdvancedList.AdvancedList list = (Resco.Controls.AdvancedList.AdvancedList)ClientTests.Field(im, "rescoAdvListIMOutMsg");
             return list.DataRows.Cast<Resco.Controls.AdvancedList.Row>().Select(row => ((string[])row.StringData)[0]).ToArray();
         }
 

@@ -44,12 +44,12 @@ namespace Tests
 
         const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
-        static object Field(object owner, string name)
+        internal static object Field(object owner, string name)
         {
             return owner.GetType().GetField(name, Private).GetValue(owner);
         }
 
-        static void Click(object form, string handler)
+        internal static void Click(object form, string handler)
         {
             form.GetType().GetMethod(handler, Private).Invoke(form, new object[] { form, EventArgs.Empty });
         }

@@ -174,16 +174,16 @@ namespace Tests
                 FormMain main = CallEngineLoggedIn("7110");
                 try
                 {
-                    typeof(FormMain).GetMethod("mnuItmGroupCall_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, EventArgs.Empty });
+                    ClientTests.Click(main, "mnuItmGroupCall_Click");
                     Assert.Equal((int)FormMain.CALLMODE.GROUPCALL, main.CallMode);
                     // Two members, as the add cell's FormGroupCallDestination puts them in the list.
-                    DataTable list = (DataTable)typeof(FormMain).GetField("dtGroupCallList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+                    DataTable list = (DataTable)ClientTests.Field(main, "dtGroupCallList");
                     for (int i = 0; i < 2; i++)
                     {
                         list.Rows[i]["added"] = 1;
                         list.Rows[i]["groupcallphone"] = "711" + (i + 1);
                     }
-                    typeof(FormMain).GetMethod("rescoImgBtnCallOut_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, EventArgs.Empty });
+                    ClientTests.Click(main, "rescoImgBtnCallOut_Click");
 
                     b.Until("\tRINGING\t");
                     c.Until("\tRINGING\t");
@@ -191,7 +191,7 @@ namespace Tests
                     PumpUntil(() => "Connected".Equals(list.Rows[0]["groupcallcallstatusstring"]) && "Dialing".Equals(list.Rows[1]["groupcallcallstatusstring"]));
                     Assert.Equal((int)FormMain.CALLMODE.GROUPCALL, main.CallMode);
 
-                    typeof(FormMain).GetMethod("rescoImgBtnHangup_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, EventArgs.Empty });
+                    ClientTests.Click(main, "rescoImgBtnHangup_Click");
                     b.Until("\tIDLE\t");
                     PumpUntil(() => main.CallMode == (int)FormMain.CALLMODE.CALLMODE_IDLE);
                 }
@@ -239,7 +239,7 @@ namespace Tests
                 try
                 {
                     b.Send("MAKE", "7115");
-                    DataTable list = (DataTable)typeof(FormMain).GetField("dtDestList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+                    DataTable list = (DataTable)ClientTests.Field(main, "dtDestList");
                     PumpUntil(() => main.CallMode == (int)FormMain.CALLMODE.INCOMING);
                     Assert.Equal(new object[] { "7116", "Ringing" }, new[] { list.Rows[0]["destphone"], list.Rows[0]["destcallstatusstring"] });
                 }
@@ -260,9 +260,9 @@ namespace Tests
                 FormMain main = CallEngineLoggedIn("7117");
                 try
                 {
-                    typeof(FormMain).GetMethod("mnuItmPhoneScreen_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, EventArgs.Empty });
+                    ClientTests.Click(main, "mnuItmPhoneScreen_Click");
                     Assert.Equal((int)FormMain.CALLMODE.CALLMODE_PHONEMODE, main.CallMode);
-                    typeof(FormMain).GetMethod("rescoImgBtnDigit5_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, EventArgs.Empty });
+                    ClientTests.Click(main, "rescoImgBtnDigit5_Click");
                     PumpUntil(() => main.ucsmCallHandler.GetLcdDisplayInfo(1) == "5" && main.DigitsText == "");
                 }
                 finally

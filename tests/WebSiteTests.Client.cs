@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Windows.Forms;
 using WelroRio;
 using Xunit;
@@ -159,7 +158,7 @@ namespace Tests
                 FormMain main = ClientLoggedIn(a.Id, "pw-a1");
                 try
                 {
-                    DataTable groups = ((DataSet)typeof(FormMain).GetField("dsGroupNameInfo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main)).Tables[0];
+                    DataTable groups = ((DataSet)ClientTests.Field(main, "dsGroupNameInfo")).Tables[0];
                     main.SIPHandler.SendPreGrpAddDelReq(1, "", "t11 friends");
                     PumpUntil(() => groups.Select("group_name='t11 friends'").Length == 1);
                     string key = groups.Select("group_name='t11 friends'")[0]["group_key"].ToString();
