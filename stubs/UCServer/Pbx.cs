@@ -6,12 +6,13 @@
 // A station logs in with its user id and gets the user's desk phone number (userinf.desktop_phone1), or
 // the number the engine asks for. Between the logged-in stations the PBX connects calls (ring, answer,
 // hang up, hold, transfer, pickup, forward and DND as each station set them; a refused call is released
-// after BusyToneMs, an unanswered one, a group call's member too, after RingMs), passes SMS (kept for a logged-out station until it
-// asks for them; one to an outside number is noted in the log), and holds conferences: an ad-hoc one made from two calls,
-// a group call or a paging (push-to-talk) call to a list of numbers. A conference other than paging is a
-// room (numbers from 801) that others join by dialling its number. A number that is no station and no
-// room is an outside line: it rings for OutsideAnswerMs and then answers. A station of the directory
-// that is not logged in is out of service: its callers hear busy.
+// after BusyToneMs, an unanswered one, a group call's member too, after RingMs), passes SMS (kept for a
+// logged-out station until it asks for them; one to an outside number is noted in the log), and holds
+// conferences: an ad-hoc one made from two calls, a group call or a paging (push-to-talk) call to a list
+// of numbers. A conference other than paging is a room (numbers from 801) that others join by dialling
+// its number. A number that is no station and no room is an outside line: it rings for OutsideAnswerMs
+// and then answers. A station of the directory that is not logged in is out of service: its callers hear
+// busy.
 //
 // One message per line, fields split by tabs; '%', tab, CR and LF in a field are written %25 %09 %0D %0A.
 //   engine -> PBX: LOGIN user password number | LOGOUT | MAKE number | ANSWER | HANGUP | HOLD | UNHOLD |
