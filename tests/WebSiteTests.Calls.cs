@@ -251,19 +251,27 @@ namespace Tests
         }
 
         // Call > Phone screen: the call tab in phone mode, whose digit display the phone's LCD lines redraw
-        // (the keys pressed on the lower one).
+        // (the keys pressed on the lower one); its keys go to the phone one at a time, and a station's number
+        // rings it. Call > Simple screen leaves phone mode for the dial pad.
         [Fact]
-        public void Phone_screen_shows_the_phones_LCD_lines()
+        public void Phone_screen_shows_the_phones_LCD_lines_and_its_keys_dial()
         {
             using (new UCServerProcess())
+            using (PbxStation b = new PbxStation("7118"))
             {
                 FormMain main = CallEngineLoggedIn("7117");
                 try
                 {
                     ClientTests.Click(main, "mnuItmPhoneScreen_Click");
+                    ClientTests.Click(main, "mnuItmSimpleScreen_Click");
+                    Assert.Equal((int)FormMain.CALLMODE.CALLMODE_IDLE, main.CallMode);
+                    ClientTests.Click(main, "mnuItmPhoneScreen_Click");
                     Assert.Equal((int)FormMain.CALLMODE.CALLMODE_PHONEMODE, main.CallMode);
-                    ClientTests.Click(main, "rescoImgBtnDigit5_Click");
-                    PumpUntil(() => main.ucsmCallHandler.GetLcdDisplayInfo(1) == "5" && main.DigitsText == "");
+                    foreach (int key in new[] { 7, 1, 1, 8 })
+                        ClientTests.Click(main, "rescoImgBtnDigit" + key + "_Click");
+                    b.Until("\tRINGING\t");
+                    PumpUntil(() => main.CallMode == (int)FormMain.CALLMODE.CALLMODE_DIAL);
+                    Assert.Equal("7118", main.ucsmCallHandler.GetLcdDisplayInfo(1));
                 }
                 finally
                 {

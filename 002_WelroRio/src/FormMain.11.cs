@@ -847,7 +847,16 @@ namespace WelroRio
         {
             tabControlMain.SelectedIndex = 2;
             CallMode = (int)CALLMODE.CALLMODE_PHONEMODE;
+            // The keys are the phone's own keypad: each goes to the phone, whose digit collection dials them.
+            DigitSendMode = DIGITSENDMODE.DIGITSEND_OVERLAP;
             RcvPhoneLCD();
+        }
+
+        // The call tab's simple screen, the dial pad, from phone mode or group-call mode with no call.
+        private void mnuItmSimpleScreen_Click(object sender, EventArgs e)
+        {
+            tabControlMain.SelectedIndex = 2;
+            CallMode = (int)CALLMODE.CALLMODE_IDLE;
         }
 
         private void mnuItmSchedDial_Click(object sender, EventArgs e)

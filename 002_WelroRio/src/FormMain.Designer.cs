@@ -366,6 +366,7 @@ namespace WelroRio
             this.menuItemAppExit.Click += new System.EventHandler(this.menuItemAppExit_Click);
             this.mnuItmConfRoom.Click += new System.EventHandler(this.mnuItmConfRoom_Click);
             this.mnuItmGroupCall.Click += new System.EventHandler(this.mnuItmGroupCall_Click);
+            this.mnuItmSimpleScreen.Click += new System.EventHandler(this.mnuItmSimpleScreen_Click);
             this.mnuItmPhoneScreen.Click += new System.EventHandler(this.mnuItmPhoneScreen_Click);
             this.mnuItmSchedDial.Click += new System.EventHandler(this.mnuItmSchedDial_Click);
             this.mnuItmIMListCloseAll.Click += new System.EventHandler(this.mnuItmIMListCloseAll_Click);
