@@ -186,6 +186,7 @@ namespace jalreren.Menu
 
             lbSmtpEncryptedUserPassword.Visible = false;
             lbSmtpOriginalUserPassword.Visible = false;
+            lbSmtpOriginalUserPassword.EnableViewState = false;
 
             // invisible input text information
             MakeInvisible();
@@ -679,7 +680,9 @@ namespace jalreren.Menu
             string stmp_port = "";
 
             string stmp_encrypted_password = "";
+            string stmp_stored_password = "";
             string stmp_connection_method = "";
+            Npgsql.NpgsqlTransaction tran = null;
             string stmp;
 
             try
@@ -689,9 +692,17 @@ namespace jalreren.Menu
                 Npgsql.NpgsqlConnection conn = new Npgsql.NpgsqlConnection(connectionString);
                 conn.Open();
 
-                // 기존정보 삭제
-                String sql = "DELETE FROM email_smtp_server";
+                // read the stored password
+                String sql = "SELECT user_password FROM email_smtp_server";
                 Npgsql.NpgsqlCommand command = new Npgsql.NpgsqlCommand(sql, conn);
+                object stored_password = command.ExecuteScalar();
+                if (stored_password != null && stored_password != DBNull.Value) stmp_stored_password = stored_password.ToString();
+
+                tran = conn.BeginTransaction();
+
+                // 기존정보 삭제
+                sql = "DELETE FROM email_smtp_server";
+                command = new Npgsql.NpgsqlCommand(sql, conn, tran);
                 int valid = command.ExecuteNonQuery();
 
                 //smtp user password encryption
@@ -699,8 +710,7 @@ namespace jalreren.Menu
                 {
                     if (tbUserPassword.Text.Length == 0)
                     {
-                        stmp_encrypted_password = cclass.EncryptPassword(lbSmtpOriginalUserPassword.Text,
-                            int.Parse(ConfigurationManager.AppSettings["PasswordEncryptionKey"]));
+                        stmp_encrypted_password = stmp_stored_password;
                     }
                     else
                     {
@@ -711,7 +721,7 @@ namespace jalreren.Menu
                 }
                 else
                 {
-                    stmp_encrypted_password = tbUserPassword.Text;
+                    stmp_encrypted_password = (tbUserPassword.Text.Length == 0) ? stmp_stored_password : tbUserPassword.Text;
                 }
 
                 // calculation of number of port				
@@ -730,7 +740,7 @@ namespace jalreren.Menu
                 sql = "INSERT INTO email_smtp_server (server_address, server_port_number, user_id, user_password, return_email_address, connect_type, use_spa) VALUES ( "
                            + ":server_address, :server_port_number, :user_id, :user_password, :return_email_address, :connect_type, :use_spa);";
 
-                command = new Npgsql.NpgsqlCommand(sql, conn);
+                command = new Npgsql.NpgsqlCommand(sql, conn, tran);
                 command.Parameters.AddWithValue("server_address", tbsmtp.Text);
                 command.Parameters.AddWithValue("server_port_number", int.Parse(stmp_port));
                 command.Parameters.AddWithValue("user_id", tbUserID.Text);
@@ -740,6 +750,7 @@ namespace jalreren.Menu
                 command.Parameters.AddWithValue("use_spa", iSpa);
                 valid = int.Parse(command.ExecuteNonQuery().ToString());
 
+                tran.Commit();
                 conn.Close();
 
                 if (valid > 0)
@@ -750,6 +761,7 @@ namespace jalreren.Menu
             catch (Exception e)
             {
                 stmp = e.Message + ", StackTrace : " + e.StackTrace;
+                if (tran != null && tran.Connection != null) tran.Connection.Close();
                 return false;
             }
             return rtn;
