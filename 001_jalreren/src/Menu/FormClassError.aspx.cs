@@ -34,7 +34,7 @@ namespace jalreren.Menu
             /**
              * Get language set
              */
-            language_value = Session["language"].ToString();
+            language_value = Convert.ToString(Session["language"]);
 
             // message information.
             LabelInfo.Text = lclass.displayLanguageXML("common.CLASSERROR", language_value);
