@@ -134,6 +134,7 @@ namespace jalreren.Menu
 
         private void getCurrentUserValue()
         {
+            NpgsqlConnection PostConn = null;
 
             if (Requested_param_userid == "administrator") return;
             
@@ -141,7 +142,7 @@ namespace jalreren.Menu
             {
                 string connectionString = return_connectionString();
 
-                NpgsqlConnection PostConn = new NpgsqlConnection(connectionString);
+                PostConn = new NpgsqlConnection(connectionString);
                 PostConn.Open();
 
                 string query = "SELECT user_key, user_id, first_name, nickname, desktop_phone1, cellular_phone, email_address1, office_name, office_department FROM userinf WHERE user_id=@userid;";
@@ -158,13 +159,13 @@ namespace jalreren.Menu
                     {
                         current_user_key = PostDataReader.GetInt32(0).ToString();
                         userid = PostDataReader.GetString(1);
-                        name = PostDataReader.GetString(2);
-                        nickname = PostDataReader.GetString(3);
-                        dp = PostDataReader.GetString(4);
-                        cp = PostDataReader.GetString(5);
-                        email = PostDataReader.GetString(6);
-                        company = PostDataReader.GetString(7);
-                        department = PostDataReader.GetString(8);
+                        if (!PostDataReader.IsDBNull(2)) name = PostDataReader.GetString(2);
+                        if (!PostDataReader.IsDBNull(3)) nickname = PostDataReader.GetString(3);
+                        if (!PostDataReader.IsDBNull(4)) dp = PostDataReader.GetString(4);
+                        if (!PostDataReader.IsDBNull(5)) cp = PostDataReader.GetString(5);
+                        if (!PostDataReader.IsDBNull(6)) email = PostDataReader.GetString(6);
+                        if (!PostDataReader.IsDBNull(7)) company = PostDataReader.GetString(7);
+                        if (!PostDataReader.IsDBNull(8)) department = PostDataReader.GetString(8);
 
                         PostDataReader.Close();
                         PostConn.Close();
@@ -183,6 +184,10 @@ namespace jalreren.Menu
             {
                 string sLogStr = e.Message + ", StackTrace : " + e.StackTrace;
                 return;
+            }
+            finally
+            {
+                if (PostConn != null) PostConn.Close();
             }
 
         }
