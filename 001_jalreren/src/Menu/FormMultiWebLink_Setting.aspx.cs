@@ -178,6 +178,10 @@ namespace jalreren.Menu
 		protected void ButtonSave_Click(object sender, System.EventArgs e)
 		{
 			CheckBox cbx = (CheckBox)this.Panel_hyperlinklists.FindControl("cbx1");
+			if (cbx == null)
+			{
+				return;
+			}
 
 			// The cookie is named by the checkbox text and holds "True" or "False" for one year.
 			Response.Cookies[cbx.Text].Value = cbx.Checked.ToString();
@@ -190,6 +194,10 @@ namespace jalreren.Menu
 		protected void ButtonCancel_Click(object sender, System.EventArgs e)
 		{
 			CheckBox cbx = (CheckBox)this.Panel_hyperlinklists.FindControl("cbx1");
+			if (cbx == null)
+			{
+				return;
+			}
 
 
 			if (Request.Cookies[cbx.Text] != null)
