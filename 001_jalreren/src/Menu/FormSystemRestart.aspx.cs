@@ -19,8 +19,8 @@ namespace jalreren.Menu
         protected void Page_Load(object sender, EventArgs e)
         {
             // This page has no class check. It only needs the session language to pick the restart
-            // message, and a missing value throws here.
-            language_value = Session["language"].ToString();
+            // message, and a missing value is read as an empty string here.
+            language_value = Convert.ToString(Session["language"]);
 
             Label1.Text = lclass.displayLanguageXML("error.SYSTEMRESTART", language_value);
         }
