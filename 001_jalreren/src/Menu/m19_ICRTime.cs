@@ -172,12 +172,12 @@ namespace jalreren.Menu
             string connectionString = "";
             string daysinfo = "";
             string query = "";
+            NpgsqlConnection myConnection = null;
+            NpgsqlDataReader myReader = null;
 
             try
             {
-                NpgsqlConnection myConnection;
                 NpgsqlCommand myCommand;
-                NpgsqlDataReader myReader;
 
                 connectionString = Global.global_DBServerIPAddress;
 
@@ -225,6 +225,9 @@ namespace jalreren.Menu
             catch (Exception ex)
             {
                 string error_msg = ex.Message + ", StackTrace : " + ex.StackTrace;
+
+                if (myReader != null) myReader.Close();
+                if (myConnection != null) myConnection.Close();
 
                 return false;
             }
