@@ -313,10 +313,15 @@ namespace jalreren.Menu
             }
 
 
-            // A lone checked top node is refused before any delete.
-            if (tmpNodeCollection.Count == 1 && tmpNodeCollection[0].Value == "1")
+            // A checked top node, or a checked node with children, is refused before any delete.
+            if (tmpNodeCollection.Cast<TreeNode>().Any(n => n.Value == "1"))
             {
                 displayLabelInfo(lclass.displayLanguageXML("common.FAILTODELETEROOT", language_value));//최상위 노드는 삭제 불허.
+                return;
+            }
+            else if (tmpNodeCollection.Cast<TreeNode>().Any(n => n.ChildNodes.Count > 0))
+            {
+                displayLabelInfo(lclass.displayLanguageXML("common.FAILTODELETENOTLEAF", language_value));//잎사귀 노드가 아닌 것은 삭제 불허.
                 return;
             }
             else
