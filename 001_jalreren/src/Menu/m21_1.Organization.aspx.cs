@@ -71,7 +71,7 @@ namespace jalreren.Menu
                     case 0: /* edit*/
 
                         TYPE = lclass.displayLanguageXML("common.EDIT", language_value);
-                        LabelParentName.Text = parent_parent_name;
+                        LabelParentName.Text = HttpUtility.HtmlEncode(parent_parent_name);
                         TextBoxGroupName.Text = parent_name;
 
                         PanelAdd.Visible = false;
@@ -80,7 +80,7 @@ namespace jalreren.Menu
                     case 1:/*add*/
 
                         TYPE = lclass.displayLanguageXML("common.ADD", language_value);
-                        LabelParentName.Text = parent_name;
+                        LabelParentName.Text = HttpUtility.HtmlEncode(parent_name);
                        
                         PanelAdd.Visible = true;
 
