@@ -115,11 +115,12 @@ namespace jalreren.Menu
         public Boolean DisplayInformation()
         {
 			Boolean retBool = false;
+			NpgsqlConnection Conn = null;
 
 			try
 			{
 				string connString = Global.global_DBServerIPAddress;		// xml에 기록된 DB IP 주소값
-				NpgsqlConnection Conn = new NpgsqlConnection(connString);
+				Conn = new NpgsqlConnection(connString);
 				Conn.Open();
 				
 				string selectCommandText = "SELECT weblink_title,weblink_url,weblink_view_type FROM serverinf";
@@ -153,6 +154,11 @@ namespace jalreren.Menu
 			{
 				string debug = ex.Message + ", StackTrace : " + ex.StackTrace;
 				return false;
+			}
+			finally
+			{
+				if (Conn != null)
+					Conn.Close();
 			}
 
             return retBool;
