@@ -122,6 +122,13 @@ namespace Tests
         }
 
         [Fact]
+        public void Feature_restriction_user_page_admits_only_the_classes_its_list_page_admits()
+        {
+            Assert.Equal(1, host.CheckUserClass("jalreren.Menu.m23_1_UserFeatureRestriction", "1"));
+            Assert.Equal(-1, host.CheckUserClass("jalreren.Menu.m23_1_UserFeatureRestriction", "2"));
+        }
+
+        [Fact]
         public void Every_menu_page_opens_for_the_administrator()
         {
             string sid = Admin();

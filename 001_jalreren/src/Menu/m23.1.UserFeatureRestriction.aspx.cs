@@ -15,6 +15,7 @@ namespace jalreren.Menu
 
         globalClass gclass = new globalClass();
         languageClass lclass = new languageClass();
+        dbClass dclass = new dbClass();
 
         private void displayLabelInfo(String msg)
         {
@@ -64,7 +65,12 @@ namespace jalreren.Menu
             try
             {
                 int iUserClass = int.Parse(Session["userclass"].ToString());
-                return 1;
+                // The list page (form 123) opens this one, so the same classes pass here.
+                if (dclass.GetClassOfThisForm("123") >= iUserClass)
+                {
+                    return 1;
+                }
+                return -1;
             }
             catch (Exception ex)
             {
