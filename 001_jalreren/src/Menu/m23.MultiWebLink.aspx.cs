@@ -211,7 +211,7 @@ namespace jalreren.Menu
                 }
                 else
                 {
-                    cmd2 = new NpgsqlCommand("SELECT COUNT(*) FROM client_restriction", myConnection_select);
+                    cmd2 = new NpgsqlCommand("SELECT COUNT(*) FROM userinf INNER JOIN client_restriction ON userinf.user_key = client_restriction.client_key WHERE userinf.shared_flag = 'True' AND userinf.user_id <> ''", myConnection_select);
                 }
                 // PostgreSQL COUNT(*) is a bigint. It passes through ToString into Int32.Parse,
                 // which throws OverflowException above 2147483647.
@@ -484,6 +484,7 @@ namespace jalreren.Menu
             catch (System.Exception ex)
             {
                 string str = ex.Message + ", StackTrace : " + ex.StackTrace;
+                displayLabelInfo(ex.Message);
             }
         }        
         /// <summary>
