@@ -321,11 +321,12 @@ namespace jalreren.Menu
         {
             bool returnvalue = false;
             string savestring;
+            NpgsqlConnection myConnection = null;
 
             try
             {
                 string myConnectionString = Global.global_DBServerIPAddress;
-                NpgsqlConnection myConnection = new NpgsqlConnection(myConnectionString);
+                myConnection = new NpgsqlConnection(myConnectionString);
 
                 myConnection.Open();
 
@@ -422,6 +423,7 @@ namespace jalreren.Menu
             catch (Exception isEx)
             {
                 string isError = isEx.Message + ", StackTrace : " + isEx.StackTrace;
+                if (myConnection != null) myConnection.Close();
 
                 // Shown from inside the catch. Only the success or failure outcome goes back to
                 // the caller.
