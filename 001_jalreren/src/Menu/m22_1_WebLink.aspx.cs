@@ -36,7 +36,7 @@ namespace jalreren.Menu
 
         String Requested_param_name = "";
         String Requested_type = "";
-        static int Requested_sequence_no = 0;
+        int Requested_sequence_no = 0;
         String language_value;
 
         protected void Page_Load(object sender, EventArgs e)
@@ -47,6 +47,9 @@ namespace jalreren.Menu
             String tmp = "";
 
             language_value = Session["language"].ToString();
+
+            if (this.Page.IsPostBack && ViewState["Requested_sequence_no"] != null)
+                Requested_sequence_no = (int)ViewState["Requested_sequence_no"];
 
             if (this.Page.IsPostBack == false)
             {
@@ -105,6 +108,7 @@ namespace jalreren.Menu
                     while (dr.Read())
                     {
                         Requested_sequence_no        = dr.GetInt32(0);
+                        ViewState["Requested_sequence_no"] = Requested_sequence_no;
 
                         TextBoxParamName.Text        = dr.GetString(1);
                         DropDownListParamType.SelectedIndex = dr.GetInt32(2)-1;

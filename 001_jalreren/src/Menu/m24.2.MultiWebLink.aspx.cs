@@ -16,7 +16,7 @@ namespace jalreren.Menu
     public partial class m24_2_MultiWebLink : System.Web.UI.Page
     {
         string Requested_param_name = "";
-        static int Requested_sequence_no = 0;
+        int Requested_sequence_no = 0;
         string Requested_type = "";
         string Requested_list_key = "";
 
@@ -32,6 +32,9 @@ namespace jalreren.Menu
             string Adjective = "";
 
             language_value = Session["language"].ToString();
+
+            if (this.Page.IsPostBack && ViewState["Requested_sequence_no"] != null)
+                Requested_sequence_no = (int)ViewState["Requested_sequence_no"];
 
             if (!this.Page.IsPostBack)
             {
@@ -96,6 +99,7 @@ namespace jalreren.Menu
                     while (dr.Read())
                     {
                         Requested_sequence_no = dr.GetInt32(0);
+                        ViewState["Requested_sequence_no"] = Requested_sequence_no;
                         TextBoxParamName.Text = dr.GetString(2);
                         DropDownListParamType.SelectedIndex = dr.GetInt32(3) - 1;
                         dr.Close();
