@@ -325,11 +325,12 @@ namespace jalreren.Menu
         public bool DisplayInformation()
         {
             bool rv = false;
+            NpgsqlConnection cn = null;
 
             try
             {
                 string strConnection = Global.global_DBServerIPAddress;
-                NpgsqlConnection cn = new NpgsqlConnection(strConnection);
+                cn = new NpgsqlConnection(strConnection);
 
                 cn.Open();
 
@@ -422,6 +423,7 @@ namespace jalreren.Menu
             catch (Exception e)
             {
                 string str = e.Message + ", StackTrace : " + e.StackTrace;
+                if (cn != null) cn.Close();
                 return false;
             }
 
@@ -549,12 +551,13 @@ namespace jalreren.Menu
         private bool UpdateAllInformation()
         {
             bool rV = false;
+            NpgsqlConnection cn = null;
 
             #region update multiweblink
             try
             { 
                 string strConnection = Global.global_DBServerIPAddress;
-                NpgsqlConnection cn = new NpgsqlConnection(strConnection);
+                cn = new NpgsqlConnection(strConnection);
 
                 cn.Open();
 
@@ -625,6 +628,7 @@ namespace jalreren.Menu
             catch (Exception e)
             {
                 string str = e.Message + ", StackTrace : " + e.StackTrace;
+                if (cn != null) cn.Close();
                 return false;
             }
             #endregion
