@@ -484,7 +484,8 @@ namespace jalreren.Menu
         {
             NpgsqlConnection myConnection = new NpgsqlConnection(Global.global_DBServerIPAddress);
             myConnection.Open();
-            NpgsqlCommand myCommand = new NpgsqlCommand("SELECT COUNT(*) FROM multiweblink_parameter", myConnection);
+            NpgsqlCommand myCommand = new NpgsqlCommand("SELECT COUNT(*) FROM multiweblink_parameter WHERE list_key=@list_key", myConnection);
+            myCommand.Parameters.AddWithValue("@list_key", int.Parse(Requested_param_key));
             int count = int.Parse(myCommand.ExecuteScalar().ToString());
             myConnection.Close();
 
