@@ -276,7 +276,8 @@ namespace jalreren.Menu
                 }
                 else
                 {
-                    cmd = new NpgsqlCommand("SELECT COUNT(*) FROM userinf LEFT JOIN clientprofile ON clientprofile.client_key = userinf.user_key ", conn);
+                    cmd = new NpgsqlCommand("SELECT COUNT(*) FROM " +
+                        "(select * from userinf WHERE (shared_flag = 'True' AND subscriber_flag = 'True') AND user_id <> 'administrator') user_security LEFT JOIN clientprofile ON user_security.user_key = clientprofile.client_key ", conn);
                 }
 
                 // COUNT(*) comes back as a 64-bit number; it is parsed into an int for the paging
@@ -322,7 +323,8 @@ namespace jalreren.Menu
                     // The DataGrid columns read the six result columns in this order.
                     strSql = "SELECT clientprofile.client_key, user_security.user_id, user_security.first_name,clientprofile.account_locked, clientprofile.account_disabled, clientprofile.must_change_password FROM " +
                         "(select * from userinf WHERE (shared_flag = 'True' AND subscriber_flag = 'True') AND user_id <> 'administrator') user_security LEFT JOIN clientprofile ON user_security.user_key = clientprofile.client_key " +
-                     "WHERE (Upper(user_security.first_name) like @search OR Upper(user_security.user_id) like @search) ";
+                     "WHERE (Upper(user_security.first_name) like @search OR Upper(user_security.user_id) like @search) " +
+                     sortExpression;
                 }
                 else
                 {
