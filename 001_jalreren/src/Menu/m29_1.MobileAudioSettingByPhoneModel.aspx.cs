@@ -539,7 +539,7 @@ namespace jalreren.Menu
             string ec_mode2 = "1"; // default
 
             string connectionString, sqlCmd;
-            NpgsqlConnection conn;
+            NpgsqlConnection conn = null;
             string error;
             try
             {
@@ -691,6 +691,7 @@ namespace jalreren.Menu
             catch (Exception ex)
             {
                 error = ex.Message + ", StackTrace : " + ex.StackTrace;
+                if (conn != null) conn.Close();
                 displayLabelInfo(lclass.displayLanguageXML("common.FAILTOUPDATE", language_value));
                 return bret;
             }
