@@ -264,7 +264,7 @@ namespace jalreren.Menu
                 {
                     sqlstring = "SELECT mobile.client_key, user_security.user_id, user_security.first_name, mobile.audio_setting_mode" +
                         " FROM (select * from userinf WHERE (shared_flag = 'True' AND subscriber_flag = 'True' AND user_id <> 'administrator' AND user_id <> '') )" +
-                        " user_security LEFT JOIN mobile_audio_by_client mobile ON user_security.user_key = mobile.client_key WHERE (" + @"Upper(user_security.first_name) like @search OR Upper(user_security.user_id) like @search) ";
+                        " user_security LEFT JOIN mobile_audio_by_client mobile ON user_security.user_key = mobile.client_key WHERE (" + @"Upper(user_security.first_name) like @search OR Upper(user_security.user_id) like @search) " + sortExpression;
                 }
                 else
                 {

@@ -261,7 +261,7 @@ namespace jalreren.Menu
                 NpgsqlCommand selectCmd;
                 if (searchstring.Length > 0)
                 {
-                    selectCmd = new NpgsqlCommand("SELECT model_name, model_description FROM mobile_audio_by_model WHERE (Upper(model_name) like :search OR Upper(model_description) like :search) ", new NpgsqlConnection(connString));
+                    selectCmd = new NpgsqlCommand("SELECT model_name, model_description FROM mobile_audio_by_model WHERE (Upper(model_name) like :search OR Upper(model_description) like :search) " + sortExpression, new NpgsqlConnection(connString));
                     selectCmd.Parameters.AddWithValue("search", "%" + searchstring.ToUpper() + "%");
                 }
                 else
