@@ -208,7 +208,7 @@ namespace jalreren.Menu
             catch (Exception ex)
             {
                 string debug = ex.Message + ", StackTrace : " + ex.StackTrace;
-                return 0;
+                throw;
             }
 
             return returnValue;
