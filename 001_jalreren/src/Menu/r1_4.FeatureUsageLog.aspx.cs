@@ -520,6 +520,9 @@ namespace jalreren.Menu
             catch (System.Exception ex)
             {
                 string errorMessage = ex.Message + ", StackTrace : " + ex.StackTrace;
+                displayLabelInfo(ex.Message);
+                DataGrid1.Visible = false;
+                PagingHelper1.Visible = false;
             }
         }
 
