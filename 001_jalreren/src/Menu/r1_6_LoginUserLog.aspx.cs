@@ -237,6 +237,7 @@ namespace jalreren.Menu
             catch (Exception ex)
             {
                 string errMsg = ex.Message + ", StackTrace : " + ex.StackTrace;
+                displayLabelInfo(ex.Message);
             }
 
         }
