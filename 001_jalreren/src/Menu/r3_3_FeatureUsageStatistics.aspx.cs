@@ -259,12 +259,13 @@ namespace jalreren.Menu
         bool get_daily_feature_statistics(string date_value, string user_value)
         {
             bool has_value = true;
+            NpgsqlConnection objConnection1 = null;
             try
             {
                 int i1, i2;
                 string sql_cmd;
                 string ConnectionString = Global.global_DBServerIPAddress;
-                NpgsqlConnection objConnection1 = new NpgsqlConnection(ConnectionString);
+                objConnection1 = new NpgsqlConnection(ConnectionString);
                 objConnection1.Open();
                 if (user_value != "")
                 {
@@ -336,6 +337,8 @@ namespace jalreren.Menu
                 // Any failure here is swallowed: opening the connection, a non-numeric user key in
                 // int.Parse, or a bad row. Callers ignore the result and draw whatever was filled
                 // in.
+                if (objConnection1 != null)
+                    objConnection1.Close();
                 return false;
             }
             return has_value;
