@@ -262,9 +262,15 @@ namespace jalreren.Menu
 
 
                     //  retrieve the number of count
-                    int m_count = int.Parse(m_cmd.ExecuteScalar().ToString());
-
-                    cn.Close();
+                    int m_count;
+                    try
+                    {
+                        m_count = int.Parse(m_cmd.ExecuteScalar().ToString());
+                    }
+                    finally
+                    {
+                        cn.Close();
+                    }
 
                     // Use VirtualItemCount property to get incoming deliver count
                     DataGrid1.VirtualItemCount = m_count;
@@ -335,6 +341,9 @@ namespace jalreren.Menu
                 catch (Exception ex)
                 {
                     string msg = ex.Message + ", StackTrace : " + ex.StackTrace;
+                    DataGrid1.Visible = false;
+                    PagingHelper1.Visible = false;
+                    displayLabelInfo(ex.Message);
                 }
             }
         }
