@@ -120,10 +120,11 @@ namespace jalreren.Menu
         // 사용자 아이디 기준 사용자 KEY 반환
         public string GetKeyFromUserID(string id)
         {
+            NpgsqlConnection conn = null;
             try
             {
                 string connInfo = LoadDBServerIPAddressFromTextFile();
-                NpgsqlConnection conn = new NpgsqlConnection(connInfo);
+                conn = new NpgsqlConnection(connInfo);
                 conn.Open();
                 string user_id = id;
                 string sql = "SELECT user_key FROM userinf WHERE user_id = :user_id";
@@ -153,18 +154,20 @@ namespace jalreren.Menu
             catch (Exception ex)
             {
                 string strException = ex.Message + ", StackTrace : " + ex.StackTrace;
+                if (conn != null) conn.Close();
                 return "NOT_EXIST";
             }
         }
 
         private void BindGrid(string key)
         {
+            NpgsqlConnection conn = null;
             try
             {
                 int userKey = int.Parse(key);
                 string startdate = DateTime.Today.ToString("yyyy-MM-dd");
                 string connInfo = LoadDBServerIPAddressFromTextFile();
-                NpgsqlConnection conn = new NpgsqlConnection(connInfo);
+                conn = new NpgsqlConnection(connInfo);
                 conn.Open();
 
                 // 총갯수
@@ -207,6 +210,7 @@ namespace jalreren.Menu
             {
                 string strException = ex.Message + ", StackTrace : " + ex.StackTrace;
                 LabelInfo.Text = "일정 정보를 가져오는데 실패했습니다.";
+                if (conn != null) conn.Close();
             }
         }
 
@@ -249,11 +253,12 @@ namespace jalreren.Menu
         // DB서버 접속정보, user_id 를 인자로 하여 디비서버의 모든정보를 셋팅한다.
         public bool UserInfoFromUserID(string DBServerInf, string user_id)
         {
+            NpgsqlConnection conn = null;
             try
             {
                 // 스키마에 allclientstatus 뷰 생성해 두었음 !!!
                 string connInfo = DBServerInf;
-                NpgsqlConnection conn = new NpgsqlConnection(connInfo);
+                conn = new NpgsqlConnection(connInfo);
                 conn.Open();
                 string sql = "SELECT im_status, phone_status, video_status, schedule_status, first_name, user_id, nickname, desktop_phone1, desktop_phone2, desktop_phone3, office_telephone, cellular_phone, office_name, office_department, office_fax, office_address, home_telephone, home_address, email_address1, picture_index, user_key from allclientstatus where user_id = :user_id";
                 NpgsqlCommand cmd = new NpgsqlCommand(sql, conn);
@@ -568,6 +573,7 @@ namespace jalreren.Menu
             catch (Exception ex)
             {
                 string strException = ex.Message + ", StackTrace : " + ex.StackTrace;
+                if (conn != null) conn.Close();
                 Image_im_status.ImageUrl = "../images/_status/Icon_.bmp";
                 Image_phone_status.ImageUrl = "../images/_status/Icon_call_.bmp";
                 return false;
