@@ -154,17 +154,19 @@ namespace jalreren.Menu
             {
                 string DBServerIP = Global.global_DBServerIPAddress;
 
-                NpgsqlConnection conn = new NpgsqlConnection(DBServerIP);
-                conn.Open();
+                using (NpgsqlConnection conn = new NpgsqlConnection(DBServerIP))
+                {
+                    conn.Open();
 
-                string cmdStr = "UPDATE serveroamoption SET backup_when = CAST(:v1 AS integer), backup_start_timeinf = :v2, data_preservation_period = CAST(:v3 AS integer) WHERE option_key = '1'";
-                NpgsqlCommand cmd = new NpgsqlCommand(cmdStr, conn);
-                cmd.Parameters.AddWithValue("v1", v1);
-                cmd.Parameters.AddWithValue("v2", v2);
-                cmd.Parameters.AddWithValue("v3", v3);
-                int affectedrows = int.Parse(cmd.ExecuteNonQuery().ToString());
-                conn.Close();
-                if (affectedrows > 0) ret = true;
+                    string cmdStr = "UPDATE serveroamoption SET backup_when = CAST(:v1 AS integer), backup_start_timeinf = :v2, data_preservation_period = CAST(:v3 AS integer) WHERE option_key = '1'";
+                    NpgsqlCommand cmd = new NpgsqlCommand(cmdStr, conn);
+                    cmd.Parameters.AddWithValue("v1", v1);
+                    cmd.Parameters.AddWithValue("v2", v2);
+                    cmd.Parameters.AddWithValue("v3", v3);
+                    int affectedrows = int.Parse(cmd.ExecuteNonQuery().ToString());
+                    conn.Close();
+                    if (affectedrows > 0) ret = true;
+                }
             }
             catch (Exception ex)
             {
