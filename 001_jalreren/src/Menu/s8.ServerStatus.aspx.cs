@@ -224,9 +224,12 @@ namespace jalreren.Menu
             LabelDatabaseIP.Text = Get_serverstatus_Info("Database Server", 0);          
             LabelGatewayIP.Text = Get_serverstatus_Info("Gateway Server", 0);
 
-            int application_status = int.Parse(Get_serverstatus_Info("Application Server", 1));
-            int database_status = int.Parse(Get_serverstatus_Info("Database Server", 1));
-            int gateway_status = int.Parse(Get_serverstatus_Info("Gateway Server", 1));
+            int application_status;
+            int database_status;
+            int gateway_status;
+            int.TryParse(Get_serverstatus_Info("Application Server", 1), out application_status);
+            int.TryParse(Get_serverstatus_Info("Database Server", 1), out database_status);
+            int.TryParse(Get_serverstatus_Info("Gateway Server", 1), out gateway_status);
 
             int application_Chatting_status = Get_processstatus_Info("Chatting");
             int application_Diagnosis_status = Get_processstatus_Info("Diagnosis");
@@ -266,6 +269,14 @@ namespace jalreren.Menu
                 PanelICR.BackColor = System.Drawing.Color.Red;
             }
 
+            if (application_status < 3)
+            {
+                PanelApplication.BackColor = System.Drawing.Color.LightGreen;
+            }
+            else
+            {
+                PanelApplication.BackColor = System.Drawing.Color.Red;
+            }
             if (database_status < 3)
             {
                 PanelDatabase.BackColor = System.Drawing.Color.LightGreen;
