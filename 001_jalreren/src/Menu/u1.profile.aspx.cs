@@ -376,11 +376,12 @@ namespace jalreren.Menu
         private bool DropDownListNWCode_Select(string uid)
         {
             bool ret = false;
+            NpgsqlConnection conn = null;
 
             try
             {
                 string strConn = Global.global_DBServerIPAddress;
-                NpgsqlConnection conn = new NpgsqlConnection(strConn);
+                conn = new NpgsqlConnection(strConn);
 
                 conn.Open();
 
@@ -423,6 +424,10 @@ namespace jalreren.Menu
             catch (Exception ex)
             {
                 string aaa = ex.Message + ", StackTrace : " + ex.StackTrace;
+                if (conn != null)
+                {
+                    conn.Close();
+                }
                 return false;
             }
 
