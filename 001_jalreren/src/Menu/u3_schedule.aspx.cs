@@ -84,10 +84,12 @@ namespace jalreren.Menu
         /// </summary>
         private string DescriptionsOfDay(string datevalue)
         {
+            NpgsqlConnection conn = null;
+            NpgsqlDataReader rd = null;
             try
             {
                 string strcon = Global.global_DBServerIPAddress;
-                NpgsqlConnection conn = new NpgsqlConnection(strcon);
+                conn = new NpgsqlConnection(strcon);
                 conn.Open();
 
                 string strSQL = "SELECT memorial_date, description FROM memorial_day WHERE memorial_date = @mdate";
@@ -97,7 +99,7 @@ namespace jalreren.Menu
                 param.Value = datevalue;
                 cmd.Parameters.Add(param);
 
-                NpgsqlDataReader rd = cmd.ExecuteReader();
+                rd = cmd.ExecuteReader();
                 if (rd.HasRows)
                 {
                     while (rd.Read())
@@ -119,6 +121,8 @@ namespace jalreren.Menu
             catch (Exception err)
             {
                 string strErr = err.Message + ", StackTrace : " + err.StackTrace;
+                if (rd != null) rd.Close();
+                if (conn != null) conn.Close();
                 return "NOT_EXIST";
             }
         }
@@ -130,10 +134,12 @@ namespace jalreren.Menu
         /// </summary>
         private string GetSchedule( string datevalue )
         {
+            NpgsqlConnection conn = null;
+            NpgsqlDataReader rd = null;
             try
             {
                 string strcon = Global.global_DBServerIPAddress;
-                NpgsqlConnection conn = new NpgsqlConnection(strcon);
+                conn = new NpgsqlConnection(strcon);
                 conn.Open();
 
                 string strSQL = "SELECT subject, schedule_location, contents FROM schedule_datalist WHERE creator_key = @ckey AND created_dateinf = @cdate";
@@ -147,7 +153,7 @@ namespace jalreren.Menu
                 param.Value = datevalue;
                 cmd.Parameters.Add(param);
 
-                NpgsqlDataReader rd = cmd.ExecuteReader();
+                rd = cmd.ExecuteReader();
                 if (rd.HasRows)
                 {
                     while (rd.Read())
@@ -171,6 +177,8 @@ namespace jalreren.Menu
             catch (Exception err)
             {
                 string strErr = err.Message + ", StackTrace : " + err.StackTrace;
+                if (rd != null) rd.Close();
+                if (conn != null) conn.Close();
                 return "NOT_EXIST";
             }
         }
