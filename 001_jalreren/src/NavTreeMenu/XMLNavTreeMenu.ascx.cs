@@ -362,7 +362,7 @@ namespace NavTreeMenu
 					}
 
 					// end tag for this folder
-					if(foldertext != "" && foldertext != string.Empty)
+					if(foldertext != "" && foldertext != string.Empty && (type == "admin" || type == "all"))
                     {
                         Write("</div>\n");
 					}
