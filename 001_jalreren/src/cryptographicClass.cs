@@ -130,7 +130,7 @@ namespace jalreren
          **/
         public string Encrypting(string Source, string Key)
         {
-            byte[] bytIn = System.Text.Encoding.ASCII.GetBytes(Source);
+            byte[] bytIn = System.Text.Encoding.UTF8.GetBytes(Source);
             // memory stream
             System.IO.MemoryStream ms = new System.IO.MemoryStream();
 
