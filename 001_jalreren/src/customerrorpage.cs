@@ -21,8 +21,8 @@ namespace jalreren
 
         protected void Page_Load(object sender, System.EventArgs e)
         {
-            // Runs on every request, so a missing Session["language"] throws even on postback.
-            language_value = Session["language"].ToString();
+            // Runs on every request, so Session["language"] is read even on postback.
+            language_value = Convert.ToString(Session["language"]);
             if (!Page.IsPostBack)
             {
                 DoLanguage();
