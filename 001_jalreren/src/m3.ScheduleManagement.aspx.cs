@@ -361,7 +361,7 @@ namespace jalreren
         }
 
         /// <summary>
-        /// Must add exactly the parameters BindGrid2 wrote into its SQL: "search" only when the
+        /// Must add the parameters BindGrid2 wrote into its SQL, apart from folderkey: "search" only when the
         /// text is not empty, plus key0 to keyN-1 for the N rows in DataGrid1. The search text is
         /// upper-cased and wrapped in %, so "kim" becomes "%KIM%" to match Upper(user_id) LIKE.
         /// </summary>
@@ -401,6 +401,9 @@ namespace jalreren
                     sSql = sSql + "AND userinf.user_key <> :key" + i + " ";
                     sSql_Cnt = sSql_Cnt + "AND userinf.user_key <> :key" + i + " ";
                 }
+                // Also excludes every manager of the folder, including those on other grid pages.
+                sSql = sSql + "AND userinf.user_key NOT IN (SELECT manager_key FROM schedule_manager WHERE folder_key = :folderkey) ";
+                sSql_Cnt = sSql_Cnt + "AND userinf.user_key NOT IN (SELECT manager_key FROM schedule_manager WHERE folder_key = :folderkey) ";
                 // Only the row query is ordered, because the count query returns a single value.
                 sSql = sSql + "ORDER BY userinf.user_id";
 
@@ -412,12 +415,14 @@ namespace jalreren
                 // The count query and the row query both get the same parameters, so their
                 // placeholders stay matched.
                 AddSearchParameters(sqlCmd2, searchstring);
+                sqlCmd2.Parameters.AddWithValue("folderkey", folderkey);
                 int TotalCount = int.Parse(sqlCmd2.ExecuteScalar().ToString());
                 sqlConnection2.Close();
                 PagingHelper2.VirtualItemCount = TotalCount;
 
                 NpgsqlDataAdapter sqlAdapter1 = new NpgsqlDataAdapter(sSql, DB_computerkey);
                 AddSearchParameters(sqlAdapter1.SelectCommand, searchstring);
+                sqlAdapter1.SelectCommand.Parameters.AddWithValue("folderkey", folderkey);
                 DataSet ds = new DataSet();
                 sqlAdapter1.Fill(ds, "userinf");
                 DataGrid2.DataSource = ds;
