@@ -45,7 +45,7 @@ namespace jalreren
 
         private void Page_Render()
         {
-            this.Page.ClientScript.RegisterClientScriptBlock(GetType(), "ddd", "<script type='text/javascript'> var uid = '" + Session["userid"] + "';</script>");
+            this.Page.ClientScript.RegisterClientScriptBlock(GetType(), "ddd", "<script type='text/javascript'> var uid = '" + HttpUtility.JavaScriptStringEncode(Convert.ToString(Session["userid"])) + "';</script>");
         }
         #region Web Form Designer generated code
         override protected void OnInit(EventArgs e)

@@ -148,7 +148,7 @@ namespace NavTreeMenu
 			Write("</td></tr></table>\n");
 			Write("<!-- XML Navigation Tree Menu -->\n");
 
-            this.Page.ClientScript.RegisterClientScriptBlock(this.GetType(), "ddd", "<script type='text/javascript'> var uid = '" + Session["userid"] + "';</script>");
+            this.Page.ClientScript.RegisterClientScriptBlock(this.GetType(), "ddd", "<script type='text/javascript'> var uid = '" + HttpUtility.JavaScriptStringEncode(Convert.ToString(Session["userid"])) + "';</script>");
 		}
 
 		/// <summary>
