@@ -115,9 +115,11 @@ namespace WelroRio
             if (backBuffer != null)
             {
                 backBuffer.Dispose();
+                backBuffer = null;
             }
 
-            this.backBuffer = new Bitmap(this.ClientSize.Width, this.ClientSize.Height, PixelFormat.Format32bppRgb);
+            if (this.ClientSize.Width > 0 && this.ClientSize.Height > 0)
+                this.backBuffer = new Bitmap(this.ClientSize.Width, this.ClientSize.Height, PixelFormat.Format32bppRgb);
         }
 
         protected void OnDrawIMStatus()
@@ -169,6 +171,7 @@ namespace WelroRio
                 {
                     g.Clear(this.BackColor);
                     // get the hdc to the images so we can call into gdidll
+                    if (imgDisplay != null)
                     using (Graphics g2 = Graphics.FromImage(imgDisplay))
                     {
                         IntPtr hdcDest = g.GetHdc();
