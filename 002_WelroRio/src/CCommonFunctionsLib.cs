@@ -204,9 +204,8 @@ namespace WelroRio
                 string[] sBytes = strIPAddr.Split(' ', '.');
                 foreach (string sTemp in sBytes)
                 {
-                    sTemp.Trim();
-                    Int16 sInt = Int16.Parse(sTemp);
-                    if ((sInt < 0) || (sInt > 255))
+                    Int16 sInt;
+                    if (!Int16.TryParse(sTemp.Trim(), out sInt) || (sInt < 0) || (sInt > 255))
                     {
                         bFlag = false;
                         break;
@@ -307,7 +306,7 @@ namespace WelroRio
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             for (int i = 0; i < strInput.Length; i++)
             {
-                sb.Append(string.Format("{0:X}", Convert.ToByte(strInput[i])));
+                sb.Append(string.Format("{0:X2}", Convert.ToByte(strInput[i])));
             }
             return sb.ToString();
         }
@@ -613,9 +612,10 @@ namespace WelroRio
                 byte[] buffer = new byte[20000];
                 int size;
                 streamIn.Position = 0;
-                c.FlushMode = (int)FlushStrategy.Z_FINISH;
                 while ((size = streamIn.Read(buffer, 0, 20000)) > 0)
                 {
+                    if (streamIn.Position >= streamIn.Length)
+                        c.FlushMode = (int)FlushStrategy.Z_FINISH;
                     c.Write(buffer, 0, size);
                     Array.Clear(buffer, 0, buffer.Length);
                 }
@@ -703,7 +703,6 @@ namespace WelroRio
                 System.IO.MemoryStream tempSt = DecompressPicture(st);
                 myBitmap = new System.Drawing.Bitmap(tempSt);
                 st.Close();
-                tempSt.Close();
             }
             catch (Exception)
             {
