@@ -14,7 +14,9 @@ namespace WelroRio
         public void InvokePresenceChgEvent(Object sender, PresChgNotifyEventArgs pe)
         {
             // Handlers run synchronously on the caller's thread, in subscription order.
-            PresenceChanged(sender, pe);
+            PresChgNotifyHandler handler = PresenceChanged;
+            if (handler != null)
+                handler(sender, pe);
         }
     }
 
