@@ -152,7 +152,7 @@ namespace WelroRio
                     this.rescoadvcmbVMServer.Items.Add(new ListItem(0, 0, -1, -1, null, new string[] { string.Format("{0} ({1})", this.stVMInfo[iIndex].strGroupNumber, this.stVMInfo[iIndex].strGroupType) }));
                     if (this.stVMInfo[iIndex].bIsSelected)
                     {
-                        iSelectedVm = iIndex;
+                        iSelectedVm = this.rescoadvcmbVMServer.Items.Count - 1;
                     }
                 }
             }
@@ -410,8 +410,16 @@ namespace WelroRio
                 {
                     this.stVMInfo[iIndex].bIsSelected = false;
                 }
-                // Exactly one entry is flagged afterwards, chosen by row number.
-                this.stVMInfo[iVMIndex].bIsSelected = true;
+                // Exactly one entry is flagged afterwards, the one shown on the selected row.
+                int iRow = -1;
+                for (int iIndex = 0; iIndex < this.stVMInfo.Length; iIndex++)
+                {
+                    if (!string.IsNullOrEmpty(this.stVMInfo[iIndex].strGroupNumber) && (++iRow == iVMIndex))
+                    {
+                        this.stVMInfo[iIndex].bIsSelected = true;
+                        break;
+                    }
+                }
             }
         }
 
