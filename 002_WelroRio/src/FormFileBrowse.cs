@@ -198,6 +198,10 @@ namespace WelroRio
 
         private void FormFileBrowseOKMenu_Click(object sender, EventArgs e)
         {
+            if (this.enumFormType == FormType.FORM_OPEN_FILE && (!ValidateFile() || !File.Exists(this.FullFileName)))
+            {
+                return;
+            }
             this.DialogResult = DialogResult.OK;
         }
 
@@ -428,7 +432,8 @@ namespace WelroRio
                     FileInfo[] fi = di.GetFiles(filter);
                     foreach (FileInfo f in fi)
                     {
-                        lstFileNames.Add(f.Name);
+                        if (!lstFileNames.Contains(f.Name))
+                            lstFileNames.Add(f.Name);
                     }
                 }
                 files = lstFileNames.ToArray();
