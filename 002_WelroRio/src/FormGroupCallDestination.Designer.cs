@@ -525,6 +525,12 @@ namespace WelroRio
             vColumn.DataType = System.Type.GetType("System.String");
             vColumn.AllowDBNull = true;
             dtOutlook.Columns.Add(vColumn);
+
+            vColumn = new System.Data.DataColumn("selectedphone");
+            vColumn.DataType = System.Type.GetType("System.String");
+            vColumn.AllowDBNull = true;
+            vColumn.DefaultValue = strSELECT;
+            dtOutlook.Columns.Add(vColumn);
         }
 
         private void TransmitOutlookToTable()
@@ -566,7 +572,8 @@ namespace WelroRio
             }
             finally
             {
-                outlookSession.Dispose();
+                if (outlookSession != null)
+                    outlookSession.Dispose();
                 outlookSession = null;
             }
 
@@ -625,6 +632,12 @@ namespace WelroRio
             vColumn.DataType = System.Type.GetType("System.String");
             vColumn.AllowDBNull = true;
             dtLDAPSearchResult.Columns.Add(vColumn);
+
+            vColumn = new System.Data.DataColumn("selectedphone");
+            vColumn.DataType = System.Type.GetType("System.String");
+            vColumn.AllowDBNull = true;
+            vColumn.DefaultValue = strSELECT;
+            dtLDAPSearchResult.Columns.Add(vColumn);
         }
 
         #region EventHandler
@@ -652,6 +665,11 @@ namespace WelroRio
                     strResultClientName = "Unknown";
                     strResultPhoneNumber = txtbxInputSearch.Text.Trim();
                 }
+                else
+                {
+                    MessageBox.Show("Check one.");
+                    return;
+                }
 
                 if (txtbxInputSearch.Text.Trim() == frmMainWnd.welroRioHandler.MyLoginInfo.strDeskPhone1.ToString())
                 {
@@ -662,11 +680,15 @@ namespace WelroRio
             else
             {
                 int iSendIndex = iPreviousCheckIndex;
-                iResultClientKey = (int)rescoGridSearch.Rows[iSendIndex]["user_key"];
+                iResultClientKey = -1;
+                if (iCategory == 0)
+                {
+                    iResultClientKey = (int)rescoGridSearch.Rows[iSendIndex]["user_key"];
+                    iResultIMStatus = (int)rescoGridSearch.Rows[iSendIndex]["im_status"];
+                    iResultPhoneStatus = (int)rescoGridSearch.Rows[iSendIndex]["phone_status"];
+                }
                 strResultClientName = (string)rescoGridSearch.Rows[iSendIndex]["first_name"];
                 strResultPhoneNumber = (string)rescoGridSearch.Rows[iSendIndex]["selectedphone"];
-                iResultIMStatus = (int)rescoGridSearch.Rows[iSendIndex]["im_status"];
-                iResultPhoneStatus = (int)rescoGridSearch.Rows[iSendIndex]["phone_status"];
                 if (strResultPhoneNumber == strSELECT)
                 {
                     MessageBox.Show(FormMain.multiLang.GetStringByID("frmgrpcall_msg_error_select_phonenum"));
@@ -772,6 +794,7 @@ namespace WelroRio
         private void rescoImgBtnShared_MouseDown(object sender, MouseEventArgs e)
         {
             rescoGridSearch.Rows.Clear();
+            iPreviousCheckIndex = -1;
             if (iCategory != 0)
             {
                 iTotalCount = 0;
@@ -785,6 +808,7 @@ namespace WelroRio
         private void rescoImgBtnOutlook_MouseDown(object sender, MouseEventArgs e)
         {
             rescoGridSearch.Rows.Clear();
+            iPreviousCheckIndex = -1;
             if (iCategory != 1)
             {
                 iTotalCount = 0;
@@ -798,6 +822,7 @@ namespace WelroRio
         private void rescoImgBtnLDAP_MouseDown(object sender, MouseEventArgs e)
         {
             rescoGridSearch.Rows.Clear();
+            iPreviousCheckIndex = -1;
             if (iCategory != 2)
             {
                 iTotalCount = 0;
@@ -812,7 +837,7 @@ namespace WelroRio
         {
             if (e.Cell.RowIndex >= 0 && e.Cell.Column.Name == "columnPhoneNumber")
             {
-                System.Data.DataRow drPhoneNumberSource = (System.Data.DataRow)dbSearchResult.Tables[0].Rows[e.Cell.RowIndex];
+                System.Data.DataRow drPhoneNumberSource = ((System.Data.DataTable)rescoGridSearch.DataSource).Rows[e.Cell.RowIndex];
 
                 Point result = new Point(e.Cell.X + 30, e.Cell.Y + 30);
 
@@ -825,9 +850,9 @@ namespace WelroRio
                     mnuItmNumber2 = new MenuItem();
                     mnuItmNumber3 = new MenuItem();
 
-                    mnuItmNumber1.Text = (string)drPhoneNumberSource["desktop_phone1"];
-                    mnuItmNumber2.Text = (string)drPhoneNumberSource["office_telephone"];
-                    mnuItmNumber3.Text = (string)drPhoneNumberSource["cellular_phone"];
+                    mnuItmNumber1.Text = GetPhoneText(drPhoneNumberSource, "desktop_phone1");
+                    mnuItmNumber2.Text = GetPhoneText(drPhoneNumberSource, "office_telephone");
+                    mnuItmNumber3.Text = GetPhoneText(drPhoneNumberSource, "cellular_phone");
 
                     mnuItmNumber1.Click += new EventHandler(PhoneNumber_Click);
                     mnuItmNumber2.Click += new EventHandler(PhoneNumber_Click);
@@ -852,8 +877,8 @@ namespace WelroRio
                     {//two type
                         mnuItmNumber1 = new MenuItem();
                         mnuItmNumber2 = new MenuItem();
-                        mnuItmNumber1.Text = (string)drPhoneNumberSource["office_telephone"];
-                        mnuItmNumber2.Text = (string)drPhoneNumberSource["cellular_phone"];
+                        mnuItmNumber1.Text = GetPhoneText(drPhoneNumberSource, "office_telephone");
+                        mnuItmNumber2.Text = GetPhoneText(drPhoneNumberSource, "cellular_phone");
 
                         mnuItmNumber1.Click += new EventHandler(PhoneNumber_Click);
                         mnuItmNumber2.Click += new EventHandler(PhoneNumber_Click);
@@ -865,6 +890,13 @@ namespace WelroRio
 
                 cntxtMnuPhoneNumbers.Show(rescoGridSearch, result);
             }
+        }
+
+        private static string GetPhoneText(System.Data.DataRow drSource, string strColumn)
+        {
+            if (!drSource.Table.Columns.Contains(strColumn) || drSource[strColumn] == System.DBNull.Value)
+                return string.Empty;
+            return (string)drSource[strColumn];
         }
 
         private void PhoneNumber_Click(object sender, EventArgs e)
