@@ -200,14 +200,14 @@ namespace WelroRio
             {
                 for (int i = 0; i < rescoGridMember.Rows.Count; i++)
                 {
-                    rescoGridMember.Cells[i, 0].Data = true;
+                    dbUserTable.Rows[i]["isselected"] = 1;
                 }
             }
             else
             {
                 for (int i = 0; i < rescoGridMember.Rows.Count; i++)
                 {
-                    rescoGridMember.Cells[i, 0].Data = false;
+                    dbUserTable.Rows[i]["isselected"] = 0;
                 }
             }
         }
