@@ -144,7 +144,7 @@ namespace WelroRio
 
 			Resco.Controls.AdvancedList.Row drow1 = new Resco.Controls.AdvancedList.Row();
 			drow1.StringData = new string[] {imInfo.strUserName, "", imInfo.strUserID, imInfo.strUserKey};
-			drow1.SelectedTemplateIndex = 1;
+			drow1.SelectedTemplateIndex = 0;
 
 			this.rescoAdvListIMAtdList.DataRows.Add(drow1);
 		}
