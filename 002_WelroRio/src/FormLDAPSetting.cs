@@ -143,9 +143,9 @@ namespace WelroRio
 
         private void rescoadvcmbLDAPSrvSel_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (rescoadvcmbLDAPSrvSel.Items.Count <= 0)
+            if (rescoadvcmbLDAPSrvSel.Items.Count <= 0 || rescoadvcmbLDAPSrvSel.SelectedIndex < 0)
                 return;
-            strSelLDAPServer = rescoadvcmbLDAPSrvSel.Items[rescoadvcmbLDAPSrvSel.SelectedIndex].ToString();
+            strSelLDAPServer = rescoadvcmbLDAPSrvSel.Items[rescoadvcmbLDAPSrvSel.SelectedIndex].StringData[0];
             if (strSelLDAPServer == "")
                 return;
             // Reloads the chosen server's settings over stLDAPInfo, discarding any values applied

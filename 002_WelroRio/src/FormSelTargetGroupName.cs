@@ -176,9 +176,9 @@ namespace WelroRio
         /// </summary>
         private void advancedComboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (this.rescoAdvcGroupNameSel.Items.Count > 0)
+            if (this.rescoAdvcGroupNameSel.Items.Count > 0 && this.rescoAdvcGroupNameSel.SelectedIndex >= 0)
             {
-                strNewUserGroupName = this.rescoAdvcGroupNameSel.Items[this.rescoAdvcGroupNameSel.SelectedIndex].ToString();
+                strNewUserGroupName = this.rescoAdvcGroupNameSel.Items[this.rescoAdvcGroupNameSel.SelectedIndex].StringData[0];
             }
         }
 
