@@ -322,6 +322,13 @@ namespace WelroRio
 
         private void FormLDAPSetAdvOKMenu_Click(object sender, System.EventArgs e)
         {            
+            int iPortNumber;
+            if (!int.TryParse(this.txtboxPortNo.Text.Trim(), out iPortNumber))
+            {
+                this.txtboxPortNo.Focus();
+                return;
+            }
+
             if (this.rescoImgBtnLoginCheck.Checked == true)
                 this.stLDAPInfo.iLoginFlag = 1;
             else
@@ -336,8 +343,8 @@ namespace WelroRio
             this.stLDAPInfo.strLoginID = this.txtboxUserID.Text.Trim();
             this.stLDAPInfo.strLoginPswd = this.txtboxPassword.Text.Trim();
             // The port box must hold a whole number; MaxLength 5 keeps it within int range.
-            // int.Parse throws on empty or non-numeric text, and DialogResult is then not set.
-            this.stLDAPInfo.iPortNumber = int.Parse(this.txtboxPortNo.Text.Trim());
+            // Empty or non-numeric text keeps the form open, writes nothing and leaves DialogResult unset.
+            this.stLDAPInfo.iPortNumber = iPortNumber;
             this.stLDAPInfo.strServerIPAddr = this.txtboxServerName.Text.Trim();
             this.stLDAPInfo.strSearchBase = this.txtboxSearchBase.Text.Trim();
 
