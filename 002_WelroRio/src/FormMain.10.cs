@@ -419,7 +419,7 @@ namespace WelroRio
                         }
                         else
                         {
-                            strCountryCode = strNewNInfo[0];
+                            strCountryCode = strNewNInfo.Length > 0 ? strNewNInfo[0] : "";
                             strAreaCode = "";
                             iNSNStart = 1;
                         }
@@ -456,7 +456,7 @@ namespace WelroRio
                         // Without a plus, the first part is always taken as the area code and
                         // there is no country code, so "0415 555-0100" gives area 0415 and number
                         // 5550100.
-                        strAreaCode = strNewNInfo[0];
+                        strAreaCode = strNewNInfo.Length > 0 ? strNewNInfo[0] : "";
                         iNSNStart = 1;
                         strNumber = "";
                         for (ij = iNSNStart; ij < strNewNInfo.Length; ij++)
@@ -468,8 +468,8 @@ namespace WelroRio
                 //CO Acc code + PBX Acc Code
                 if (strCountryCode != "" || strAreaCode != "")
                 {
-                    // Both split paths always set a non-empty country or area code, so a formatted
-                    // number always gets the CO and PBX codes here. Both codes are empty when
+                    // Both split paths set a non-empty country or area code unless no part is left
+                    // after splitting, so a formatted number gets the CO and PBX codes here. Both codes are empty when
                     // bUseCoAccessCode is false.
                     strDialingNumber = strDialingNumber + strCOAcsCode + strPBXCode;
                 }
