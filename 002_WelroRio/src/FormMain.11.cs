@@ -130,14 +130,14 @@ namespace WelroRio
             {
                 DateTime dt = DateTime.Now;
 
-                // Date and time are filled in only when the caller left them null. The time is not
-                // padded: 9:05:03 becomes "9:5:3".
+                // Date and time are filled in only when the caller left them null. The time is
+                // zero-padded: 9:05:03 becomes "09:05:03".
                 if (stLogs.strDateInf == null)
                     stLogs.strDateInf = String.Format("{0}-{1:d2}-{2:d2}",
                         dt.Year, dt.Month, dt.Day);
 
                 if (stLogs.strTimeInf == null)
-                    stLogs.strTimeInf = String.Format("{0}:{1}:{2}",
+                    stLogs.strTimeInf = String.Format("{0:d2}:{1:d2}:{2:d2}",
                         dt.Hour, dt.Minute, dt.Second);
 
                 // Null strings become empty before the request is sent. Because stLogs is passed
@@ -297,7 +297,7 @@ namespace WelroRio
                 stLogsData.logtypeIconType = LOGS_ICON_TYPE.ICON_SMS_IN;
                 stLogsData.strDateInf = String.Format("{0}-{1:d2}-{2:d2}",
                     dt.Year, dt.Month, dt.Day);
-                stLogsData.strTimeInf = String.Format("{0}:{1}:{2}",
+                stLogsData.strTimeInf = String.Format("{0:d2}:{1:d2}:{2:d2}",
                     dt.Hour, dt.Minute, dt.Second);
                 // strDateTime is set here in addition to the separate date and time fields.
                 stLogsData.strDateTime = stLogsData.strDateInf + " " +
@@ -467,7 +467,7 @@ namespace WelroRio
                 DateTime dtNowTime = DateTime.Now;
                 stCallLogs.strDateInf = String.Format("{0}-{1:d2}-{2:d2}",
                     dtNowTime.Year, dtNowTime.Month, dtNowTime.Day);
-                stCallLogs.strTimeInf = String.Format("{0}:{1}:{2}",
+                stCallLogs.strTimeInf = String.Format("{0:d2}:{1:d2}:{2:d2}",
                     dtNowTime.Hour, dtNowTime.Minute, dtNowTime.Second);
 
                 // The log type comes from the state before idle. From established it is a

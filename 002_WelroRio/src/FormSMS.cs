@@ -393,10 +393,10 @@ namespace WelroRio
 				logRecordInfo	= new LogsInfo();
 				logRecordInfo.logtypeIconType = LOGS_ICON_TYPE.ICON_SMS_OUT;
 				logRecordInfo.logtypeServiceType = LOG_TYPE.LOG_SMSSEND;
-				// The date is zero-padded (month 3, day 7 give "-03-07") but the time is not: 9 h
-				// 5 min 7 s gives "9:5:7".
+				// The date and time are zero-padded: month 3, day 7 give "-03-07", and 9 h 5 min 7 s
+				// gives "09:05:07".
 				logRecordInfo.strDateInf = string.Format("{0}-{1:d2}-{2:d2}", dtNowTime.Year, dtNowTime.Month, dtNowTime.Day );
-				logRecordInfo.strTimeInf = string.Format("{0}:{1}:{2}", dtNowTime.Hour, dtNowTime.Minute, dtNowTime.Second );
+				logRecordInfo.strTimeInf = string.Format("{0:d2}:{1:d2}:{2:d2}", dtNowTime.Hour, dtNowTime.Minute, dtNowTime.Second );
 				logRecordInfo.strDateTime = logRecordInfo.strDateInf + " " + logRecordInfo.strTimeInf;
 				logRecordInfo.strNumberInf = strRcvPhone;
 				logRecordInfo.strMsg = strSMSMsg;
