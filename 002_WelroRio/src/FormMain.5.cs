@@ -307,8 +307,8 @@ namespace WelroRio
                         // Maps IM presence to the status form's IMSTATUSDISPLAY value: OFFLINE is 0,
                         // INVISIBLE, ONLINE and FREECHAT are 1, BUSY is 2, AWAY and NA are 3. The
                         // form is shown only for invisible or above; for offline or an unlisted
-                        // value it is created but not shown. ChangeMyStatus uses the same mapping,
-                        // so keep the two in step.
+                        // value it is disposed without being shown. ChangeMyStatus uses the same
+                        // mapping, so keep the two in step.
                         switch (welroRioHandler.MyIMStatus)
                         {
                             case (int)PRESENCE_TYPE.PRES_OFFLINE :
@@ -374,6 +374,12 @@ namespace WelroRio
 
                         if (bIfShow == true)
                             frmStatusChg.Show();
+                        else
+                        {
+                            this.Text = strCaption;
+                            frmStatusChg.Dispose();
+                            frmStatusChg = null;
+                        }
                     }
                     break;
                 default :
