@@ -435,6 +435,10 @@ namespace WelroRio
         private void mnuItmPresDelGroup_Click(object sender, EventArgs e)
         {
             Node nodeSel = rescoTreeViewPresence.SelectedNode;
+            if (nodeSel == null)
+            {
+                return;
+            }
 
             // Only group nodes pass this test; member nodes are ignored.
             if (nodeSel.TemplateIndex == 0 || nodeSel.SelectedTemplateIndex == 1)
@@ -586,6 +590,11 @@ namespace WelroRio
                                 drNewEntry["home_telephone"] = stPresInfo.strHomePhone;
                                 drNewEntry["picture_index"] = stPresInfo.iPictureId;
                                 drNewEntry["cellular_phone_dgt"] = Regex.Replace(stPresInfo.strCellPhone, @"\D", "");
+                                drNewEntry["office_telephone_dgt"] = Regex.Replace(stPresInfo.strOfficePhone, @"\D", "");
+                                drNewEntry["home_telephone_dgt"] = Regex.Replace(stPresInfo.strHomePhone, @"\D", "");
+                                drNewEntry["desktop_phone1_dgt"] = Regex.Replace(stPresInfo.strDeskPhone1, @"\D", "");
+                                drNewEntry["desktop_phone2_dgt"] = Regex.Replace(stPresInfo.strDeskPhone2, @"\D", "");
+                                drNewEntry["desktop_phone3_dgt"] = Regex.Replace(stPresInfo.strDeskPhone3, @"\D", "");
 
                                 MemberPresChanged(stPresInfo.strPeerKey);
                             }
@@ -640,6 +649,11 @@ namespace WelroRio
                         drNewEntry["home_telephone"] = stPresInfo.strHomePhone;
                         drNewEntry["picture_index"] = stPresInfo.iPictureId;
                         drNewEntry["cellular_phone_dgt"] = Regex.Replace(stPresInfo.strCellPhone, @"\D", "");
+                        drNewEntry["office_telephone_dgt"] = Regex.Replace(stPresInfo.strOfficePhone, @"\D", "");
+                        drNewEntry["home_telephone_dgt"] = Regex.Replace(stPresInfo.strHomePhone, @"\D", "");
+                        drNewEntry["desktop_phone1_dgt"] = Regex.Replace(stPresInfo.strDeskPhone1, @"\D", "");
+                        drNewEntry["desktop_phone2_dgt"] = Regex.Replace(stPresInfo.strDeskPhone2, @"\D", "");
+                        drNewEntry["desktop_phone3_dgt"] = Regex.Replace(stPresInfo.strDeskPhone3, @"\D", "");
                 
                         dbPresInfo.Tables[0].Rows.Add(drNewEntry);
 
