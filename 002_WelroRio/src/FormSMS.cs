@@ -621,6 +621,8 @@ namespace WelroRio
 
 		private void FormSMS_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
+			timerSendSMS.Enabled = false;
+			timerSendSMS.Dispose();
 			dbSMSTable.Rows.Clear();
 			dbSMSTable.Dispose();
 			rescoImgBtnTitle.Dispose();
