@@ -297,6 +297,13 @@ namespace WelroRio
                             // dropped with no message.
                             int iDupCnt = (int)adptScheduleDial.GetDuplicatedRecordCount(dtmSchedDateTime.ToLongDateString(), dtmSchedDateTime.ToLongTimeString(), frmSchedDialAddEdit.ResultDialNumber);
 
+                            // The row being edited matches itself when its date, time and number are kept.
+                            DateTime dtmOrigDateTime = DateTime.Parse((string)e.DataRow["schedule_datetime"]);
+                            if (dtmOrigDateTime.ToLongDateString() == dtmSchedDateTime.ToLongDateString() && dtmOrigDateTime.ToLongTimeString() == dtmSchedDateTime.ToLongTimeString() && (string)e.DataRow["dialnumber"] == frmSchedDialAddEdit.ResultDialNumber)
+                            {
+                                iDupCnt--;
+                            }
+
                             if (iDupCnt <= 0)
                             {
                                 // The list row and the typed dataset row are separate objects. The
