@@ -755,9 +755,9 @@ namespace WelroRio
 
                         rescoGridSearch.Rows.Clear();
                         Cursor.Current = Cursors.WaitCursor;
-                        // Filtering runs only when the text differs from the last Outlook query;
-                        // the grid was cleared above either way.
-                        if (this.strSearchInput != this.txtbxInputSearch.Text.Trim())
+                        // Filtering runs on every search, including a repeat of the last Outlook
+                        // query; the grid was cleared above.
+                        if (this.txtbxInputSearch.Text.Trim().Length > 0)
                         {
                             strSearchInput = txtbxInputSearch.Text.Trim();
                             if (dtOutlook.Rows.Count > 0)
@@ -1100,7 +1100,10 @@ namespace WelroRio
                         }
                         finally
                         {
-                            dt.Dispose();
+                            if (dt != null)
+                            {
+                                dt.Dispose();
+                            }
                         }
                         
                       }
