@@ -350,7 +350,7 @@ namespace WelroRio
                 // Opens the file named by CurrentDirectory and SelectedFileName, so both must be
                 // set before the call; the FullFileName setter and the list selection handler set
                 // them.
-                using (System.IO.FileStream fsImage = new System.IO.FileStream(System.IO.Path.Combine(CurrentDirectory, SelectedFileName), FileMode.Open))
+                using (System.IO.FileStream fsImage = new System.IO.FileStream(System.IO.Path.Combine(CurrentDirectory, SelectedFileName), FileMode.Open, FileAccess.Read))
                 {
                     // Files over 32000 bytes are skipped without a message, and any exception
                     // below is swallowed. In both cases the previous preview and Picture stay as
@@ -360,7 +360,8 @@ namespace WelroRio
                         bImageData = new byte[fsImage.Length];
                         fsImage.Read(bImageData, 0, (int)fsImage.Length);
 
-                        using (mStream = new MemoryStream(bImageData))
+                        // The Bitmap reads from this stream, so it stays open while the image is in use.
+                        mStream = new MemoryStream(bImageData);
                         {
                             bmImage = new System.Drawing.Bitmap(this.mStream);
                             picBoxImage.Image = this.bmImage;
