@@ -104,7 +104,7 @@ namespace WelroRio
             stDialRuleInfo.strAreaCode = this.txtbAreaCode.Text;
             stDialRuleInfo.strIntnlCode = this.txtbInternationalCall.Text;
             stDialRuleInfo.strLongDistCode = this.txtbLongDistanceCall.Text;
-            stDialRuleInfo.iEnbEnblockDial = rescoImgBtnEnblockDialingOn.Checked ? 1: 0;
+            stDialRuleInfo.iEnbEnblockDial = rescoImgBtnEnblockDialingOn.Checked ? (int)EnblockDialing.ENBDIAL_ON : (int)EnblockDialing.ENBDIAL_OFF;
 
 
             // The main form's copy is replaced before the database save, so if SaveDialRulesToDB
