@@ -570,8 +570,8 @@ namespace WelroRio
 				// The value is a PHONESTATUSDISPLAY-style IMSTATUSDISPLAY value, 0 offline to 3
 				// away. It indexes the image list directly, but the label text and combo position
 				// use the SELECT index. Example: 3 (away) shows image 3 and description 2. Offline
-				// and out-of-range values fall to select index 0.
-				this.lblIMStatus.Text = this.strIMStatusDesc[(int)this.ReturnIMStatusSelect((IMSTATUSDISPLAY)iIMStatusIndex)];
+				// shows the offline text from FormMain; out-of-range values fall to select index 0.
+				this.lblIMStatus.Text = (value == 0) ? FormMain.strIMStatusString[0] : this.strIMStatusDesc[(int)this.ReturnIMStatusSelect((IMSTATUSDISPLAY)iIMStatusIndex)];
 
 				// Offline disables the combo so presence cannot be changed from here, and
 				// SelectedIndex is left as it was.
