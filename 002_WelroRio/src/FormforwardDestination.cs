@@ -359,6 +359,12 @@ namespace WelroRio
                 return;
             }
 
+            // Same text with no page left: keep the shown result as it is.
+            if (strSearchInput == txtbxInputSearch.Text.Trim() && iCurrentPageNum + 1 >= iTotalPageNum)
+            {
+                return;
+            }
+
             // Row indices refer to the old result, so any earlier pick is dropped.
             iPreviousCheckIndex = -1;
 
