@@ -55,6 +55,7 @@ namespace WelroRio {
         #region IDisposable
 
         public void Dispose() {
+            Close();
             m_txQueue = null;
             m_buffer = null;
             m_strBRcvMessage = null;
@@ -101,9 +102,11 @@ namespace WelroRio {
             }
             catch (SocketException socketEx) {
                 MSessionTrace(socketEx.Message + " " + socketEx.NativeErrorCode);
+                return -1;
             }
             catch (Exception ex) {
                 MSessionTrace(ex.Message);
+                return -1;
             }
 
             return 0;
@@ -417,6 +420,7 @@ namespace WelroRio {
                     if (!m_bValidMsgConnection) break;
 
                     Monitor.Enter(m_txQueue);
+                    try {
                     if ((m_txQueue.Count > 0) && (m_msgSocket != null) && m_msgSocket.Connected) {
                         strMsgPiece = m_txQueue.Dequeue();
                         strHeader = strMsgPiece.Substring(0, 9);
@@ -456,7 +460,10 @@ namespace WelroRio {
                                 break;
                         }
                     }
-                    Monitor.Exit(m_txQueue);
+                    }
+                    finally {
+                        Monitor.Exit(m_txQueue);
+                    }
 
                     Thread.Sleep(m_txThreadSleep);
                 }
@@ -506,9 +513,13 @@ namespace WelroRio {
             byte[] cbyte = new byte[1];
             byte[] prevByte = new byte[1];
             prevByte[0] = 0;
+            Decoder decoder = Encoding.Default.GetDecoder();
+            char[] chars = new char[Encoding.Default.GetMaxCharCount(1)];
 
             while (timeOut-- > 0) {
-                streamReader.BaseStream.Read(cbyte, 0, cbyte.Length);
+                if (streamReader.BaseStream.Read(cbyte, 0, cbyte.Length) <= 0) {
+                    throw new IOException("Connection closed by peer");
+                }
                 if (cbyte[0] == '\n') {
                     if (prevByte[0] == '\r') {
                         int len = temp.Length;
@@ -521,7 +532,7 @@ namespace WelroRio {
                 }
                 else {
                     prevByte[0] = cbyte[0];
-                    temp += Encoding.Default.GetString(cbyte, 0, 1);
+                    temp += new string(chars, 0, decoder.GetChars(cbyte, 0, 1, chars, 0));
                 }
             }
 
