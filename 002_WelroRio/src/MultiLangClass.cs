@@ -64,6 +64,10 @@ namespace WelroRio
             // Single quotes are doubled so an ID containing one stays inside the filter literal; a
             // null ID searches for an empty one.
             string strFind = string.Format("lang_id='{0}'", (strID ?? "").Replace("'", "''"));
+            if (dsLang.Tables.Count == 0)
+            {
+                return false;
+            }
             DataRow[] drs = dsLang.Tables[0].Select(strFind);
             // Any existing row with this ID rejects the add, keeping IDs unique.
             if (drs.Length > 0)  // means there is already a same record
@@ -89,6 +93,10 @@ namespace WelroRio
         {
             string Ret = "";
             string strFind = string.Format("lang_id='{0}'", (strID ?? "").Replace("'", "''"));
+            if (dsLang.Tables.Count == 0)
+            {
+                return Ret;
+            }
             DataRow[] drs = dsLang.Tables[0].Select(strFind);
             // Zero or several matches both return an empty string.
             if (drs.Length == 1) // found Just 1
