@@ -835,7 +835,7 @@ namespace WelroRio
         {
 			try
 			{
-				StringBuilder strPickupNumber = new StringBuilder();
+				StringBuilder strPickupNumber = new StringBuilder(strNumber);
 				// UCTIDLL
 				if (CallFuncWrapper.UCTI_PickupCall(strPickupNumber) == (int)eReturnResult.UCTI_RET_SUCCESS)
 				{
