@@ -585,25 +585,24 @@ namespace WelroRio
                     row["area_code"] = stDialRuleInfo.strAreaCode;
                     row["international_call_code"] = stDialRuleInfo.strIntnlCode;
                     row["long_distance_code"] = stDialRuleInfo.strLongDistCode;
-                    // On the first save only the string codes come from stDialRuleInfo. Every
-                    // integer column is stored as 0, whatever the caller set, until a later save
-                    // takes the UPDATE branch and writes them.
-                    row["enblock_dialing_flag"] = 0;
+                    // On the first save every field, including the integer flags, comes from
+                    // stDialRuleInfo.
+                    row["enblock_dialing_flag"] = stDialRuleInfo.iEnbEnblockDial;
                     row["filter_code1"] = stDialRuleInfo.strFilter1;
                     row["filter_code2"] = stDialRuleInfo.strFilter2;
                     row["filter_code3"] = stDialRuleInfo.strFilter3;
                     row["replace_equal_number"] = stDialRuleInfo.strEqualDgts;
-                    row["pause_time"] = 0;
-                    row["dial_same_area_code"] = 0;
-                    row["enable_nonstd_co_call"] = 0;
-                    row["enable_cocall_with_prefixdigit"] = 0;
+                    row["pause_time"] = stDialRuleInfo.iPauseTime;
+                    row["dial_same_area_code"] = stDialRuleInfo.iEnbDialSameArea;
+                    row["enable_nonstd_co_call"] = stDialRuleInfo.iEnbNonstdCoCall;
+                    row["enable_cocall_with_prefixdigit"] = stDialRuleInfo.iEnbCoCallWithPrfxDgt;
                     row["prefix_code1"] = stDialRuleInfo.strPrefix1;
                     row["prefix_code2"] = stDialRuleInfo.strPrefix2;
                     row["prefix_code3"] = stDialRuleInfo.strPrefix3;
                     row["prefix_code4"] = stDialRuleInfo.strPrefix4;
                     row["prefix_code5"] = stDialRuleInfo.strPrefix5;
-                    row["enable_cocall_with_follow_numofdgts"] = 0;
-                    row["num_of_digits"] = 0;
+                    row["enable_cocall_with_follow_numofdgts"] = stDialRuleInfo.iEnbFollowNumOfDgt;
+                    row["num_of_digits"] = stDialRuleInfo.iNumOfDgts;
 
                     // Adding the row marks it Added, so Update runs InsertCommand for it.
                     ds.Tables["dialrules"].Rows.Add(row);
