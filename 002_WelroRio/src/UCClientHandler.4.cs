@@ -58,7 +58,8 @@ namespace WelroRio
                 strRcvData = strRcvData.Remove(0, lenInfo * 2);
 
                 stringbuilderDebugMsg.Remove(0, stringbuilderDebugMsg.Length);
-                stringbuilderGroupName.Remove(0, stringbuilderGroupName.Length);
+                if (SpecType == (int)VccToolConstant.MSGID_DPR_PRESGRPNAME)
+                    stringbuilderGroupName.Remove(0, stringbuilderGroupName.Length);
                 switch (SpecType)
                 {
                     // nReceivedResult starts at 0, so a notice with no result element is handled
