@@ -760,7 +760,7 @@ namespace WelroRio
             strMsgBody.Append(CCommonFunctionsLib.IntToHex(iIMStatus, 2));
 
             strMsgBody.Append(CCommonFunctionsLib.IntToHex(0x0D0F, 4));
-            strMsgBody.Append(CCommonFunctionsLib.IntToHex(strIMUserDefined.Length, 4));
+            strMsgBody.Append(CCommonFunctionsLib.IntToHex(Encoding.Default.GetByteCount(strIMUserDefined), 4));
             strMsgBody.Append(CCommonFunctionsLib.ConvCharStrToHex(strIMUserDefined));
 
             strMsgBody.Append(CCommonFunctionsLib.IntToHex(0x0143, 4));
