@@ -158,7 +158,7 @@ namespace WelroRio
 
             for (int i = 0; i < strKeys.Length; i++)
             {
-                sbRxBuffer.Append(CCommonFunctionsLib.IntToHex(int.Parse(strKeys[i]), 4));
+                sbRxBuffer.Append(CCommonFunctionsLib.IntToHex(int.Parse(strKeys[i]), 8));
             }
 
 
