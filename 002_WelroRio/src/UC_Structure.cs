@@ -141,7 +141,7 @@ namespace WelroRio
             {
                 // A slot counts as valid only when its peer key, date and time are all non-empty.
                 // The message itself may be empty.
-                if (m_stNote[iIndex].strPeerKey != "" && m_stNote[iIndex].strDateInf != "" && m_stNote[iIndex].strTimeInf != "")
+                if (!String.IsNullOrEmpty(m_stNote[iIndex].strPeerKey) && !String.IsNullOrEmpty(m_stNote[iIndex].strDateInf) && !String.IsNullOrEmpty(m_stNote[iIndex].strTimeInf))
                 {
                     strPeerKey = m_stNote[iIndex].strPeerKey;
                     strDateInfo = m_stNote[iIndex].strDateInf;
