@@ -127,6 +127,40 @@ namespace Tests
             }
         }
 
+        // Settings > Dialing rule: enblock dialing chosen On is shown On when the form opens again.
+        [Fact]
+        public void DialingRuleForm_EnblockDialingOn_IsShownOnAgain()
+        {
+            FormMain main = MainShown();
+            DialRuleInfo before = main.stDialRule;
+            try
+            {
+                FormSettingDialingRule form = new FormSettingDialingRule(main);
+                form.Show();
+                form.GetType().GetMethod("rescoImgBtnEnblockDialingOn_MouseDown", Private).Invoke(form, new object[] { form, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                Click(form, "menuItemBack_Click");
+                form.Dispose();
+
+                FormSettingDialingRule again = new FormSettingDialingRule(main);
+                again.Show();
+                Assert.True(((Resco.Controls.OutlookControls.ImageButton)Field(again, "rescoImgBtnEnblockDialingOn")).Checked);
+                again.Dispose();
+            }
+            finally
+            {
+                main.DataBaseHandler.SaveDialRulesToDB(ref before);
+                main.Dispose();
+            }
+        }
+
+        // An address typed with a part that is not a number is refused, not thrown on.
+        [Fact]
+        public void IPAddressWithANonNumericPart_IsInvalid()
+        {
+            Assert.True(CCommonFunctionsLib.IsValidIPAddress("192.168.0.1"));
+            Assert.False(CCommonFunctionsLib.IsValidIPAddress("192.168.x.1"));
+        }
+
         // The Logs tab's view filters: a sent SMS is listed under SMS and not under IM.
         [Fact]
         public void LogRow_ShowsUnderItsViewFilterOnly()

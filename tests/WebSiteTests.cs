@@ -276,6 +276,23 @@ namespace Tests
         }
 
         [Fact]
+        public void Organization_delete_refuses_the_top_department_and_departments_with_sub_departments()
+        {
+            string name = "Dept " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            object key = Sql("INSERT INTO organization (parent_key, office_department) VALUES (1, @p0) RETURNING department_key", name);
+            try
+            {
+                string sid = Admin();
+                SiteHost.Reply page = host.Request("GET", "Menu/m21.Organization.aspx", "", sid, null);
+                string[] boxes = Regex.Matches(page.Body, "name=\"(TreeView1_cs_[\\d_]+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
+                SiteHost.Reply deleted = Post(sid, "Menu/m21.Organization.aspx", "", page, "ButtonDelete", boxes[0], "on", boxes[1], "on");
+                Assert.Contains("alert('The top department cannot be deleted.')", deleted.Body);
+                Assert.Equal(2L, Sql("SELECT COUNT(*) FROM organization WHERE department_key IN (1, @p0)", key));
+            }
+            finally { Sql("DELETE FROM organization WHERE office_department = @p0", name); }
+        }
+
+        [Fact]
         public void LDAPServer_add_stores_the_server_with_the_default_search_limits()
         {
             string name = "ldap-" + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -350,6 +367,41 @@ namespace Tests
             string body = host.Request("GET", "Menu/s4.DatabaseBackup.aspx", "", Admin(), null).Body;
             Assert.DoesNotContain("Failed to read the database.", body);
             Assert.Contains("value=\"" + Sql("SELECT backup_start_timeinf FROM serveroamoption") + "\" checked=\"checked\"", body);
+        }
+
+        [Fact]
+        public void ServerStatus_colours_each_server_by_its_status_and_opens_with_a_status_missing()
+        {
+            Sql("UPDATE serverstatus SET status = 3 WHERE name = 'Application Server'");
+            Sql("UPDATE serverstatus SET status = NULL WHERE name = 'Gateway Server'");
+            try
+            {
+                SiteHost.Reply page = host.Request("GET", "Menu/s8.ServerStatus.aspx", "", Admin(), null);
+                Assert.Equal(200, page.Status);
+                Assert.Matches("id=\"PanelApplication\"[^>]*background-color:Red", page.Body);
+                Assert.Matches("id=\"PanelDatabase\"[^>]*background-color:LightGreen", page.Body);
+            }
+            finally { Sql("UPDATE serverstatus SET status = 0 WHERE name IN ('Application Server', 'Gateway Server')"); }
+        }
+
+        [Fact]
+        public void MultiWebLink_parameter_add_counts_only_the_lists_own_parameters()
+        {
+            object full = Sql("INSERT INTO multiweblink_list (list_title) VALUES ('t10 full') RETURNING list_key");
+            object empty = Sql("INSERT INTO multiweblink_list (list_title) VALUES ('t10 empty') RETURNING list_key");
+            Sql("INSERT INTO multiweblink_parameter (list_key, param_name, param_value) SELECT @p0, 'p' || i, 1 FROM generate_series(1, 10) i", full);
+            try
+            {
+                string sid = Admin();
+                Assert.Contains("alert(", Post(sid, "Menu/m24_1.MultiWebLink.aspx", "list_key=" + full + "&type=0", null, "ButtonAdd").Body);
+                SiteHost.Reply added = Post(sid, "Menu/m24_1.MultiWebLink.aspx", "list_key=" + empty + "&type=0", null, "ButtonAdd");
+                Assert.StartsWith("/ucs/Menu/m24_2.MultiWebLink.aspx", added.Location);
+            }
+            finally
+            {
+                Sql("DELETE FROM multiweblink_parameter WHERE list_key IN (@p0, @p1)", full, empty);
+                Sql("DELETE FROM multiweblink_list WHERE list_key IN (@p0, @p1)", full, empty);
+            }
         }
 
         [Fact]
