@@ -70,7 +70,7 @@ namespace Tests
         [Fact]
         public void AccountAddedInTheAddDialog_IsStoredAndListed()
         {
-            string id = "t10-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string id = "test-" + Guid.NewGuid().ToString("N").Substring(0, 8);
             FormAccount accounts = new FormAccount(null);
             System.Windows.Forms.Timer fill = new System.Windows.Forms.Timer { Interval = 50 };
             fill.Tick += delegate
@@ -169,7 +169,7 @@ namespace Tests
             LogsInfo log = new LogsInfo
             {
                 logtypeServiceType = LOG_TYPE.LOG_SMSSEND, logtypeIconType = LOGS_ICON_TYPE.ICON_SMS_OUT,
-                strPeerName = "t10-" + Guid.NewGuid().ToString("N").Substring(0, 8), strNumberInf = "0101234", strMsg = "hello"
+                strPeerName = "test-" + Guid.NewGuid().ToString("N").Substring(0, 8), strNumberInf = "0101234", strMsg = "hello"
             };
             Func<bool> listed = () => ((Resco.Controls.SmartGrid.SmartGrid)Field(main, "rescoGridLogs")).Rows
                 .Any(row => (row["first_name"] ?? "").ToString() == log.strPeerName);
@@ -224,9 +224,9 @@ namespace Tests
             main.DataBaseHandler.LoadGeneralOptionFromDB(ref before);
             try
             {
-                main.SelectedLDAPInfo = new LDAPInfo { strServerName = "t10-ldap" };
+                main.SelectedLDAPInfo = new LDAPInfo { strServerName = "test-ldap" };
                 main.DataBaseHandler.LoadGeneralOptionFromDB(ref stored);
-                Assert.Equal("t10-ldap", stored.strSelectedLDAPServer);
+                Assert.Equal("test-ldap", stored.strSelectedLDAPServer);
             }
             finally
             {
@@ -263,7 +263,7 @@ namespace Tests
         {
             DataSet groups = new DataSet();
             groups.Tables.Add().Columns.Add("group_name");
-            groups.Tables[0].Rows.Add("t10 friends");
+            groups.Tables[0].Rows.Add("test friends");
             FormSelTargetGroupName dialog = new FormSelTargetGroupName(null, groups);
             try
             {

@@ -387,8 +387,8 @@ namespace Tests
         [Fact]
         public void MultiWebLink_parameter_add_counts_only_the_lists_own_parameters()
         {
-            object full = Sql("INSERT INTO multiweblink_list (list_title) VALUES ('t10 full') RETURNING list_key");
-            object empty = Sql("INSERT INTO multiweblink_list (list_title) VALUES ('t10 empty') RETURNING list_key");
+            object full = Sql("INSERT INTO multiweblink_list (list_title) VALUES ('test full') RETURNING list_key");
+            object empty = Sql("INSERT INTO multiweblink_list (list_title) VALUES ('test empty') RETURNING list_key");
             Sql("INSERT INTO multiweblink_parameter (list_key, param_name, param_value) SELECT @p0, 'p' || i, 1 FROM generate_series(1, 10) i", full);
             try
             {
