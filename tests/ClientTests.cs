@@ -15,7 +15,7 @@ namespace Tests
     public class ClientTests
     {
         // The login request carries the password as CCommonFunctionsLib.Encrypt(pwd, 12345) in hex
-        // (UCClientHandler.6.cs); the admin site's cryptographicClass must read it back.
+        // (UCClientHandler.ServerRequests.cs); the admin site's cryptographicClass must read it back.
         [Fact]
         public void LoginPasswordCipher_IsReadBackByTheServerDecrypt()
         {

@@ -5,12 +5,12 @@ namespace WelroRio
     // Constant classes and enums the code calls and no file of the first commit defines. Each value
     // is taken from the enum or comment that already holds it (MSG_INDEX, FUNCTIONCODE,
     // UCCLIENT_RESULT, PresenceNotifyField, LOG_TYPE, LOGIN_PROCESS, APP_TYPE, the _UCTI_* enums of
-    // Common.cs, the "Spec Type" comments of UCClientHandler.4.cs). A value marked "chosen" is not
+    // Common.cs, the "Spec Type" comments of UCClientHandler.GroupICRAndIMIndications.cs). A value marked "chosen" is not
     // fixed by anything in the code: it only keeps the case labels that use it distinct.
 
     /// <summary>
     /// UCS message API: header sizes, service groups (the MFC byte), the SFC codes of service groups
-    /// 2, 3 and 4, result codes and TLV ids read by UCClientHandler.2.cs.
+    /// 2, 3 and 4, result codes and TLV ids read by UCClientHandler.ProfileDirectoryAndPresenceIndications.cs.
     /// </summary>
     public static class CUCMSGAPI
     {
@@ -164,7 +164,7 @@ namespace WelroRio
     }
 
     /// <summary>
-    /// Field ids, service codes and result codes of UCClientHandler.4.cs.
+    /// Field ids, service codes and result codes of UCClientHandler.GroupICRAndIMIndications.cs.
     /// </summary>
     public static class VccToolConstant
     {
@@ -245,7 +245,7 @@ namespace WelroRio
     }
 
     /// <summary>
-    /// Request tags and function codes of UCClientHandler.7.cs.
+    /// Request tags and function codes of UCClientHandler.PresenceGroupAndICRRequests.cs.
     /// </summary>
     public static class CProtocol
     {
@@ -339,12 +339,12 @@ namespace WelroRio
 
         public enum EMMFGProtocolType
         {
-            MF_UC_IM_UMS_TYPE = 6                                  // "MF_UC_IM_UMS_TYPE = 6" (UCClientHandler.7.cs)
+            MF_UC_IM_UMS_TYPE = 6                                  // "MF_UC_IM_UMS_TYPE = 6" (UCClientHandler.PresenceGroupAndICRRequests.cs)
         }
     }
 
     /// <summary>
-    /// Field ids of UCClientHandler.5.cs: every name is the MSG_INDEX member of the same name.
+    /// Field ids of UCClientHandler.PictureAndOAMIndications.cs: every name is the MSG_INDEX member of the same name.
     /// </summary>
     public static class CCommonConstValueLib
     {

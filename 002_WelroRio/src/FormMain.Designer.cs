@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace WelroRio
 {
     // FormMain's designer part: the first commit declares the controls (FormMain.cs) and calls
-    // InitializeComponent (FormMain.3.cs) but has no designer code. This builds the control tree
+    // InitializeComponent (FormMain.Constructor.cs) but has no designer code. This builds the control tree
     // the other parts use: the five tab pages, their lists and templates (cell names as the
     // handlers compare them, list cells bound to the columns MakeTable* creates), the per-tab
     // soft-key menus, the timers and the event wiring. The layout is plain: 480 x 696 like the

@@ -1,5 +1,5 @@
 // Namespaces the client imports but names no type from (FormMain.cs, MSessionHandler.cs,
-// FormSelTargetGroupName.cs, UCClientHandler.4.cs, FormforwardDestination.cs). A namespace exists
+// FormSelTargetGroupName.cs, UCClientHandler.GroupICRAndIMIndications.cs, FormforwardDestination.cs). A namespace exists
 // only through a type in it, hence these.
 namespace uctalk
 {

@@ -115,7 +115,7 @@ namespace UCServer
             switch (strOperation)
             {
                 case "get_GrpNameGrpKey_FromKey_DataSet":
-                    // serialkey: the row's number, as the client numbers a group it adds (FormMain.7.cs).
+                    // serialkey: the row's number, as the client numbers a group it adds (FormMain.PresenceMembers.cs).
                     return Query("SELECT g.group_name, g.group_key, row_number() OVER (ORDER BY g.group_key)::integer AS serialkey " +
                         "FROM presence_group g WHERE g.owner_key = @key ORDER BY g.group_key",
                         "@key", Key(elCall, "user_key"));
