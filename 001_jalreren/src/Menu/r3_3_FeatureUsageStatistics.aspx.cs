@@ -63,7 +63,7 @@ namespace jalreren.Menu
             }
             catch (Exception ex)
             {
-                string kk = ex.Message + ", StackTrace : " + ex.StackTrace;
+                string errmsg = ex.Message + ", StackTrace : " + ex.StackTrace;
                 return -1;
             }
         }
@@ -333,7 +333,7 @@ namespace jalreren.Menu
             }
             catch (Exception ex)
             {
-                string kk = ex.Message + ", StackTrace : " + ex.StackTrace;
+                string errmsg = ex.Message + ", StackTrace : " + ex.StackTrace;
                 // Any failure here is swallowed: opening the connection, a non-numeric user key in
                 // int.Parse, or a bad row. Callers ignore the result and draw whatever was filled
                 // in.
@@ -611,7 +611,7 @@ namespace jalreren.Menu
             }
             catch (Exception ex)
             {
-                string kk = ex.Message + ", StackTrace : " + ex.StackTrace;
+                string errmsg = ex.Message + ", StackTrace : " + ex.StackTrace;
                 return false;
             }
         }

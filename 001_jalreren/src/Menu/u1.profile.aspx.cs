@@ -148,7 +148,7 @@ namespace jalreren.Menu
             }
             catch (Exception ex)
             {
-                string aaa = ex.Message + ", StackTrace : " + ex.StackTrace;
+                string errmsg = ex.Message + ", StackTrace : " + ex.StackTrace;
                 return -1;
             }
         }
@@ -366,7 +366,7 @@ namespace jalreren.Menu
             }
             catch (Exception ex)
             {
-                string aaa = ex.Message + ", StackTrace : " + ex.StackTrace;
+                string errmsg = ex.Message + ", StackTrace : " + ex.StackTrace;
                 return false;	
             }
 
@@ -423,7 +423,7 @@ namespace jalreren.Menu
             }
             catch (Exception ex)
             {
-                string aaa = ex.Message + ", StackTrace : " + ex.StackTrace;
+                string errmsg = ex.Message + ", StackTrace : " + ex.StackTrace;
                 if (conn != null)
                 {
                     conn.Close();
@@ -538,7 +538,7 @@ namespace jalreren.Menu
             }
             catch (Exception ex)
             {
-                string aaa = ex.Message + ", StackTrace : " + ex.StackTrace;
+                string errmsg = ex.Message + ", StackTrace : " + ex.StackTrace;
                 return false;
             }
 
@@ -702,7 +702,7 @@ namespace jalreren.Menu
                 }
                 catch (Exception ex)
                 {
-                    string aaa = ex.Message + ", StackTrace : " + ex.StackTrace;
+                    string errmsg = ex.Message + ", StackTrace : " + ex.StackTrace;
                     return false;
                 }
 
