@@ -66,26 +66,26 @@ namespace WelroRio
                 aIdCol.AllowDBNull = true;
                 dbUserTable.Columns.Add(aIdCol);
 
-                DataColumn aTitleCol = new DataColumn("userid");
-                aTitleCol.DataType = System.Type.GetType("System.String");
-                aTitleCol.AllowDBNull = true;
-                dbUserTable.Columns.Add(aTitleCol);
+                DataColumn aUserIdCol = new DataColumn("userid");
+                aUserIdCol.DataType = System.Type.GetType("System.String");
+                aUserIdCol.AllowDBNull = true;
+                dbUserTable.Columns.Add(aUserIdCol);
 
                 DataColumn aNameCol = new DataColumn("name");
                 aNameCol.DataType = System.Type.GetType("System.String");
                 aNameCol.AllowDBNull = true;
                 dbUserTable.Columns.Add(aNameCol);
 
-                DataColumn aPlanDateCol = new DataColumn("department");
-                aPlanDateCol.DataType = System.Type.GetType("System.String");
-                aPlanDateCol.AllowDBNull = true;
-                dbUserTable.Columns.Add(aPlanDateCol);
+                DataColumn aDepartmentCol = new DataColumn("department");
+                aDepartmentCol.DataType = System.Type.GetType("System.String");
+                aDepartmentCol.AllowDBNull = true;
+                dbUserTable.Columns.Add(aDepartmentCol);
 
                 // 1 means ticked and 0 means unticked. The column is Int32, not Boolean.
-                DataColumn aComtCol = new DataColumn("isselected");
-                aComtCol.DataType = System.Type.GetType("System.Int32");
-                aComtCol.AllowDBNull = true;
-                dbUserTable.Columns.Add(aComtCol);
+                DataColumn aSelectedCol = new DataColumn("isselected");
+                aSelectedCol.DataType = System.Type.GetType("System.Int32");
+                aSelectedCol.AllowDBNull = true;
+                dbUserTable.Columns.Add(aSelectedCol);
 
                 // The serialkey values run 1 to 8, one per sample person.
                 DataRow aaRow = dbUserTable.NewRow();
