@@ -821,7 +821,7 @@ namespace jalreren
                 sqlCmd.Parameters.AddWithValue("@password", password);
                 sqlCmd.Parameters.AddWithValue("@key_value", key_value);
 
-                i = int.Parse(sqlCmd.ExecuteNonQuery().ToString());
+                i = sqlCmd.ExecuteNonQuery();
                 connection.Close();
 
                 if (i > 0)
@@ -1409,7 +1409,7 @@ namespace jalreren
                                 selectString = "UPDATE userinf SET picture_index = '" + filename + "' WHERE user_key = @ukey";
                                 sqlCmd = new NpgsqlCommand(selectString, connection);
                                 sqlCmd.Parameters.AddWithValue("@ukey", ukey);
-                                i = int.Parse(sqlCmd.ExecuteNonQuery().ToString());
+                                i = sqlCmd.ExecuteNonQuery();
                                 if (i > 0)
                                 {
                                     connection.Close();
@@ -1469,7 +1469,7 @@ namespace jalreren
                             selectString = "UPDATE userinf SET picture_index = '" + filename + "' WHERE user_key = @ukey";
                             sqlCmd = new NpgsqlCommand(selectString, connection);
                             sqlCmd.Parameters.AddWithValue("@ukey", ukey);
-                            i = int.Parse(sqlCmd.ExecuteNonQuery().ToString());
+                            i = sqlCmd.ExecuteNonQuery();
                             if (i > 0)
                             {
                                 connection.Close();

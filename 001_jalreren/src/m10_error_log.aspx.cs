@@ -287,7 +287,7 @@ namespace jalreren
                 cmd.Parameters.AddWithValue("@category", ddl ?? "");
                 cmd.Parameters.AddWithValue("@code", code_ ?? "");
                 cmd.Parameters.AddWithValue("@item", item_ ?? "");
-                int tmp_result = int.Parse(cmd.ExecuteNonQuery().ToString());
+                int tmp_result = cmd.ExecuteNonQuery();
 
                 conn.Close();
 
@@ -318,7 +318,7 @@ namespace jalreren
                 String cmdStr = "UPDATE serveroamoption SET faultlog_filesize = @filesize";
                 NpgsqlCommand cmd = new NpgsqlCommand(cmdStr, conn);
                 cmd.Parameters.AddWithValue("@filesize", int.Parse(TextBoxFileSize.Text));
-                int tmp_result = int.Parse(cmd.ExecuteNonQuery().ToString());
+                int tmp_result = cmd.ExecuteNonQuery();
                 conn.Close();
                 if (tmp_result > 0)
                 {

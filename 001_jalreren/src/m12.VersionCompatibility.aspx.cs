@@ -268,7 +268,7 @@ namespace jalreren
                 NpgsqlCommand objQuery = new NpgsqlCommand(szQuery, DBConnection);
                 objQuery.Parameters.AddWithValue("@version", v);
                 
-                int iResult1 = int.Parse(objQuery.ExecuteNonQuery().ToString());
+                int iResult1 = objQuery.ExecuteNonQuery();
                 DBConnection.Close();
 
                 // Zero affected rows counts as failure, the same as an exception.
@@ -443,7 +443,7 @@ namespace jalreren
                 NpgsqlCommand objQuery = new NpgsqlCommand(szQuery, DBConnection);
                 objQuery.Parameters.AddWithValue("@version", version);
                 objQuery.Parameters.AddWithValue("@key", long.Parse(version_key));
-                int iResult1 = int.Parse(objQuery.ExecuteNonQuery().ToString());
+                int iResult1 = objQuery.ExecuteNonQuery();
                 DBConnection.Close();
                 if (iResult1 > 0)
                 {

@@ -333,7 +333,7 @@ namespace jalreren
                 NpgsqlCommand MyCommand1 = new NpgsqlCommand(SQLString, MyConnection2);
                 MyCommand1.Parameters.AddWithValue("allowed_admin_level", intvl);
                 MyCommand1.Parameters.AddWithValue("admin_number", int.Parse(pt));
-                int MyResult = int.Parse(MyCommand1.ExecuteNonQuery().ToString());
+                int MyResult = MyCommand1.ExecuteNonQuery();
                 MyConnection2.Close();
                 if (MyResult > 0) ret = true;
                 else ret = false;
@@ -455,7 +455,7 @@ namespace jalreren
                 NpgsqlCommand MyCommand1 = new NpgsqlCommand(SQLString, MyConnection2);
                 MyCommand1.Parameters.AddWithValue("allowed_admin_level", int.Parse(admin_level));
                 MyCommand1.Parameters.AddWithValue("admin_number", int.Parse(menu_no));
-                int MyResult = int.Parse(MyCommand1.ExecuteNonQuery().ToString());
+                int MyResult = MyCommand1.ExecuteNonQuery();
                 MyConnection2.Close();
                 if (MyResult > 0) ret = true;
                 else ret = false;

@@ -310,7 +310,7 @@ namespace jalreren
 
 
 				//put results into a variable
-				int result = int.Parse(myCommand.ExecuteNonQuery().ToString()); 
+				int result = myCommand.ExecuteNonQuery(); 
 
 				//close your connection object
 				conn.Close();
@@ -425,7 +425,7 @@ namespace jalreren
 
 
 				//put results into a variable
-				int result = int.Parse(myCommand.ExecuteNonQuery().ToString()); 
+				int result = myCommand.ExecuteNonQuery(); 
 
 				//close your connection object
 				conn.Close();
@@ -558,7 +558,7 @@ namespace jalreren
 
 
 				//put results into a variable
-				int result = int.Parse(myCommand.ExecuteNonQuery().ToString()); 
+				int result = myCommand.ExecuteNonQuery(); 
 
 				//close your connection object
 				conn.Close();

@@ -197,7 +197,7 @@ namespace jalreren
                 sqlCmd1.Parameters.AddWithValue("folderkey", folderkey);
                 sqlCmd1.Parameters.AddWithValue("keyvalue", key_value);
 
-                int iresult = int.Parse(sqlCmd1.ExecuteNonQuery().ToString());
+                int iresult = sqlCmd1.ExecuteNonQuery();
                 sqlConnection1.Close();
                 if (iresult > 0) blsUpdateDone = true;
             }

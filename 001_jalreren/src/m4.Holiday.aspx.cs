@@ -778,7 +778,7 @@ namespace jalreren{
                 dbCmd.Parameters.AddWithValue("@date", date_value);
                 dbCmd.Parameters.AddWithValue("@description", holiday_value);
                 dbCmd.Parameters.AddWithValue("@seq", seq_value);
-                int return_OK = int.Parse(dbCmd.ExecuteNonQuery().ToString());   // update
+                int return_OK = dbCmd.ExecuteNonQuery();   // update
                 dbConn.Close();
 
                 if (return_OK > 0)

@@ -175,7 +175,7 @@ namespace jalreren
                         "WHERE serverinf_serialkey = '1'";
                 cmd = new NpgsqlCommand(strsql, con);
                 // ExecuteNonQuery returns the number of rows affected.
-                i = int.Parse(cmd.ExecuteNonQuery().ToString());
+                i = cmd.ExecuteNonQuery();
                 con.Close();
 
                 if (i > 0)
@@ -354,7 +354,7 @@ namespace jalreren
                 strsql = "UPDATE serverinf SET authentication_header = '" + v.ToString() + "' " +
                         "WHERE serverinf_serialkey = '1'";
                 cmd = new NpgsqlCommand(strsql, con);
-                i = int.Parse(cmd.ExecuteNonQuery().ToString());
+                i = cmd.ExecuteNonQuery();
                 con.Close();
 
                 if (i > 0)
@@ -389,7 +389,7 @@ namespace jalreren
                 strsql = "UPDATE serverinf SET encription = '" + v.ToString() + "' " +
                         "WHERE serverinf_serialkey = '1'";
                 cmd = new NpgsqlCommand(strsql, con);
-                i = int.Parse(cmd.ExecuteNonQuery().ToString());
+                i = cmd.ExecuteNonQuery();
                 con.Close();
 
                 if (i > 0)

@@ -653,7 +653,7 @@ namespace jalreren.Menu
                 command.Parameters.AddWithValue("replace2", tbR2.Text);
                 command.Parameters.AddWithValue("replace3", tbR3.Text);
                 command.Parameters.AddWithValue("replace4", tbR4.Text);
-                valid = int.Parse(command.ExecuteNonQuery().ToString());
+                valid = command.ExecuteNonQuery();
 
                 conn.Close();
 
@@ -748,7 +748,7 @@ namespace jalreren.Menu
                 command.Parameters.AddWithValue("return_email_address", tbEmailTobeReturned.Text);
                 command.Parameters.AddWithValue("connect_type", int.Parse(stmp_connection_method));
                 command.Parameters.AddWithValue("use_spa", iSpa);
-                valid = int.Parse(command.ExecuteNonQuery().ToString());
+                valid = command.ExecuteNonQuery();
 
                 tran.Commit();
                 conn.Close();

@@ -348,7 +348,7 @@ namespace jalreren.Menu
                 myCommand.Parameters.Add(new NpgsqlParameter("work_day", daysinfo));
 
                 // ExecuteNonQuery returns the number of rows affected.
-                int result = int.Parse(myCommand.ExecuteNonQuery().ToString());
+                int result = myCommand.ExecuteNonQuery();
 
                 myConnection.Close();
 

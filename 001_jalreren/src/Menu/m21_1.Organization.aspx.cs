@@ -214,7 +214,7 @@ namespace jalreren.Menu
                 npgsqlcmd.Parameters.AddWithValue("@newname", newname);
                 npgsqlcmd.Parameters.AddWithValue("@serialkey", int.Parse(serialkey));
 
-                int iAffectedCount = int.Parse(npgsqlcmd.ExecuteNonQuery().ToString());
+                int iAffectedCount = npgsqlcmd.ExecuteNonQuery();
                 npgsqlconn.Close();
 
                 if (iAffectedCount > 0)

@@ -298,7 +298,7 @@ namespace jalreren.Menu
                 NpgsqlCommand objCmd = new NpgsqlCommand(strCmd, objConn);
                 objCmd.Parameters.AddWithValue("office_department", TreeView1.SelectedNode.Text);
                 objCmd.Parameters.AddWithValue("user_key", Request_Key ?? "");
-                int status = int.Parse(objCmd.ExecuteNonQuery().ToString());
+                int status = objCmd.ExecuteNonQuery();
                 objConn.Close();
 
                 if (status > 0)

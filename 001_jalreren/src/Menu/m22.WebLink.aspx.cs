@@ -279,7 +279,7 @@ namespace jalreren.Menu
 				updateComm.Parameters.Add(new NpgsqlParameter("@viewtype", Int32.Parse(DropDownListViewType.SelectedValue)));
 				updateComm.Parameters.Add(new NpgsqlParameter("@title", TextBoxName.Text));
 				updateComm.Parameters.Add(new NpgsqlParameter("@url", TextBoxURL.Text));
-				int result1 = Int32.Parse(updateComm.ExecuteNonQuery().ToString());
+				int result1 = updateComm.ExecuteNonQuery();
 				Conn.Close();
 
 				if (result1 > 0)
@@ -322,7 +322,7 @@ namespace jalreren.Menu
 				string deleteCommandText = "DELETE FROM weblink_parameter WHERE param_name = @name";
 				NpgsqlCommand deleteComm = new NpgsqlCommand(deleteCommandText, Conn);
 				deleteComm.Parameters.Add(new NpgsqlParameter("@name", param_name ?? ""));
-				int result1 = Int32.Parse(deleteComm.ExecuteNonQuery().ToString());
+				int result1 = deleteComm.ExecuteNonQuery();
 				Conn.Close();
 
 				if (result1 > 0)

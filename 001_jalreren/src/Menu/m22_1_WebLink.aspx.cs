@@ -262,7 +262,7 @@ namespace jalreren.Menu
                 cmd.Parameters.AddWithValue("@param_name", param_name ?? "");
                 cmd.Parameters.AddWithValue("@param_value", param_type);
                 cmd.Parameters.AddWithValue("@sequence_no", sequence_no);
-                int returnedValue = int.Parse(cmd.ExecuteNonQuery().ToString());
+                int returnedValue = cmd.ExecuteNonQuery();
 
                 conn.Close();
 

@@ -430,7 +430,7 @@ namespace jalreren.Menu
                 {
                     nc.Parameters.AddWithValue("client_key", int.Parse(LabelKey.Text));
                 }
-                int iUpdateCount = int.Parse(nc.ExecuteNonQuery().ToString());
+                int iUpdateCount = nc.ExecuteNonQuery();
                 dbcon.Close();
 
                 if (iUpdateCount > 0)
@@ -715,7 +715,7 @@ namespace jalreren.Menu
 
                 Npgsql.NpgsqlCommand nc = new Npgsql.NpgsqlCommand(strSql, dbcon);
                 nc.Parameters.AddWithValue("client_key", int.Parse(LabelKey.Text));
-                int iUpdateCount = int.Parse(nc.ExecuteNonQuery().ToString());
+                int iUpdateCount = nc.ExecuteNonQuery();
                 dbcon.Close();
 
                 if (iUpdateCount > 0)

@@ -414,7 +414,7 @@ namespace jalreren.Menu
                 myCommand.Parameters.AddWithValue("@template_key", int.Parse(DropDownListTemplate.SelectedValue.ToString()));
 
                 // Number of rows affected. A value of 0 means no template has the selected key.
-                int cnt = int.Parse(myCommand.ExecuteNonQuery().ToString());
+                int cnt = myCommand.ExecuteNonQuery();
                 myConnection.Close();
 
                 if (cnt > 0) returnvalue = true;

@@ -253,7 +253,7 @@ namespace jalreren.Menu
 
                 myDBCmd = new NpgsqlCommand(theselectcmd, myDBConn);
                 myDBCmd.Parameters.AddWithValue("@param_name", param_name ?? "");
-                int count = Int32.Parse(myDBCmd.ExecuteNonQuery().ToString());
+                int count = myDBCmd.ExecuteNonQuery();
                 myDBConn.Close();
 
                 if (count > 0)

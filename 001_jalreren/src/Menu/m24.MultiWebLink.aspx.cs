@@ -616,7 +616,7 @@ namespace jalreren.Menu
 
                 // ExecuteNonQuery returns the number of rows changed. Any count above zero is
                 // reported as success.
-                int nClass = int.Parse(cmd.ExecuteNonQuery().ToString());
+                int nClass = cmd.ExecuteNonQuery();
                 cn.Close();
 
                 if (nClass > 0)
@@ -753,7 +753,7 @@ namespace jalreren.Menu
                 NpgsqlCommand cmd = new NpgsqlCommand(sql, cn);
                 cmd.Parameters.AddWithValue("@list_key", list_key);
 
-                int nClass = int.Parse(cmd.ExecuteNonQuery().ToString());
+                int nClass = cmd.ExecuteNonQuery();
                 cn.Close();
 
                 if (nClass > 0)
@@ -778,7 +778,7 @@ namespace jalreren.Menu
                 NpgsqlCommand cmd = new NpgsqlCommand(sql, cn);
                 cmd.Parameters.AddWithValue("@list_key", list_key);
 
-                int nClass = int.Parse(cmd.ExecuteNonQuery().ToString());
+                int nClass = cmd.ExecuteNonQuery();
                 cn.Close();
 
                 if (nClass > 0)

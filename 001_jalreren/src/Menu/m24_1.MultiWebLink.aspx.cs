@@ -338,7 +338,7 @@ namespace jalreren.Menu
                 myCommand.Parameters.AddWithValue("@list_title", TextBoxName.Text);
                 myCommand.Parameters.AddWithValue("@list_url", TextBoxURL.Text);
                 myCommand.Parameters.AddWithValue("@list_key", int.Parse(Requested_param_key));
-                int updateResultNumber = int.Parse(myCommand.ExecuteNonQuery().ToString());
+                int updateResultNumber = myCommand.ExecuteNonQuery();
                 myConnection.Close();
 
                 if (updateResultNumber > 0)
@@ -419,7 +419,7 @@ namespace jalreren.Menu
                 NpgsqlCommand myCommand = new NpgsqlCommand(strsql, myConnection);
                 myCommand.Parameters.AddWithValue("@param_name", param_name);
                 myCommand.Parameters.AddWithValue("@list_key", int.Parse(Requested_param_key));
-                int resultNumber = int.Parse(myCommand.ExecuteNonQuery().ToString());
+                int resultNumber = myCommand.ExecuteNonQuery();
                 myConnection.Close();
 
                 if (resultNumber > 0)

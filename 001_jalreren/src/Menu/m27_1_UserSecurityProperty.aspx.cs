@@ -229,7 +229,7 @@ namespace jalreren.Menu
                 command.Parameters.AddWithValue(":account_disabled", CheckBox_account_disabled.Checked);
                 command.Parameters.AddWithValue(":must_change_password", CheckBox_must_change_password.Checked);
                 command.Parameters.AddWithValue(":client_key", int.Parse(LabelKey.Text));
-                result = int.Parse(command.ExecuteNonQuery().ToString());
+                result = command.ExecuteNonQuery();
 
                 conn.Close();
 

@@ -564,7 +564,7 @@ namespace jalreren.Menu
                 // The key comes from LabelKey, which was filled from the database on first load
                 // and kept in view state, not from the query string.
                 db_cmd.Parameters.AddWithValue("@client_key", int.Parse(LabelKey.Text));
-                int iCnt = int.Parse(db_cmd.ExecuteNonQuery().ToString());
+                int iCnt = db_cmd.ExecuteNonQuery();
                 // The connection is closed before the gateway is contacted; the check methods open
                 // their own.
                 DBConn.Close();

@@ -679,7 +679,7 @@ namespace jalreren.Menu
                 }
                 // ExecuteNonQuery returns the number of affected rows. An UPDATE whose key no
                 // longer exists returns 0, and the save reports failure.
-                int count = int.Parse(command.ExecuteNonQuery().ToString());
+                int count = command.ExecuteNonQuery();
                 conn.Close();
 
                 if (count > 0)

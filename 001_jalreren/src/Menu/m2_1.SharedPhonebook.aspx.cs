@@ -199,7 +199,7 @@ namespace jalreren.Menu
                 NpgsqlCommand updateComm = new NpgsqlCommand(updateCommandText, Conn);
                 updateComm.Parameters.Add(new NpgsqlParameter("@phone", TextBoxNewNumber.Text));
                 updateComm.Parameters.Add(new NpgsqlParameter("@key", Request_Key ?? ""));
-                int result1 = int.Parse(updateComm.ExecuteNonQuery().ToString());
+                int result1 = updateComm.ExecuteNonQuery();
                 Conn.Close();
 
                 if (result1 > 0)

@@ -508,7 +508,7 @@ namespace jalreren.Menu
                 cmd.Parameters.AddWithValue("@vip2", (object)vip2 ?? DBNull.Value);
                 cmd.Parameters.AddWithValue("@system_key", LabelSystemKey.Text);
 
-                int retCommand = int.Parse(cmd.ExecuteNonQuery().ToString());
+                int retCommand = cmd.ExecuteNonQuery();
                 con.Close();
                 if (retCommand > 0)
                 {

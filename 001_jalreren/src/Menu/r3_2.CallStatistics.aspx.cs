@@ -635,8 +635,8 @@ namespace jalreren.Menu
                 {
                     while (rdr.Read())
                     {
-                        first_name = rdr.GetString(0).ToString();
-                        user_id = rdr.GetString(1).ToString();
+                        first_name = rdr.GetString(0);
+                        user_id = rdr.GetString(1);
                         user_key = rdr.GetInt32(2).ToString();
 
                         userlistItem = new ListItem();

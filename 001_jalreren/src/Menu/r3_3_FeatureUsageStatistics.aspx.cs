@@ -590,8 +590,8 @@ namespace jalreren.Menu
                 {
                     while (objDataReader1.Read())
                     {
-                        name = objDataReader1.GetString(0).ToString();
-                        userid = objDataReader1.GetString(1).ToString();
+                        name = objDataReader1.GetString(0);
+                        userid = objDataReader1.GetString(1);
                         userkey = objDataReader1.GetInt32(2).ToString();
                         ListItem objTmp = new ListItem();
                         objTmp.Text = name + "(" + userid + ")";

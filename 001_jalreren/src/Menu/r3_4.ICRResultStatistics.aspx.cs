@@ -614,8 +614,8 @@ namespace jalreren.Menu
                 {
                     while (dr.Read() == true)
                     {
-                        strName = dr.GetString(0).ToString();
-                        strUserID = dr.GetString(1).ToString();
+                        strName = dr.GetString(0);
+                        strUserID = dr.GetString(1);
                         strUserKey = dr.GetInt32(2).ToString();
                         ListItem1 = new ListItem();
                         ListItem1.Text = strName + "(" + strUserID + ")";

@@ -140,7 +140,7 @@ namespace jalreren.Menu
                 comm.Parameters.AddWithValue("@maximum_number_of_entry", int.Parse(entry));
                 comm.Parameters.AddWithValue("@search_base", base_value);
                 comm.Parameters.AddWithValue("@serial_key", Requested_key);
-                int res = int.Parse(comm.ExecuteNonQuery().ToString());
+                int res = comm.ExecuteNonQuery();
 
                 newConn.Close();
 

@@ -163,7 +163,7 @@ namespace jalreren.Menu
                     cmd.Parameters.AddWithValue("v1", v1);
                     cmd.Parameters.AddWithValue("v2", v2);
                     cmd.Parameters.AddWithValue("v3", v3);
-                    int affectedrows = int.Parse(cmd.ExecuteNonQuery().ToString());
+                    int affectedrows = cmd.ExecuteNonQuery();
                     conn.Close();
                     if (affectedrows > 0) ret = true;
                 }
@@ -200,7 +200,7 @@ namespace jalreren.Menu
                     while (result.Read())
                     {
                         RadioButtonListWeekday.SelectedIndex = result.GetInt32(0);
-                        RadioButtonListTime.SelectedValue = result.GetString(1).ToString();
+                        RadioButtonListTime.SelectedValue = result.GetString(1);
                         RadioButtonListPeriod.SelectedValue = result.GetInt32(2).ToString();
                     }
                     result.Close();
@@ -270,7 +270,7 @@ namespace jalreren.Menu
                 // row was updated.
                 string cmdStr = "UPDATE serveroamoption SET on_demand_backup_request  = true ";
                 NpgsqlCommand cmd = new NpgsqlCommand(cmdStr, conn);
-                int affectedrows = int.Parse(cmd.ExecuteNonQuery().ToString());
+                int affectedrows = cmd.ExecuteNonQuery();
                 conn.Close();
                 if (affectedrows > 0) ret = true;
             }

@@ -238,7 +238,7 @@ namespace jalreren.Menu
 				NpgsqlCommand myCommand = new NpgsqlCommand(strsql, myConnection);
 				myCommand.Parameters.AddWithValue("@client_key", client_key);
 				//
-				int iResult = int.Parse(myCommand.ExecuteNonQuery().ToString()); 
+				int iResult = myCommand.ExecuteNonQuery(); 
 				//
 				myConnection.Close();
 				//

@@ -143,7 +143,7 @@ namespace jalreren.Menu
                         switch (query_type)
                         {
                             case 0:
-                                Return = dr.GetString(0).ToString();
+                                Return = dr.GetString(0);
                                 break;
                             case 1:
                                 // GetInt32 needs an integer status column. A NULL status throws,

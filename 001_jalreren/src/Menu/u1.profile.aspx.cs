@@ -690,7 +690,7 @@ namespace jalreren.Menu
                     AddTextParameter(myCmd, "@seqno", seqno);
                     // ExecuteNonQuery returns the number of rows changed; 0 means the WHERE clause
                     // matched nothing and ret stays false.
-                    int myInt = int.Parse(myCmd.ExecuteNonQuery().ToString());
+                    int myInt = myCmd.ExecuteNonQuery();
 
                     // 데이터베이스 닫기
                     conn.Close();
