@@ -81,19 +81,11 @@ namespace jalreren.Menu
         
         protected void Page_Load(object sender, EventArgs e)
         {
-            //check user's class for security. class 0 user can access this page directly.
-            if (CheckUserClass() == 0)
+            //check user's class. if not good information, redirect to main page.
+            if (CheckUserClass() == -1)
             {
-                //do nothing.
-            }
-            else
-            {
-                //check user's class. if not good information, redirect to main page.
-                if (CheckUserClass() == -1)
-                {
-                    Response.Redirect("FormSessionClosed.aspx");
-                    return;
-                }
+                Response.Redirect("FormSessionClosed.aspx");
+                return;
             }
 
             Requested_client_key = Request.QueryString["client_key"];
