@@ -375,11 +375,7 @@ namespace WelroRio
                         if (bIfShow == true)
                             frmStatusChg.Show();
                         else
-                        {
-                            this.Text = strCaption;
-                            frmStatusChg.Dispose();
-                            frmStatusChg = null;
-                        }
+                            frmStatusChg_Closed(frmStatusChg, EventArgs.Empty);
                     }
                     break;
                 default :
