@@ -757,39 +757,36 @@ namespace WelroRio
                         Cursor.Current = Cursors.WaitCursor;
                         // Filtering runs on every search, including a repeat of the last Outlook
                         // query; the grid was cleared above.
-                        if (this.txtbxInputSearch.Text.Trim().Length > 0)
+                        strSearchInput = txtbxInputSearch.Text.Trim();
+                        if (dtOutlook.Rows.Count > 0)
                         {
-                            strSearchInput = txtbxInputSearch.Text.Trim();
-                            if (dtOutlook.Rows.Count > 0)
+                            string strFilterValue = EscapeFilterLikeValue(strSearchInput);
+                            // Matches the text anywhere in the name fields, nickname, company,
+                            // department, office phone and mobile phone. Email and home phone
+                            // are not searched.
+                            strBuilder.AppendFormat("full_name LIKE '%{0}%' OR ", strFilterValue);
+                            strBuilder.AppendFormat("first_name LIKE '%{0}%' OR ", strFilterValue);
+                            strBuilder.AppendFormat("last_name LIKE '%{0}%' OR ", strFilterValue);
+                            strBuilder.AppendFormat("nickname LIKE '%{0}%' OR ", strFilterValue);
+                            strBuilder.AppendFormat("office_name LIKE '%{0}%' OR ", strFilterValue);
+                            strBuilder.AppendFormat("office_department LIKE '%{0}%' OR ", strFilterValue);
+                            strBuilder.AppendFormat("office_telephone LIKE '%{0}%' OR ", strFilterValue);
+                            strBuilder.AppendFormat("cellular_phone LIKE '%{0}%'", strFilterValue);
+
+                            System.Data.DataRow[] dr = dtOutlook.Select(strBuilder.ToString());
+                            if (dr.Length > 0)
                             {
-                                string strFilterValue = EscapeFilterLikeValue(strSearchInput);
-                                // Matches the text anywhere in the name fields, nickname, company,
-                                // department, office phone and mobile phone. Email and home phone
-                                // are not searched.
-                                strBuilder.AppendFormat("full_name LIKE '%{0}%' OR ", strFilterValue);
-                                strBuilder.AppendFormat("first_name LIKE '%{0}%' OR ", strFilterValue);
-                                strBuilder.AppendFormat("last_name LIKE '%{0}%' OR ", strFilterValue);
-                                strBuilder.AppendFormat("nickname LIKE '%{0}%' OR ", strFilterValue);
-                                strBuilder.AppendFormat("office_name LIKE '%{0}%' OR ", strFilterValue);
-                                strBuilder.AppendFormat("office_department LIKE '%{0}%' OR ", strFilterValue);
-                                strBuilder.AppendFormat("office_telephone LIKE '%{0}%' OR ", strFilterValue);
-                                strBuilder.AppendFormat("cellular_phone LIKE '%{0}%'", strFilterValue);
-
-                                System.Data.DataRow[] dr = dtOutlook.Select(strBuilder.ToString());
-                                if (dr.Length > 0)
+                                for (int i = 0; i < dr.Length; i++)
                                 {
-                                    for (int i = 0; i < dr.Length; i++)
-                                    {
-                                        dtSearchOutlook.ImportRow(dr[i]);
-                                    }
-
-                                    // The grid is bound only when something matched; with no match
-                                    // it stays empty.
-                                    rescoGridSearch.DataSource = dtSearchOutlook;
-                                    rescoGridSearch.Update();
+                                    dtSearchOutlook.ImportRow(dr[i]);
                                 }
 
+                                // The grid is bound only when something matched; with no match
+                                // it stays empty.
+                                rescoGridSearch.DataSource = dtSearchOutlook;
+                                rescoGridSearch.Update();
                             }
+
                         }
                         
                         

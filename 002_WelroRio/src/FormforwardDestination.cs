@@ -382,20 +382,12 @@ namespace WelroRio
             // check with same search string.
             if (strSearchInput == txtbxInputSearch.Text.Trim())
             {
-                // more data available.
-                if (iCurrentPageNum + 1 < iTotalPageNum)
-                {
-                    iCurrentPageNum += 1;
-                    // The result arrives later through delegateUserSearch. The timer restores the
-                    // cursor after 5 seconds if no reply turns it off first.
-                    frmMainWnd.WebHandler.GetAllUserInfoFromSearchStrWithOffSet(strSearchInput, iCurrentPageNum, ref dbSearchResult, delegateUserSearch);
-                    timerFunction.Enabled = true;
-                }
-                else
-                {
-                    // do nothing.. just return. let user  know there is no more left data.
-                    return;
-                }
+                // more data available (the last page returned above).
+                iCurrentPageNum += 1;
+                // The result arrives later through delegateUserSearch. The timer restores the
+                // cursor after 5 seconds if no reply turns it off first.
+                frmMainWnd.WebHandler.GetAllUserInfoFromSearchStrWithOffSet(strSearchInput, iCurrentPageNum, ref dbSearchResult, delegateUserSearch);
+                timerFunction.Enabled = true;
             }
             else
             {
