@@ -49,9 +49,9 @@ namespace Tests
             return owner.GetType().GetField(name, Private).GetValue(owner);
         }
 
-        internal static void Click(object form, string handler)
+        internal static void Click(object form, string handler, EventArgs args = null)
         {
-            form.GetType().GetMethod(handler, Private).Invoke(form, new object[] { form, EventArgs.Empty });
+            form.GetType().GetMethod(handler, Private).Invoke(form, new object[] { form, args ?? EventArgs.Empty });
         }
 
         // The client's settings database beside the program.
@@ -137,7 +137,7 @@ namespace Tests
             {
                 FormSettingDialingRule form = new FormSettingDialingRule(main);
                 form.Show();
-                form.GetType().GetMethod("rescoImgBtnEnblockDialingOn_MouseDown", Private).Invoke(form, new object[] { form, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                Click(form, "rescoImgBtnEnblockDialingOn_MouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
                 Click(form, "menuItemBack_Click");
                 form.Dispose();
 
@@ -244,8 +244,8 @@ namespace Tests
             try
             {
                 main.SIPHandler.MyIMStatus = (int)PRESENCE_TYPE.PRES_ONLINE;
-                object press = Activator.CreateInstance(typeof(Resco.Controls.AdvancedList.CellEventArgs), Private, null, new object[] { Field(main, "cellButtonChangeIM"), null, 0, 0 }, null);
-                main.GetType().GetMethod("rescoadvlstMyInfo_ButtonClick", Private).Invoke(main, new object[] { main, press });
+                EventArgs press = (EventArgs)Activator.CreateInstance(typeof(Resco.Controls.AdvancedList.CellEventArgs), Private, null, new object[] { Field(main, "cellButtonChangeIM"), null, 0, 0 }, null);
+                Click(main, "rescoadvlstMyInfo_ButtonClick", press);
                 FormStatusChange status = (FormStatusChange)Field(main, "frmStatusChg");
                 Assert.Equal((int)FormStatusChange.IMSTATUSDISPLAY.IMSTATUSDIS_ONLINE, status.IMStatusIndex);
 
@@ -287,7 +287,7 @@ namespace Tests
                 sms.Show();
                 sms.AddTargetNumberInfo("A", "7201");
                 CloseFirstMessageBox(text => told = true);
-                sms.GetType().GetMethod("rescoImgBtnFixedLine_MouseDown", Private).Invoke(sms, new object[] { sms, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                Click(sms, "rescoImgBtnFixedLine_MouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
                 sms.AddTargetNumberInfo("B", "5550001");
 
                 Assert.True(told);
