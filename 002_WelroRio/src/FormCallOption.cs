@@ -406,19 +406,12 @@ namespace WelroRio
             // A negative index means no row is selected, and the flags are left as they are.
             if (iVMIndex >= 0)
             {
-                for (int iIndex = 0; iIndex < this.stVMInfo.Length; iIndex++)
-                {
-                    this.stVMInfo[iIndex].bIsSelected = false;
-                }
-                // Exactly one entry is flagged afterwards, the one shown on the selected row.
+                // Exactly one entry is flagged afterwards, the one shown on the selected row (rows
+                // skip the entries with no group number).
                 int iRow = -1;
                 for (int iIndex = 0; iIndex < this.stVMInfo.Length; iIndex++)
                 {
-                    if (!string.IsNullOrEmpty(this.stVMInfo[iIndex].strGroupNumber) && (++iRow == iVMIndex))
-                    {
-                        this.stVMInfo[iIndex].bIsSelected = true;
-                        break;
-                    }
+                    this.stVMInfo[iIndex].bIsSelected = !string.IsNullOrEmpty(this.stVMInfo[iIndex].strGroupNumber) && (++iRow == iVMIndex);
                 }
             }
         }
