@@ -16,6 +16,7 @@ namespace jalreren.Menu
         String language_value;
         globalClass gclass = new globalClass();
         languageClass lclass = new languageClass();
+        dbClass dclass = new dbClass();
 
         private void displayLabelInfo(String msg)
         {
@@ -37,8 +38,27 @@ namespace jalreren.Menu
             CheckBoxSSL.Text = lclass.displayLanguageXML("common.LDAPSSL", language_value);
         }
 
+        /// <summary>
+        /// The list page's rule (form 209): 1 allowed, 0 class too low, -1 with no class in the session.
+        /// </summary>
+        private int CheckUserClass()
+        {
+            try
+            {
+                return dclass.GetClassOfThisForm("209") >= int.Parse(Session["userclass"].ToString()) ? 1 : 0;
+            }
+            catch (Exception)
+            {
+                return -1;
+            }
+        }
+
         protected void Page_Load(object sender, EventArgs e)
         {
+            int userClassResult = CheckUserClass();
+            if (userClassResult == 0) Response.Redirect("FormClassError.aspx");
+            if (userClassResult == -1) Response.Redirect("FormSessionClosed.aspx");
+
             Requested_key = Request.QueryString["serial_key"];
             Requested_type = Request.QueryString["type"];
             String tmp = "";
