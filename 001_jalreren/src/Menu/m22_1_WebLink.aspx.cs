@@ -178,7 +178,7 @@ namespace jalreren.Menu
                     dr.Close();
                 }
 
-                cmdStr = "SELECT COUNT(*)::integer AS param_count FROM weblink_parameter;";
+                cmdStr = "SELECT COALESCE(MAX(sequence_no), 0)::integer FROM weblink_parameter;";
                 cmd = new NpgsqlCommand(cmdStr, conn);
                 dr = cmd.ExecuteReader();
 
