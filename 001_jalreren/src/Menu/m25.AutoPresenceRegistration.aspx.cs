@@ -321,7 +321,7 @@ namespace jalreren.Menu
                                 // "%KIM%". Any % or _ the user types also acts as a wildcard.
                                 searchPattern = "%" + searchstring.ToUpper() + "%";
                                 strQuery = "SELECT * FROM count_presence_member_add WHERE user_id <> 'administrator' AND Upper(user_id) LIKE :search"
-                                + " LIMIT 10 OFFSET " + (iPage * 10);
+                                + " " + sortExpression + " LIMIT 10 OFFSET " + (iPage * 10);
                                 NpgsqlConnection PgSQLconn = new NpgsqlConnection(Global.global_DBServerIPAddress);
                                 PgSQLconn.Open();
                                 NpgsqlCommand command = new NpgsqlCommand("SELECT COUNT(*) FROM count_presence_member_add WHERE user_id <> 'administrator' AND Upper(user_id) LIKE :search", PgSQLconn);
@@ -340,7 +340,7 @@ namespace jalreren.Menu
                             case 1:
                                 searchPattern = "%" + searchstring.ToUpper() + "%";
                                 strQuery = "SELECT * FROM count_presence_member_add WHERE user_id <> 'administrator' AND Upper(first_name) LIKE :search"
-                                + " LIMIT 10 OFFSET " + (iPage * 10);
+                                + " " + sortExpression + " LIMIT 10 OFFSET " + (iPage * 10);
                                 PgSQLconn = new NpgsqlConnection(Global.global_DBServerIPAddress);
                                 PgSQLconn.Open();
                                 command = new NpgsqlCommand("SELECT COUNT(*) FROM count_presence_member_add WHERE user_id <> 'administrator' AND Upper(first_name) LIKE :search", PgSQLconn);
@@ -359,7 +359,7 @@ namespace jalreren.Menu
                             default:
                                 searchPattern = "%" + searchstring + "%";
                                 strQuery = "SELECT * FROM count_presence_member_add WHERE user_id <> 'administrator' AND first_name LIKE :search"
-                                    + " LIMIT 10 OFFSET " + (iPage * 10);
+                                    + " " + sortExpression + " LIMIT 10 OFFSET " + (iPage * 10);
                                 PagingHelper1.VirtualItemCount = getcount(strQuery, searchPattern);
                                 break;
                         }
@@ -370,7 +370,7 @@ namespace jalreren.Menu
                             case 0:
                                 searchPattern = "%" + searchstring.ToUpper() + "%";
                                 strQuery = "SELECT * FROM count_presence_member_add WHERE user_id <> 'administrator' AND Upper(user_id) LIKE :search"
-                                + " LIMIT 10 OFFSET " + (iPage * 10);
+                                + " " + sortExpression + " LIMIT 10 OFFSET " + (iPage * 10);
                                 NpgsqlConnection PgSQLconn = new NpgsqlConnection(Global.global_DBServerIPAddress);
                                 PgSQLconn.Open();
                                 NpgsqlCommand command = new NpgsqlCommand("SELECT COUNT(*) FROM count_presence_member_add WHERE user_id <> 'administrator' AND Upper(user_id) LIKE :search", PgSQLconn);
@@ -390,7 +390,7 @@ namespace jalreren.Menu
                             case 1:
                                 searchPattern = "%" + searchstring.ToUpper() + "%";
                                 strQuery = "SELECT * FROM count_presence_member_add WHERE user_id <> 'administrator' AND Upper(first_name) LIKE :search"
-                                + " LIMIT 10 OFFSET " + (iPage * 10);
+                                + " " + sortExpression + " LIMIT 10 OFFSET " + (iPage * 10);
                                 PgSQLconn = new NpgsqlConnection(Global.global_DBServerIPAddress);
                                 PgSQLconn.Open();
                                 command = new NpgsqlCommand("SELECT COUNT(*) FROM count_presence_member_add WHERE user_id <> 'administrator' AND Upper(first_name) LIKE :search", PgSQLconn);
@@ -410,7 +410,7 @@ namespace jalreren.Menu
                             default:
                                 searchPattern = "%" + searchstring + "%";
                                 strQuery = "SELECT * FROM count_presence_member_add WHERE user_id <> 'administrator' AND first_name LIKE :search"
-                                    + " LIMIT 10 OFFSET " + (iPage * 10);
+                                    + " " + sortExpression + " LIMIT 10 OFFSET " + (iPage * 10);
                                 PagingHelper1.VirtualItemCount = getcount(strQuery, searchPattern);
                                 break;
                         }
