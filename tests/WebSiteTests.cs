@@ -121,11 +121,13 @@ namespace Tests
             Assert.Equal(expected, host.CheckUserClass("jalreren.m13_AdminLevel", userclass));
         }
 
-        [Fact]
-        public void Feature_restriction_user_page_admits_only_the_classes_its_list_page_admits()
+        [Theory]
+        [InlineData("jalreren.Menu.m23_1_UserFeatureRestriction", -1)]
+        [InlineData("jalreren.Menu.s10_1_LDAPServer", 0)]
+        public void Edit_pages_admit_only_the_classes_their_list_pages_admit(string pageType, int refused)
         {
-            Assert.Equal(1, host.CheckUserClass("jalreren.Menu.m23_1_UserFeatureRestriction", "1"));
-            Assert.Equal(-1, host.CheckUserClass("jalreren.Menu.m23_1_UserFeatureRestriction", "2"));
+            Assert.Equal(1, host.CheckUserClass(pageType, "1"));
+            Assert.Equal(refused, host.CheckUserClass(pageType, "2"));
         }
 
         [Fact]
@@ -293,6 +295,20 @@ namespace Tests
         }
 
         [Fact]
+        public void WebLink_parameter_add_takes_a_sequence_number_no_row_holds()
+        {
+            // A row numbered one past the count, as a delete of a lower row leaves it.
+            Sql("INSERT INTO weblink_parameter SELECT COUNT(*) + 2, 'zz_high', 1 FROM weblink_parameter");
+            try
+            {
+                SiteHost.Reply added = Post(Admin(), "Menu/m22_1.WebLink.aspx", "param_name=&type=1", null, "ButtonOK", "TextBoxParamName", "zz_added");
+                Assert.Equal("/ucs/Menu/m22.WebLink.aspx", added.Location);
+                Assert.Equal(0L, Sql("SELECT COUNT(*) FROM weblink_parameter WHERE sequence_no = (SELECT sequence_no FROM weblink_parameter WHERE param_name = 'zz_high') AND param_name <> 'zz_high'"));
+            }
+            finally { Sql("DELETE FROM weblink_parameter WHERE param_name IN ('zz_high', 'zz_added')"); }
+        }
+
+        [Fact]
         public void LDAPServer_add_stores_the_server_with_the_default_search_limits()
         {
             string name = "ldap-" + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -425,9 +441,13 @@ namespace Tests
             Sql("INSERT INTO userinf(user_key, user_id, first_name) VALUES (9703, 'zz-sort-a', '0 Zed'), (9704, 'zz-sort-b', '0 Amy')");
             try
             {
-                // DataGrid1$ctl00$ctl01 is the Name header's sort link.
-                SiteHost.Reply sorted = Post(Admin(), "Menu/m25.PresenceRegistration.aspx", "", null, "__EVENTTARGET", "__EVENTTARGET", "DataGrid1$ctl00$ctl01");
-                Assert.Matches("<td>0 Amy</td>[\\s\\S]*<td>0 Zed</td>", sorted.Body);
+                // DataGrid1$ctl00$ctl01 is the Name header's sort link; the sort holds with a search too.
+                foreach (string search in new[] { "", "zz-sort" })
+                {
+                    SiteHost.Reply sorted = Post(Admin(), "Menu/m25.PresenceRegistration.aspx", "", null, "__EVENTTARGET",
+                        "__EVENTTARGET", "DataGrid1$ctl00$ctl01", "TextBoxSearch", search);
+                    Assert.Matches("<td>0 Amy</td>[\\s\\S]*<td>0 Zed</td>", sorted.Body);
+                }
             }
             finally { Sql("DELETE FROM userinf WHERE user_key IN (9703, 9704)"); }
         }
