@@ -146,7 +146,7 @@ namespace WelroRio
             // columnName
             // 
             this.columnName.Alignment = Resco.Controls.SmartGrid.Alignment.MiddleLeft;
-            this.columnName.DataMember = "first_name";
+            this.columnName.DataMember = "name";
             this.columnName.HeaderText = "Name";
             this.columnName.Name = "columnName";
             this.columnName.SelectionStyle = "NameTextCell";
@@ -156,7 +156,7 @@ namespace WelroRio
             // columnGrpName
             // 
             this.columnGrpName.Alignment = Resco.Controls.SmartGrid.Alignment.MiddleLeft;
-            this.columnGrpName.DataMember = "office_department";
+            this.columnGrpName.DataMember = "department";
             this.columnGrpName.HeaderText = "Current Group";
             this.columnGrpName.Name = "columnGrpName";
             this.columnGrpName.SelectionStyle = "GroupNameCell";
