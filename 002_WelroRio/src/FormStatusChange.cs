@@ -597,10 +597,10 @@ namespace WelroRio
 			{
 				this.iPhoneStatusIndex = value;
 				this.imgButtonPhoneStatus.ImageIndexDefault = value;
-				this.lblPhoneStatus.Text = this.strPhoneStatusDesc[(int)this.ReturnPhoneStatusSelect((PHONESTATUSDISPLAY)iPhoneStatusIndex)];
+				// Unavailable (0) and busy (3) have no combo entry: the label shows FormMain's text
+				// for them, and the combo is disabled.
+				this.lblPhoneStatus.Text = (value == 0 || value == 3) ? FormMain.strPhoneStatusString[value] : this.strPhoneStatusDesc[(int)this.ReturnPhoneStatusSelect((PHONESTATUSDISPLAY)iPhoneStatusIndex)];
 
-				// Unavailable (0) and busy (3) have no combo entry, so the combo is disabled. Busy
-				// still maps to select index 0 for the label text.
 				if( value == 0 || value == 3 )
 				{
 					this.rescoadvcmbPhoneStatusSel.Enabled = false;
