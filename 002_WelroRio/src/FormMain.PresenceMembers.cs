@@ -1077,9 +1077,9 @@ namespace WelroRio
                 {
                     Cursor.Current = Cursors.Default;
                 }
-            }
 
-            rescoTreeViewPresence.Update();
+                rescoTreeViewPresence.Update();
+            }
         }
     }
 }
