@@ -131,7 +131,7 @@ namespace WelroRio
             }
         }
 
-        public bool GetNoteInfo(int iIndex, string strPeerKey, out string strDateInfo, out string strTimeInfo, out string strNoteMsg)
+        public bool GetNoteInfo(int iIndex, out string strPeerKey, out string strDateInfo, out string strTimeInfo, out string strNoteMsg)
         {
             bool bValid = false;
             strPeerKey = "";
