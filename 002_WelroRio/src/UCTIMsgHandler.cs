@@ -322,7 +322,8 @@ namespace WelroRio
                                     int iFwdCondition = (int)uiParam2;
                                     int iCallType = (int)uiParam3;
                                     byte[] Data = new byte[uiDataSize];
-                                    Marshal.Copy(pbData, Data, 0, (int)uiDataSize);
+                                    if (0 < uiDataSize)
+                                        Marshal.Copy(pbData, Data, 0, (int)uiDataSize);
                                     string strDest = Encoding.ASCII.GetString(Data, 0, (int)uiDataSize);
 
                                     string strFwdInfo = string.Format("ForwdType:{0}, ForwdCondition:{1}, CallType:{2}, DestionNumber:{3}", iFwdType, iFwdCondition, iCallType, strDest);
