@@ -254,7 +254,8 @@ namespace WelroRio
                     frmSelPic = null;
                     frmSelPic = new FormSelectPicture();
                     frmSelPic.Title = "Select Picture";
-                    if (frmSelPic.ShowDialog() == DialogResult.OK)
+                    // OK with no picture loaded (none chosen, too large or unreadable) changes nothing.
+                    if (frmSelPic.ShowDialog() == DialogResult.OK && frmSelPic.Picture != null)
                     {
                         Bitmap bmpTemp = frmSelPic.Picture;
                         System.IO.MemoryStream stTemp = new System.IO.MemoryStream();

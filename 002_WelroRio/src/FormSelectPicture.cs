@@ -345,6 +345,9 @@ namespace WelroRio
 
         private void LoadImage(string strFileName)
         {
+            // The earlier picture goes first, so Picture never holds another file than the one named.
+            bmImage = null;
+            picBoxImage.Image = null;
             try
             {
                 // Opens the file named by CurrentDirectory and SelectedFileName, so both must be
@@ -353,8 +356,7 @@ namespace WelroRio
                 using (System.IO.FileStream fsImage = new System.IO.FileStream(System.IO.Path.Combine(CurrentDirectory, SelectedFileName), FileMode.Open, FileAccess.Read))
                 {
                     // Files over 32000 bytes are skipped without a message, and any exception
-                    // below is swallowed. In both cases the previous preview and Picture stay as
-                    // they were.
+                    // below is swallowed. In both cases there is no preview and Picture is null.
                     if (fsImage.Length <= 32000) // Max 32k Capacity             
                     {
                         bImageData = new byte[fsImage.Length];
