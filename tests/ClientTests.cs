@@ -252,8 +252,61 @@ namespace Tests
                 main.SIPHandler.MyIMStatus = (int)PRESENCE_TYPE.PRES_BUSY;
                 main.ChangeMyStatus();
                 Assert.Equal((int)FormStatusChange.IMSTATUSDISPLAY.IMSTATUSDIS_BUSY, status.IMStatusIndex);
+
+                // A busy phone has no entry in the list: the label says busy.
+                main.SIPHandler.MyPhoneStatus = (int)PHONE_TYPE.BUSY;
+                main.ChangeMyStatus();
+                Assert.Equal(FormMain.strPhoneStatusString[(int)FormStatusChange.PHONESTATUSDISPLAY.PHONESTATUSDIS_BUSY], ((Label)Field(status, "lblPhoneStatus")).Text);
             }
             finally { main.Dispose(); }
+        }
+
+        // The group setting grid shows each member's name and current group from its member table.
+        [Fact]
+        public void GroupSettingGrid_ShowsTheMembersNameAndGroup()
+        {
+            using (FormGroupSetting form = new FormGroupSetting())
+            {
+                form.Show();
+                Resco.Controls.SmartGrid.SmartGrid grid = (Resco.Controls.SmartGrid.SmartGrid)Field(form, "rescoGridMember");
+                Assert.Equal("john doe", grid.Cells[0, grid.Columns.IndexOf((Resco.Controls.SmartGrid.Column)Field(form, "columnName"))].Data);
+                Assert.Equal("s/w 1 team", grid.Cells[0, grid.Columns.IndexOf((Resco.Controls.SmartGrid.Column)Field(form, "columnGrpName"))].Data);
+            }
+        }
+
+        // My Info's picture choice: a file over the 32000-byte limit, picked after a small picture, leaves no
+        // picture, so OK can't hand on the earlier one under the new file's name.
+        [Fact]
+        public void SelectPicture_TooLargeAfterASmallOne_LeavesNoPicture()
+        {
+            string small = System.IO.Path.GetTempFileName(), large = System.IO.Path.GetTempFileName();
+            try
+            {
+                using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(4, 4))
+                    bitmap.Save(small, System.Drawing.Imaging.ImageFormat.Png);
+                System.IO.File.WriteAllBytes(large, new byte[40000]);
+                using (FormSelectPicture form = new FormSelectPicture())
+                {
+                    form.FullFileName = small;
+                    Assert.NotNull(form.Picture);
+                    form.FullFileName = large;
+                    Assert.Null(form.Picture);
+                }
+            }
+            finally { System.IO.File.Delete(small); System.IO.File.Delete(large); }
+        }
+
+        // The PBX's forward state without a destination (no payload) still reaches the call handler.
+        [Fact]
+        public void ForwardStateWithoutADestination_IsStored()
+        {
+            RensafenDllHandler calls = new RensafenDllHandler(null);
+            ((UCTIMsgHandler)Field(calls, "clsMsgHandler")).CallBackFunction(100, CallFuncWrapper.UCTI_SI_FWD_STATUS_INFO_RSP, 2, 1, 1, 0, IntPtr.Zero);
+            int type = 0, condition = 0, callType = 0;
+            string destination = null, accessCode = null;
+            calls.GetCallFwordInfo(ref type, ref condition, ref callType, ref destination, ref accessCode);
+            Assert.Equal(2, type);
+            Assert.Equal("", destination);
         }
 
         // Presence > Move member, OK with no group chosen: the dialog gives an empty group name (whose
