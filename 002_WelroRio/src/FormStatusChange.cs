@@ -597,16 +597,17 @@ namespace WelroRio
 			{
 				this.iPhoneStatusIndex = value;
 				this.imgButtonPhoneStatus.ImageIndexDefault = value;
+
 				// Unavailable (0) and busy (3) have no combo entry: the label shows FormMain's text
 				// for them, and the combo is disabled.
-				this.lblPhoneStatus.Text = (value == 0 || value == 3) ? FormMain.strPhoneStatusString[value] : this.strPhoneStatusDesc[(int)this.ReturnPhoneStatusSelect((PHONESTATUSDISPLAY)iPhoneStatusIndex)];
-
 				if( value == 0 || value == 3 )
 				{
+					this.lblPhoneStatus.Text = FormMain.strPhoneStatusString[value];
 					this.rescoadvcmbPhoneStatusSel.Enabled = false;
 				}
 				else
 				{
+					this.lblPhoneStatus.Text = this.strPhoneStatusDesc[(int)this.ReturnPhoneStatusSelect((PHONESTATUSDISPLAY)iPhoneStatusIndex)];
 					this.rescoadvcmbPhoneStatusSel.Enabled = true;
 					this.rescoadvcmbPhoneStatusSel.SelectedIndex = (int)this.ReturnPhoneStatusSelect((PHONESTATUSDISPLAY)iPhoneStatusIndex);
 				}
