@@ -309,6 +309,24 @@ namespace Tests
         }
 
         [Fact]
+        public void Profile_save_stores_the_networking_system_the_user_picked()
+        {
+            Sql("INSERT INTO systeminf VALUES (9703, 'Test PBX', '1', '43', '127.0.0.3', '5.2', 1000, 200, 50, '2024-05-06', '10:11:12')");
+            using (var user = new SiteUser("pw"))
+            {
+                try
+                {
+                    string sid = Regex.Match(Login(user.Id, "pw").Cookies, "ASP.NET_SessionId=[^;]+").Value;
+                    SiteHost.Reply page = host.Request("GET", "Menu/u1.profile.aspx", "", sid, null);
+                    string list = Regex.Match(page.Body, "<select name=\"([^\"]*DropDownListNWCode)\"").Groups[1].Value;
+                    Assert.Equal("/ucs/Menu/u1.profile.aspx", Post(sid, "Menu/u1.profile.aspx", "", page, "ButtonSave", list, "9703").Location);
+                    Assert.Equal(9703, Sql("SELECT pbx_system_key FROM userinf WHERE user_key = @p0", user.Key));
+                }
+                finally { Sql("DELETE FROM systeminf WHERE system_key = 9703"); }
+            }
+        }
+
+        [Fact]
         public void LDAPServer_add_stores_the_server_with_the_default_search_limits()
         {
             string name = "ldap-" + Guid.NewGuid().ToString("N").Substring(0, 8);

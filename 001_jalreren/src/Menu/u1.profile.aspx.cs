@@ -658,8 +658,8 @@ namespace jalreren.Menu
                     conn.Open();
 
                     string cmdString = "";
-                    // Only an empty syskey changes pbx_system_key, writing '-1'; the other
-                    // statement leaves that column as it is, whatever system was picked.
+                    // An empty syskey writes '-1' into pbx_system_key; the other statement writes
+                    // the system picked.
                     if (syskey == "")
                     {
                         // Both statements match on user_key and user_id together, so a seqno that
@@ -669,7 +669,7 @@ namespace jalreren.Menu
                     }
                     else
                     {
-                        cmdString = "UPDATE userinf SET first_name = @firstname, nickname = @nickname, desktop_phone1 = @dp1, desktop_phone2 = @dp2, desktop_phone3 = @dp3, cellular_phone = @cp, office_name = @officename, office_department = @officedept, office_telephone = @officephone, office_fax = @officefax, office_address = @officeaddr, home_telephone = @homephone, home_address = @homeaddr, email_address1 = @email1, user_id = @userid WHERE user_key::text = @seqno AND user_id = @userid";
+                        cmdString = "UPDATE userinf SET first_name = @firstname, nickname = @nickname, desktop_phone1 = @dp1, desktop_phone2 = @dp2, desktop_phone3 = @dp3, cellular_phone = @cp, office_name = @officename, office_department = @officedept, office_telephone = @officephone, office_fax = @officefax, office_address = @officeaddr, home_telephone = @homephone, home_address = @homeaddr, email_address1 = @email1, user_id = @userid, pbx_system_key = @syskey::integer WHERE user_key::text = @seqno AND user_id = @userid";
                     }
                     NpgsqlCommand myCmd = new NpgsqlCommand(cmdString, conn);
                     AddTextParameter(myCmd, "@firstname", firstname);
@@ -688,6 +688,7 @@ namespace jalreren.Menu
                     AddTextParameter(myCmd, "@email1", email1);
                     AddTextParameter(myCmd, "@userid", userid);
                     AddTextParameter(myCmd, "@seqno", seqno);
+                    AddTextParameter(myCmd, "@syskey", syskey);
                     // ExecuteNonQuery returns the number of rows changed; 0 means the WHERE clause
                     // matched nothing and ret stays false.
                     int myInt = myCmd.ExecuteNonQuery();
