@@ -307,5 +307,36 @@ namespace Tests
                 }
             }
         }
+
+        // A send result that comes after the 2-second tick has judged its row and moved on stays off the
+        // next row: that row, with no number to send to, ends the batch failed, and no SMS is logged for it.
+        [Fact]
+        public void Client_SMS_result_after_the_tick_is_not_taken_for_the_next_row()
+        {
+            string text = "t12 late " + DateTime.Now.Ticks;
+            using (new UCServerProcess())
+            {
+                FormMain main = CallEngineLoggedIn("7102");
+                FormSMS sms = new FormSMS(main, main.ucsmCallHandler);
+                try
+                {
+                    main.AllPresMemeberDataSet.Tables.Add();
+                    sms.Show();
+                    sms.AddTargetNumberInfo("Me", "7102");
+                    sms.AddTargetNumberInfo("Nobody", "-");
+                    sms.Controls.Find("txtbChatBox", true)[0].Text = text;
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(sms.Controls.Find("rescoImgBtnSend", true)[0], new object[] { EventArgs.Empty });
+                    sms.timerSendSMS_Tick(null, EventArgs.Empty);
+                    PumpUntil(() => !((System.Windows.Forms.Timer)ClientTests.Field(sms, "timerSendSMS")).Enabled);
+                    Assert.Equal(FormMain.multiLang.GetStringByID("frmsms_field_fail"), ((Resco.Controls.SmartGrid.SmartGrid)ClientTests.Field(sms, "rescoGridDestinationList")).Cells[1, 3].Data);
+                    Assert.Equal(0, LogRows(LOG_TYPE.LOG_SMSSEND, "", text));
+                }
+                finally
+                {
+                    sms.Dispose();
+                    CloseCallEngine(main);
+                }
+            }
+        }
     }
 }

@@ -31,6 +31,8 @@ namespace WelroRio
 		private int	iRowIndex = -1;	// 현재 전송중인 Index
 		private int	iTotalItemCount;
 		private bool	bSendResult;
+		private bool	bResultPending;		// the row sent last still waits for its result
+		private int	iLateResultCount;	// results still owed to rows the tick has judged
 
 		private int	iPanelInputBoxTop;
 		private int	iBdrPanelBodyHeight;
@@ -334,6 +336,7 @@ namespace WelroRio
 							}
 							if( ucsCallHandler.OnSendInternalSMS( delRcvSendSMSResult, strCallNumber, strMessage ) == true )
 							{
+								bResultPending = true;
 								// The timer drives the rest of the batch. Each tick judges the
 								// current row and then sends the next.
 								timerSendSMS.Enabled = true;
@@ -368,6 +371,14 @@ namespace WelroRio
 			}
 			else
 			{
+				// A result owed to a row the tick has already judged is dropped, so it is not
+				// written into the row sent since.
+				if( iLateResultCount > 0 )
+				{
+					iLateResultCount--;
+					return;
+				}
+				bResultPending = false;
 				// Column 3 is the Result column (No, Name, Phone, Result). iRowIndex must still
 				// point at the row that was just sent.
 				if( bResult == true )
@@ -461,6 +472,7 @@ namespace WelroRio
 
 							if( ucsCallHandler.OnSendInternalSMS( delRcvSendSMSResult, strCallNumber, strMessage ) == true )
 							{
+								bResultPending = true;
 								timerSendSMS.Enabled = true;
 							}				
 
@@ -498,7 +510,14 @@ namespace WelroRio
 				// therefore counts as a failure, and this text must match exactly what
 				// SetSMSSendResult writes.
 				if( (string)rescoGridDestinationList.Cells[iRowIndex, 3].Data != FormMain.multiLang.GetStringByID("frmsms_field_succeed") )
-					SetSMSSendResult( false );				
+					rescoGridDestinationList.Cells[iRowIndex, 3].Data = FormMain.multiLang.GetStringByID("frmsms_field_fail");
+				// The result this row still waits for comes after the next row is sent; it is
+				// counted so that SetSMSSendResult drops it.
+				if( bResultPending )
+				{
+					bResultPending = false;
+					iLateResultCount++;
+				}
 			}
 
 			if( iTotalItemCount > iRowIndex +1  )
