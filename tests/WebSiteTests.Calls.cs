@@ -281,11 +281,13 @@ namespace Tests
         }
 
         // An SMS from the SMS form to a station (here the sender's own) is accepted by the PBX and kept in
-        // the logs as sent, with number and text; the station gets it back as received.
+        // the logs as sent, with number and text; the station gets it back as received. A send result that
+        // comes after the 2-second tick has judged its row and moved on stays off the next row: that row,
+        // with no number to send to, ends the batch failed, and no SMS is logged for it.
         [Fact]
         public void Client_SMS_sent_is_logged()
         {
-            string text = "t12 SMS " + DateTime.Now.Ticks;
+            string text = "t12 SMS " + DateTime.Now.Ticks, late = "t12 late " + DateTime.Now.Ticks;
             using (new UCServerProcess())
             {
                 FormMain main = CallEngineLoggedIn("7102");
@@ -297,39 +299,19 @@ namespace Tests
                     sms.Show();
                     sms.AddTargetNumberInfo("Me", "7102");
                     sms.Controls.Find("txtbChatBox", true)[0].Text = text;
-                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(sms.Controls.Find("rescoImgBtnSend", true)[0], new object[] { EventArgs.Empty });
-                    PumpUntil(() => LogRows(LOG_TYPE.LOG_SMSSEND, "7102", text) == 1 && LogRows(LOG_TYPE.LOG_SMSRECEIVE, "7102", text) == 1);
-                }
-                finally
-                {
-                    sms.Dispose();
-                    CloseCallEngine(main);
-                }
-            }
-        }
+                    MethodInfo click = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                    Control send = sms.Controls.Find("rescoImgBtnSend", true)[0];
+                    System.Windows.Forms.Timer timer = (System.Windows.Forms.Timer)ClientTests.Field(sms, "timerSendSMS");
+                    click.Invoke(send, new object[] { EventArgs.Empty });
+                    PumpUntil(() => LogRows(LOG_TYPE.LOG_SMSSEND, "7102", text) == 1 && LogRows(LOG_TYPE.LOG_SMSRECEIVE, "7102", text) == 1 && !timer.Enabled);
 
-        // A send result that comes after the 2-second tick has judged its row and moved on stays off the
-        // next row: that row, with no number to send to, ends the batch failed, and no SMS is logged for it.
-        [Fact]
-        public void Client_SMS_result_after_the_tick_is_not_taken_for_the_next_row()
-        {
-            string text = "t12 late " + DateTime.Now.Ticks;
-            using (new UCServerProcess())
-            {
-                FormMain main = CallEngineLoggedIn("7102");
-                FormSMS sms = new FormSMS(main, main.ucsmCallHandler);
-                try
-                {
-                    main.AllPresMemeberDataSet.Tables.Add();
-                    sms.Show();
-                    sms.AddTargetNumberInfo("Me", "7102");
                     sms.AddTargetNumberInfo("Nobody", "-");
-                    sms.Controls.Find("txtbChatBox", true)[0].Text = text;
-                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(sms.Controls.Find("rescoImgBtnSend", true)[0], new object[] { EventArgs.Empty });
+                    sms.Controls.Find("txtbChatBox", true)[0].Text = late;
+                    click.Invoke(send, new object[] { EventArgs.Empty });
                     sms.timerSendSMS_Tick(null, EventArgs.Empty);
-                    PumpUntil(() => !((System.Windows.Forms.Timer)ClientTests.Field(sms, "timerSendSMS")).Enabled);
+                    PumpUntil(() => !timer.Enabled);
                     Assert.Equal(FormMain.multiLang.GetStringByID("frmsms_field_fail"), ((Resco.Controls.SmartGrid.SmartGrid)ClientTests.Field(sms, "rescoGridDestinationList")).Cells[1, 3].Data);
-                    Assert.Equal(0, LogRows(LOG_TYPE.LOG_SMSSEND, "", text));
+                    Assert.Equal(0, LogRows(LOG_TYPE.LOG_SMSSEND, "", late));
                 }
                 finally
                 {
